@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class Block8edit : MonoBehaviour
+{
+	public virtual void OnDelete()
+	{
+		Destroy(gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MovieButton : MonoBehaviour {
+
+	public virtual void Main () {}
+}

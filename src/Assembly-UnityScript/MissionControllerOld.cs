@@ -1,0 +1,2046 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class MissionControllerOld : MonoBehaviour
+{
+    public GameObject missionBoardPrefab;
+
+    public GameObject missionClearBoardPrefab;
+
+    public GameObject missionFailBoardPrefab;
+
+    public GameObject countDownBoardPrefab;
+
+    public GameObject flyingMessagePrefab;
+
+    public GameObject missionTimerPrefab;
+
+    public GameObject tryAgainButtonPrefab;
+
+    public GameObject returnGameButtonPrefab;
+
+    public GameObject payClearButtonPrefab;
+
+    public GameObject lowCoinBoardPrefab;
+
+    public GameObject replenishmentButtonPrefab;
+
+    public GameObject hatenaBlockPrefab;
+
+    public GameObject robobTopPrefab;
+
+    public GameObject robobMiddlePrefab;
+
+    public GameObject robobBottomPrefab;
+
+    public GameObject missionRobo1Prefab;
+
+    public GameObject missionRobo2Prefab;
+
+    public GameObject missionRobo3Prefab;
+
+    public GameObject missionRobo4Prefab;
+
+    public GameObject missionRobo8Prefab;
+
+    public GameObject missionRobo9Prefab;
+
+    public GameObject missionRoboAPrefab;
+
+    public GameObject mission3MessagePrefab;
+
+    public GameObject mission3BubblePrefab;
+
+    public GameObject bombSwitchButtonPrefab;
+
+    private GameObject missionBoard;
+
+    private UILabel missionContent2Label;
+
+    private UILabel missionContent3Label;
+
+    private UILabel missionContent4Label;
+
+    private UILabel missionContent5Label;
+
+    private GameObject missionClearBoard;
+
+    private GameObject missionFailBoard;
+
+    private GameObject returnGameButton;
+
+    private GameObject payClearButton;
+
+    private GameObject countDownBoard;
+
+    private GameObject lowCoinBoard;
+
+    private GameObject replenishmentButton;
+
+    private GameObject flyingMessage;
+
+    private UILabel flyingMessageLabel;
+
+    private UIWidget flyingMessageWidget;
+
+    private TweenPosition flyingMessageTweenPosition;
+
+    private GameObject missionTimerObject;
+
+    private GameObject[] delObject;
+
+    private GameObject hatenaBlock1;
+
+    private GameObject hatenaBlock2;
+
+    private GameObject hatenaBlock3;
+
+    private GameObject hatenaBlock4;
+
+    private GameObject hatenaBlock5;
+
+    private GameObject shuffleObject1;
+
+    private GameObject shuffleObject2;
+
+    private GameObject shuffleObject3;
+
+    private GameObject shuffleObject4;
+
+    private Vector3 fromPos1;
+
+    private Vector3 fromPos2;
+
+    private Vector3 fromPos3;
+
+    private Vector3 fromPos4;
+
+    private Vector3 toPos1;
+
+    private Vector3 toPos2;
+
+    private Vector3 toPos3;
+
+    private Vector3 toPos4;
+
+    private float timer;
+
+    private int shuffleObjectNo1;
+
+    private int shuffleObjectNo2;
+
+    private int shuffleObjectNo3;
+
+    private int shuffleObjectNo4;
+
+    private int shuffleObjectNo5;
+
+    private int nextShuffleObjectNo;
+
+    private bool shuffleOn;
+
+    private Vector3 halfwayPos;
+
+    private Vector3 halfwayPos2;
+
+    private int shuffleCount;
+
+    private int shuffleCountMax;
+
+    private int missionTurn;
+
+    private int shuffleSpeed;
+
+    private GameObject missionRobo1;
+
+    private GameObject missionRobo2;
+
+    private GameObject missionRobo3;
+
+    private GameObject missionRobo4;
+
+    private GameObject missionRobo5;
+
+    private GameObject mission3Message;
+
+    private GameObject mission3Bubble1;
+
+    private GameObject mission3Bubble2;
+
+    private GameObject mission3Bubble3;
+
+    private GameObject mission3Bubble4;
+
+    private GameObject mission3Bubble5;
+
+    private UILabel mission3Bubble1Label;
+
+    private UILabel mission3Bubble2Label;
+
+    private UILabel mission3Bubble3Label;
+
+    private UILabel mission3Bubble4Label;
+
+    private UILabel mission3Bubble5Label;
+
+    private int roboPosNo1;
+
+    private int roboPosNo2;
+
+    private int roboPosNo3;
+
+    private int roboPosNo4;
+
+    private int roboPosNo5;
+
+    private bool failOn;
+
+    private int roboPosPattern;
+
+    private GameObject missionRobo6;
+
+    private int roboPosNo6;
+
+    private int posNo2;
+
+    private int posNo3;
+
+    private int posNo4;
+
+    private int[] roboTbl;
+
+    private int starRoboNo;
+
+    private int starRoboNoOld;
+
+    private int randomTimer;
+
+    private string countDownTimer;
+
+    private GameObject bombSwitchButton;
+
+    private GameObject bombMenu;
+
+    private float getPosX;
+
+    private float getPosZ;
+
+    private UILabel coinLabel;
+
+    private UILabel angelEnergyLabel;
+
+    private UILabel angelBoxLabel;
+
+    private UILabel missionNoLabel;
+
+    private UILabel missionTimerLabel;
+
+    private UIWidget missionTimerWidget;
+
+    private UILabel timerLabel;
+
+    private int missionNo;
+
+    private int[] spaceData;
+
+    private int[] stageSpaceData;
+
+    private int emptyCount;
+
+    private int randomSpace;
+
+    private float missionTimer;
+
+    private float popTimer;
+
+    private int emptyPosNo;
+
+    private int missionStatus;
+
+    private bool missionClearOn;
+
+    private int missionTimerValue;
+
+    private float popSpeed;
+
+    private UISprite getBombImage;
+
+    private Light lightObject;
+
+    private GameObject panel;
+
+    private GameObject missionNoGui;
+
+    private EffectController effectController;
+
+    private SoundEffectController soundEffectController;
+
+    private StageMakeController stageMakeController;
+
+    private MessageController messageController;
+
+    private BGMController bgmController;
+
+    private int i;
+
+    private string key;
+
+    private int roboCount;
+
+    private int bombCount;
+
+    private int bomb1Count;
+
+    private int bomb4Count;
+
+    private int bomb6Count;
+
+    private bool bomb2ShotOn;
+
+    private bool clearCheckOn;
+
+    private int dummyCount;
+
+    private bool shotOn;
+
+    private bool sendMessageCatapaltOn;
+
+    private GameObject[] roboObject;
+
+    private GameObject catapaltObject;
+
+    public MissionControllerOld()
+    {
+        roboTbl = new int[6];
+        spaceData = new int[72];
+        stageSpaceData = new int[72];
+    }
+
+    public virtual void Awake()
+    {
+        Input.multiTouchEnabled = false;
+        sendMessageCatapaltOn = false;
+        messageController = (MessageController)GameObject.Find("MessageController").GetComponent(typeof(MessageController));
+        effectController = (EffectController)GameObject.Find("EffectController").GetComponent(typeof(EffectController));
+        soundEffectController = (SoundEffectController)GameObject.Find("SoundEffectController").GetComponent(typeof(SoundEffectController));
+        bgmController = (BGMController)GameObject.Find("BGMController").GetComponent(typeof(BGMController));
+        lightObject = (Light)GameObject.Find("Directional light").GetComponent("Light");
+        catapaltObject = GameObject.Find("Catapalt");
+        bombMenu = GameObject.Find("BombMenu");
+        panel = GameObject.Find("Panel");
+        missionNoGui = GameObject.Find("MissionNo");
+        missionNoLabel = (UILabel)missionNoGui.GetComponent("UILabel");
+        coinLabel = (UILabel)GameObject.Find("UI Root/Camera/Panel/TopInfo/CoinCount").GetComponent("UILabel");
+        StaticVar.bombType = 1;
+        StaticVar.bombEnergy = 1;
+        StaticVar.energy = 10;
+    }
+
+    public virtual void Start()
+    {
+        StaticVar.modeType = "Mission";
+        missionNo = StaticVar.missionNo;
+        missionStatus = 0;
+        lightObject.color = Color.white;
+        missionNoLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, missionNo));
+        coinLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticCoin.TotalCoin()));
+        if (StaticVar.initLoadOn)
+        {
+            StaticVar.playStatus = "FadeIn";
+            Camera.main.SendMessage("FadeIn", SendMessageOptions.DontRequireReceiver);
+        }
+        else
+        {
+            StaticVar.playStatus = "Start";
+        }
+        MissionInitSetProc();
+    }
+
+    public virtual void FadeInEndProc()
+    {
+        StaticVar.playStatus = "Start";
+    }
+
+    public virtual void MissionInitSetProc()
+    {
+        missionBoard = (GameObject)Instantiate(missionBoardPrefab);
+        missionBoard.transform.parent = panel.transform;
+        missionBoard.transform.localScale = new Vector3(1, 1, 1);
+        missionBoard.transform.localPosition = new Vector3(0, 0, 0);
+        missionContent2Label = (UILabel)missionBoard.transform.Find("MissionContent2").GetComponent("UILabel");
+        missionContent3Label = (UILabel)missionBoard.transform.Find("MissionContent3").GetComponent("UILabel");
+        missionContent4Label = (UILabel)missionBoard.transform.Find("MissionContent4").GetComponent("UILabel");
+        missionContent5Label = (UILabel)missionBoard.transform.Find("MissionContent5").GetComponent("UILabel");
+        switch (missionNo)
+        {
+            case 1:
+            {
+                missionContent2Label.text = "ここではボムを連射できるぞ";
+                missionContent3Label.text = "つぎつぎに現れるロボを制限時間内に";
+                missionContent4Label.text = "全て破壊しろ!!!";
+                missionContent5Label.text = string.Empty;
+                if (StaticVar.unlockBombData[3] == "0")
+                {
+                    missionContent5Label.text = "成功すると新たなボムが手に入るぞ";
+                }
+                break;
+            }
+            case 2:
+            {
+                missionContent2Label.text = "ブロックに隠れたロボを見つけだせ!!!";
+                missionContent3Label.text = string.Empty;
+                missionContent4Label.text = string.Empty;
+                missionContent5Label.text = string.Empty;
+                if (StaticVar.unlockBombData[1] == "0")
+                {
+                    missionContent3Label.text = "成功すると新たなボムが手に入るぞ";
+                }
+                shuffleSpeed = 1;
+                break;
+            }
+            case 3:
+            {
+                missionContent2Label.text = "番号の順番にロボを倒せ!!!";
+                missionContent3Label.text = string.Empty;
+                missionContent4Label.text = string.Empty;
+                missionContent5Label.text = string.Empty;
+                if (StaticVar.unlockBombData[5] == "0")
+                {
+                    missionContent3Label.text = "成功すると新たなボムが手に入るぞ";
+                }
+                break;
+            }
+            case 4:
+            {
+                missionContent2Label.text = "★マークがついているときに";
+                missionContent3Label.text = "ロボを撃て!!!";
+                missionContent4Label.text = string.Empty;
+                missionContent5Label.text = string.Empty;
+                if (StaticVar.unlockBombData[2] == "0")
+                {
+                    missionContent4Label.text = "成功すると新たなボムが手に入るぞ";
+                }
+                break;
+            }
+        }
+        shotOn = false;
+        catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void Update()
+    {
+        if (StaticVar.playStatus == "Play" || StaticVar.playStatus == "Fail" || StaticVar.playStatus == "OutOfCoin" || StaticVar.playStatus == "Shop")
+        {
+            coinLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticCoin.TotalCoin()));
+            switch (missionNo)
+            {
+                case 1:
+                {
+                    Mission1Proc();
+                    break;
+                }
+                case 2:
+                {
+                    Mission2Proc();
+                    break;
+                }
+                case 3:
+                {
+                    Mission3Proc();
+                    break;
+                }
+                case 4:
+                {
+                    Mission4Proc();
+                    break;
+                }
+            }
+        }
+    }
+
+    public virtual void DispBombSwitch()
+    {
+        bombSwitchButton = (GameObject)Instantiate(bombSwitchButtonPrefab);
+        bombSwitchButton.transform.parent = panel.transform;
+        bombSwitchButton.transform.localScale = new Vector3(1, 1, 1);
+        bombSwitchButton.transform.localPosition = new Vector3(0, 0, 0);
+    }
+
+    public virtual void SetShotOn()
+    {
+        if (StaticVar.missionNo == 3 || StaticVar.missionNo == 4)
+        {
+            shotOn = true;
+            if (StaticVar.bombType == 2)
+            {
+                bomb2ShotOn = true;
+            }
+            else
+            {
+                bomb2ShotOn = false;
+            }
+        }
+    }
+
+    public virtual void BombShotEnd()
+    {
+        bomb2ShotOn = false;
+    }
+
+    public virtual void Mission1Proc()
+    {
+        if (missionStatus == 1)
+        {
+            missionStatus = 2;
+            missionTimer = 0;
+            popTimer = 1.5f;
+            for (i = 0; i < 72; i++)
+            {
+                stageSpaceData[i] = 0;
+                spaceData[i] = 0;
+            }
+            catapaltObject.SendMessage("SetCatapaltShotOnFromM1", SendMessageOptions.DontRequireReceiver);
+            missionTimerObject = (GameObject)Instantiate(missionTimerPrefab);
+            missionTimerObject.transform.parent = panel.transform;
+            missionTimerObject.transform.localScale = new Vector3(1, 1, 1);
+            missionTimerObject.transform.localPosition = new Vector3(0, 170, 0);
+            missionTimerLabel = (UILabel)missionTimerObject.GetComponent("UILabel");
+            missionTimerWidget = (UIWidget)missionTimerObject.GetComponent("UIWidget");
+        }
+        if (missionStatus == 2)
+        {
+            missionTimer += Time.deltaTime;
+            if (missionTimer >= 20)
+            {
+                missionStatus = 3;
+                Destroy(missionTimerObject);
+                DispFlyingMessage("TIME UP!!", 1, 2);
+                catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+            }
+            else
+            {
+                missionTimerValue = Mathf.CeilToInt(missionTimer);
+                missionTimerValue = 21 - missionTimerValue;
+                if (missionTimerValue <= 0)
+                {
+                    missionTimerLabel.text = string.Empty;
+                }
+                else
+                {
+                    if (missionTimerValue <= 3)
+                    {
+                        missionTimerWidget.color = Color.red;
+                    }
+                    else
+                    {
+                        missionTimerWidget.color = Color.white;
+                    }
+                    missionTimerLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, missionTimerValue));
+                }
+                if (missionTimerValue >= 11)
+                {
+                    popSpeed = 1.5f;
+                }
+                else
+                {
+                    if (missionTimerValue >= 6)
+                    {
+                        popSpeed = 1;
+                    }
+                    else
+                    {
+                        popSpeed = 0.5f;
+                    }
+                }
+                popTimer += Time.deltaTime;
+                if (popTimer > popSpeed && missionTimerValue > 3)
+                {
+                    popTimer = 0;
+                    emptyCount = 0;
+                    for (i = 0; i < 72; i++)
+                    {
+                        if (stageSpaceData[i] != 1)
+                        {
+                            spaceData[emptyCount] = i;
+                            emptyCount++;
+                        }
+                        else
+                        {
+                            spaceData[i] = 1;
+                        }
+                    }
+                    randomSpace = UnityEngine.Random.Range(0, emptyCount);
+                    emptyPosNo = spaceData[randomSpace];
+                    stageSpaceData[emptyPosNo] = 1;
+                    GetPos(emptyPosNo);
+                    missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(getPosX, 0.75f, getPosZ + 15), Quaternion.Euler(270, 180, 0));
+                    missionRobo1.SendMessage("Mission1Start", SendMessageOptions.DontRequireReceiver);
+                }
+            }
+        }
+        if (missionStatus == 3)
+        {
+            bombCount = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb1"));
+            if (bombCount == 0)
+            {
+                missionStatus = 4;
+            }
+        }
+        if (missionStatus == 4)
+        {
+            missionStatus = 0;
+            roboCount = Extensions.get_length(GameObject.FindGameObjectsWithTag("Robo"));
+            if (roboCount == 0)
+            {
+                StartCoroutine(MissionClearProc(true));
+            }
+            else
+            {
+                StartCoroutine(MissionFailedProc());
+            }
+        }
+    }
+
+    public virtual void GetPos(int posNo)
+    {
+        int col;
+
+        if (posNo < 9)
+        {
+            getPosX = posNo * 1.5f;
+            getPosZ = 0;
+        }
+        else
+        {
+            col = posNo / 9;
+            getPosX = (posNo - (col * 9)) * 1.5f;
+            getPosZ = col * -1.5f;
+        }
+    }
+
+    public virtual void Mission2Proc()
+    {
+        if (missionStatus == 1)
+        {
+            delObject = GameObject.FindGameObjectsWithTag("Block");
+            for (i = 0; i < Extensions.get_length(delObject); i++)
+            {
+                Destroy(delObject[i]);
+            }
+            missionStatus = 2;
+            timer = 0;
+            catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+            switch (missionTurn)
+            {
+                case 1:
+                {
+                    missionRobo1 = (GameObject)Instantiate(robobTopPrefab, new Vector3(6, 0.75f, -1.5f), Quaternion.Euler(270, 180, 0));
+                    hatenaBlock1 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(6, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock2 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(3, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock3 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(9, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    shuffleCountMax = 5;
+                    break;
+                }
+                case 2:
+                {
+                    missionRobo1 = (GameObject)Instantiate(robobMiddlePrefab, new Vector3(4.5f, 0.75f, -1.5f), Quaternion.Euler(270, 180, 0));
+                    hatenaBlock1 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(4.5f, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock2 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(1.5f, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock3 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(7.5f, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock4 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(10.5f, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    shuffleCountMax = 6;
+                    break;
+                }
+                case 3:
+                {
+                    missionRobo1 = (GameObject)Instantiate(robobBottomPrefab, new Vector3(6, 0.75f, -1.5f), Quaternion.Euler(270, 180, 0));
+                    hatenaBlock1 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(6, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock2 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(3, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock3 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(9, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock4 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(0, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    hatenaBlock5 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(12, 0.75f, -6), Quaternion.Euler(180, 180, 0));
+                    shuffleCountMax = 8;
+                    break;
+                }
+            }
+        }
+        if (missionStatus == 2)
+        {
+            if (missionTurn == 1 || missionTurn == 3)
+            {
+                missionRobo1.transform.position = Vector3.Lerp(new Vector3(6, 0.75f, -1.5f), new Vector3(6, 0.75f, -6), timer);
+            }
+            else
+            {
+                missionRobo1.transform.position = Vector3.Lerp(new Vector3(4.5f, 0.75f, -1.5f), new Vector3(4.5f, 0.75f, -6), timer);
+            }
+            timer += Time.deltaTime * 0.5f;
+            if (timer > 1)
+            {
+                Destroy(missionRobo1);
+                hatenaBlock1.SendMessage("HideRobo", missionTurn, SendMessageOptions.DontRequireReceiver);
+                shuffleObjectNo1 = 1;
+                shuffleCount = 0;
+                missionStatus = 3;
+            }
+        }
+        if (missionStatus == 3)
+        {
+            switch (shuffleObjectNo1)
+            {
+                case 1:
+                {
+                    shuffleObject1 = hatenaBlock1;
+                    break;
+                }
+                case 2:
+                {
+                    shuffleObject1 = hatenaBlock2;
+                    break;
+                }
+                case 3:
+                {
+                    shuffleObject1 = hatenaBlock3;
+                    break;
+                }
+                case 4:
+                {
+                    shuffleObject1 = hatenaBlock4;
+                    break;
+                }
+                case 5:
+                {
+                    shuffleObject1 = hatenaBlock5;
+                    break;
+                }
+            }
+            shuffleOn = true;
+            while (shuffleOn)
+            {
+                if (missionTurn == 3)
+                {
+                    shuffleObjectNo2 = UnityEngine.Random.Range(1, 6);
+                }
+                else
+                {
+                    if (missionTurn == 2)
+                    {
+                        shuffleObjectNo2 = UnityEngine.Random.Range(1, 5);
+                    }
+                    else
+                    {
+                        shuffleObjectNo2 = UnityEngine.Random.Range(1, 4);
+                    }
+                }
+                if (shuffleObjectNo1 != shuffleObjectNo2)
+                {
+                    shuffleOn = false;
+                }
+            }
+            switch (shuffleObjectNo2)
+            {
+                case 1:
+                {
+                    shuffleObject2 = hatenaBlock1;
+                    break;
+                }
+                case 2:
+                {
+                    shuffleObject2 = hatenaBlock2;
+                    break;
+                }
+                case 3:
+                {
+                    shuffleObject2 = hatenaBlock3;
+                    break;
+                }
+                case 4:
+                {
+                    shuffleObject2 = hatenaBlock4;
+                    break;
+                }
+                case 5:
+                {
+                    shuffleObject2 = hatenaBlock5;
+                    break;
+                }
+            }
+            if (missionTurn >= 2)
+            {
+                shuffleOn = true;
+                while (shuffleOn)
+                {
+                    if (missionTurn == 3)
+                    {
+                        shuffleObjectNo3 = UnityEngine.Random.Range(1, 6);
+                    }
+                    else
+                    {
+                        shuffleObjectNo3 = UnityEngine.Random.Range(1, 5);
+                    }
+                    if (shuffleObjectNo1 != shuffleObjectNo3 && shuffleObjectNo2 != shuffleObjectNo3)
+                    {
+                        shuffleOn = false;
+                    }
+                }
+                switch (shuffleObjectNo3)
+                {
+                    case 1:
+                    {
+                        shuffleObject3 = hatenaBlock1;
+                        break;
+                    }
+                    case 2:
+                    {
+                        shuffleObject3 = hatenaBlock2;
+                        break;
+                    }
+                    case 3:
+                    {
+                        shuffleObject3 = hatenaBlock3;
+                        break;
+                    }
+                    case 4:
+                    {
+                        shuffleObject3 = hatenaBlock4;
+                        break;
+                    }
+                    case 5:
+                    {
+                        shuffleObject3 = hatenaBlock5;
+                        break;
+                    }
+                }
+                shuffleOn = true;
+                while (shuffleOn)
+                {
+                    if (missionTurn == 3)
+                    {
+                        shuffleObjectNo4 = UnityEngine.Random.Range(1, 6);
+                    }
+                    else
+                    {
+                        shuffleObjectNo4 = UnityEngine.Random.Range(1, 5);
+                    }
+                    if (shuffleObjectNo1 != shuffleObjectNo4 && shuffleObjectNo2 != shuffleObjectNo4 && shuffleObjectNo3 != shuffleObjectNo4)
+                    {
+                        shuffleOn = false;
+                    }
+                }
+                switch (shuffleObjectNo4)
+                {
+                    case 1:
+                    {
+                        shuffleObject4 = hatenaBlock1;
+                        break;
+                    }
+                    case 2:
+                    {
+                        shuffleObject4 = hatenaBlock2;
+                        break;
+                    }
+                    case 3:
+                    {
+                        shuffleObject4 = hatenaBlock3;
+                        break;
+                    }
+                    case 4:
+                    {
+                        shuffleObject4 = hatenaBlock4;
+                        break;
+                    }
+                    case 5:
+                    {
+                        shuffleObject4 = hatenaBlock5;
+                        break;
+                    }
+                }
+            }
+            fromPos1 = shuffleObject1.transform.position;
+            toPos1 = shuffleObject2.transform.position;
+            fromPos2 = shuffleObject2.transform.position;
+            toPos2 = shuffleObject1.transform.position;
+            halfwayPos = Vector3.Lerp(fromPos1, fromPos2, 0.5f);
+            if (missionTurn >= 2)
+            {
+                fromPos3 = shuffleObject3.transform.position;
+                toPos3 = shuffleObject4.transform.position;
+                fromPos4 = shuffleObject4.transform.position;
+                toPos4 = shuffleObject3.transform.position;
+                halfwayPos2 = Vector3.Lerp(fromPos3, fromPos4, 0.5f);
+            }
+            timer = 0;
+            shuffleCount++;
+            missionStatus = 4;
+        }
+        if (missionStatus == 4)
+        {
+            shuffleObject1.transform.RotateAround(halfwayPos, this.transform.up, 180 * (Time.deltaTime * shuffleSpeed));
+            shuffleObject1.transform.rotation = Quaternion.Euler(180, 180, 0);
+            shuffleObject2.transform.RotateAround(halfwayPos, this.transform.up, 180 * (Time.deltaTime * shuffleSpeed));
+            shuffleObject2.transform.rotation = Quaternion.Euler(180, 180, 0);
+            if (missionTurn >= 2)
+            {
+                shuffleObject3.transform.RotateAround(halfwayPos2, this.transform.up, 180 * (Time.deltaTime * shuffleSpeed));
+                shuffleObject3.transform.rotation = Quaternion.Euler(180, 180, 0);
+                shuffleObject4.transform.RotateAround(halfwayPos2, this.transform.up, 180 * (Time.deltaTime * shuffleSpeed));
+                shuffleObject4.transform.rotation = Quaternion.Euler(180, 180, 0);
+            }
+            timer += Time.deltaTime * shuffleSpeed;
+            if (timer > 1)
+            {
+                shuffleObject1.transform.position = toPos1;
+                shuffleObject2.transform.position = toPos2;
+                if (missionTurn >= 2)
+                {
+                    shuffleObject3.transform.position = toPos3;
+                    shuffleObject4.transform.position = toPos4;
+                }
+                if (shuffleCount >= shuffleCountMax)
+                {
+                    DispFlyingMessage("SHOOT!!", 2, 1);
+                    catapaltObject.SendMessage("SetCatapaltShotOnFromM1", SendMessageOptions.DontRequireReceiver);
+                    missionStatus = 0;
+                }
+                else
+                {
+                    if (missionTurn == 3)
+                    {
+                        nextShuffleObjectNo = 15;
+                        nextShuffleObjectNo -= shuffleObjectNo1;
+                        nextShuffleObjectNo -= shuffleObjectNo2;
+                        nextShuffleObjectNo -= shuffleObjectNo3;
+                        nextShuffleObjectNo -= shuffleObjectNo4;
+                        shuffleObjectNo1 = nextShuffleObjectNo;
+                    }
+                    else
+                    {
+                        if (missionTurn == 2)
+                        {
+                            nextShuffleObjectNo = 10;
+                            nextShuffleObjectNo -= shuffleObjectNo1;
+                            nextShuffleObjectNo -= shuffleObjectNo2;
+                            nextShuffleObjectNo -= shuffleObjectNo3;
+                            shuffleObjectNo1 = nextShuffleObjectNo;
+                        }
+                        else
+                        {
+                            nextShuffleObjectNo = 6;
+                            nextShuffleObjectNo -= shuffleObjectNo1;
+                            nextShuffleObjectNo -= shuffleObjectNo2;
+                            shuffleObjectNo1 = nextShuffleObjectNo;
+                        }
+                    }
+                    missionStatus = 3;
+                }
+            }
+        }
+    }
+
+    public virtual void Mission3Proc()
+    {
+        if (missionStatus == 1)
+        {
+            missionStatus = 2;
+            timer = 0;
+            failOn = false;
+            StaticVar.bombType = 1;
+            StaticVar.bombEnergy = 1;
+            bombMenu.SendMessage("ClearBombMenu", SendMessageOptions.DontRequireReceiver);
+            mission3Message = (GameObject)Instantiate(mission3MessagePrefab);
+            mission3Message.transform.parent = panel.transform;
+            mission3Message.transform.localScale = new Vector3(1, 1, 1);
+            mission3Message.transform.localPosition = new Vector3(0, 140, 0);
+            switch (missionTurn)
+            {
+                case 1:
+                {
+                    missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(3, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(6, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(9, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    shuffleObjectNo1 = UnityEngine.Random.Range(1, 4);
+                    shuffleOn = true;
+                    while (shuffleOn)
+                    {
+                        shuffleObjectNo2 = UnityEngine.Random.Range(1, 4);
+                        if (shuffleObjectNo1 != shuffleObjectNo2)
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                    shuffleObjectNo3 = 6;
+                    shuffleObjectNo3 -= shuffleObjectNo1;
+                    shuffleObjectNo3 -= shuffleObjectNo2;
+                    mission3Bubble1 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble1.transform.parent = panel.transform;
+                    mission3Bubble1.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble1.transform.localPosition = new Vector3(-88, 60, 0);
+                    mission3Bubble1Label = (UILabel)mission3Bubble1.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble1Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo1));
+                    mission3Bubble2 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble2.transform.parent = panel.transform;
+                    mission3Bubble2.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble2.transform.localPosition = new Vector3(0, 60, 0);
+                    mission3Bubble2Label = (UILabel)mission3Bubble2.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble2Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo2));
+                    mission3Bubble3 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble3.transform.parent = panel.transform;
+                    mission3Bubble3.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble3.transform.localPosition = new Vector3(88, 60, 0);
+                    mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble3Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo3));
+                    break;
+                }
+                case 2:
+                {
+                    missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(1.5f, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(4.5f, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(7.5f, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3(10.5f, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    shuffleObjectNo1 = UnityEngine.Random.Range(1, 5);
+                    shuffleOn = true;
+                    while (shuffleOn)
+                    {
+                        shuffleObjectNo2 = UnityEngine.Random.Range(1, 5);
+                        if (shuffleObjectNo1 != shuffleObjectNo2)
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                    shuffleOn = true;
+                    while (shuffleOn)
+                    {
+                        shuffleObjectNo3 = UnityEngine.Random.Range(1, 5);
+                        if (shuffleObjectNo1 != shuffleObjectNo3 && shuffleObjectNo2 != shuffleObjectNo3)
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                    shuffleObjectNo4 = 10;
+                    shuffleObjectNo4 -= shuffleObjectNo1;
+                    shuffleObjectNo4 -= shuffleObjectNo2;
+                    shuffleObjectNo4 -= shuffleObjectNo3;
+                    mission3Bubble1 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble1.transform.parent = panel.transform;
+                    mission3Bubble1.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble1.transform.localPosition = new Vector3(-129, 60, 0);
+                    mission3Bubble1Label = (UILabel)mission3Bubble1.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble1Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo1));
+                    mission3Bubble2 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble2.transform.parent = panel.transform;
+                    mission3Bubble2.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble2.transform.localPosition = new Vector3(-43, 60, 0);
+                    mission3Bubble2Label = (UILabel)mission3Bubble2.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble2Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo2));
+                    mission3Bubble3 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble3.transform.parent = panel.transform;
+                    mission3Bubble3.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble3.transform.localPosition = new Vector3(43, 60, 0);
+                    mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble3Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo3));
+                    mission3Bubble4 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble4.transform.parent = panel.transform;
+                    mission3Bubble4.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble4.transform.localPosition = new Vector3(130, 60, 0);
+                    mission3Bubble4Label = (UILabel)mission3Bubble4.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble4Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo4));
+                    break;
+                }
+                case 3:
+                {
+                    missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(0, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(3, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(6, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3(9, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    missionRobo5 = (GameObject)Instantiate(missionRobo9Prefab, new Vector3(12, 0.75f, -7.5f), Quaternion.Euler(270, 180, 0));
+                    shuffleObjectNo1 = UnityEngine.Random.Range(1, 6);
+                    shuffleOn = true;
+                    while (shuffleOn)
+                    {
+                        shuffleObjectNo2 = UnityEngine.Random.Range(1, 6);
+                        if (shuffleObjectNo1 != shuffleObjectNo2)
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                    shuffleOn = true;
+                    while (shuffleOn)
+                    {
+                        shuffleObjectNo3 = UnityEngine.Random.Range(1, 6);
+                        if (shuffleObjectNo1 != shuffleObjectNo3 && shuffleObjectNo2 != shuffleObjectNo3)
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                    shuffleOn = true;
+                    while (shuffleOn)
+                    {
+                        shuffleObjectNo4 = UnityEngine.Random.Range(1, 6);
+                        if (shuffleObjectNo1 != shuffleObjectNo4 && shuffleObjectNo2 != shuffleObjectNo4 && shuffleObjectNo3 != shuffleObjectNo4)
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                    shuffleObjectNo5 = 15;
+                    shuffleObjectNo5 -= shuffleObjectNo1;
+                    shuffleObjectNo5 -= shuffleObjectNo2;
+                    shuffleObjectNo5 -= shuffleObjectNo3;
+                    shuffleObjectNo5 -= shuffleObjectNo4;
+                    mission3Bubble1 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble1.transform.parent = panel.transform;
+                    mission3Bubble1.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble1.transform.localPosition = new Vector3(-176, 60, 0);
+                    mission3Bubble1Label = (UILabel)mission3Bubble1.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble1Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo1));
+                    mission3Bubble2 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble2.transform.parent = panel.transform;
+                    mission3Bubble2.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble2.transform.localPosition = new Vector3(-88, 60, 0);
+                    mission3Bubble2Label = (UILabel)mission3Bubble2.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble2Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo2));
+                    mission3Bubble3 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble3.transform.parent = panel.transform;
+                    mission3Bubble3.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble3.transform.localPosition = new Vector3(0, 60, 0);
+                    mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble3Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo3));
+                    mission3Bubble4 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble4.transform.parent = panel.transform;
+                    mission3Bubble4.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble4.transform.localPosition = new Vector3(88, 60, 0);
+                    mission3Bubble4Label = (UILabel)mission3Bubble4.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble4Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo4));
+                    mission3Bubble5 = (GameObject)Instantiate(mission3BubblePrefab);
+                    mission3Bubble5.transform.parent = panel.transform;
+                    mission3Bubble5.transform.localScale = new Vector3(1, 1, 1);
+                    mission3Bubble5.transform.localPosition = new Vector3(176, 60, 0);
+                    mission3Bubble5Label = (UILabel)mission3Bubble5.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
+                    mission3Bubble5Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo5));
+                    break;
+                }
+            }
+        }
+        if (missionStatus == 2)
+        {
+            timer += Time.deltaTime;
+            if (timer > 5)
+            {
+                missionStatus = 3;
+                StaticVar.missionRoboCount = 1;
+                shotOn = false;
+                clearCheckOn = false;
+                Destroy(mission3Message);
+                missionRobo1.SendMessage("RoboDestroy", SendMessageOptions.DontRequireReceiver);
+                missionRobo2.SendMessage("RoboDestroy", SendMessageOptions.DontRequireReceiver);
+                missionRobo3.SendMessage("RoboDestroy", SendMessageOptions.DontRequireReceiver);
+                Destroy(mission3Bubble1);
+                Destroy(mission3Bubble2);
+                Destroy(mission3Bubble3);
+                if (missionTurn > 1)
+                {
+                    missionRobo4.SendMessage("RoboDestroy", SendMessageOptions.DontRequireReceiver);
+                    Destroy(mission3Bubble4);
+                }
+                if (missionTurn > 2)
+                {
+                    missionRobo5.SendMessage("RoboDestroy", SendMessageOptions.DontRequireReceiver);
+                    Destroy(mission3Bubble5);
+                }
+                DispFlyingMessage("START", 1, 2);
+                if (missionTurn == 1)
+                {
+                    roboPosPattern = UnityEngine.Random.Range(1, 4);
+                    switch (roboPosPattern)
+                    {
+                        case 1:
+                        {
+                            roboPosNo1 = 38;
+                            roboPosNo2 = 69;
+                            roboPosNo3 = 22;
+                            break;
+                        }
+                        case 2:
+                        {
+                            roboPosNo1 = 73;
+                            roboPosNo2 = 20;
+                            roboPosNo3 = 43;
+                            break;
+                        }
+                        case 3:
+                        {
+                            roboPosNo1 = 60;
+                            roboPosNo2 = 70;
+                            roboPosNo3 = 38;
+                            break;
+                        }
+                        default:
+                        {
+                            roboPosNo1 = 38;
+                            roboPosNo2 = 69;
+                            roboPosNo3 = 22;
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    if (missionTurn == 2)
+                    {
+                        roboPosPattern = UnityEngine.Random.Range(1, 4);
+                        switch (roboPosPattern)
+                        {
+                            case 1:
+                            {
+                                roboPosNo1 = 28;
+                                roboPosNo2 = 69;
+                                roboPosNo3 = 31;
+                                roboPosNo4 = 53;
+                                break;
+                            }
+                            case 2:
+                            {
+                                roboPosNo1 = 54;
+                                roboPosNo2 = 11;
+                                roboPosNo3 = 31;
+                                roboPosNo4 = 69;
+                                break;
+                            }
+                            case 3:
+                            {
+                                roboPosNo1 = 13;
+                                roboPosNo2 = 70;
+                                roboPosNo3 = 29;
+                                roboPosNo4 = 19;
+                                break;
+                            }
+                            default:
+                            {
+                                roboPosNo1 = 28;
+                                roboPosNo2 = 69;
+                                roboPosNo3 = 31;
+                                roboPosNo4 = 53;
+                                break;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        roboPosPattern = UnityEngine.Random.Range(1, 4);
+                        switch (roboPosPattern)
+                        {
+                            case 1:
+                            {
+                                roboPosNo1 = 55;
+                                roboPosNo2 = 40;
+                                roboPosNo3 = 25;
+                                roboPosNo4 = 53;
+                                roboPosNo5 = 11;
+                                break;
+                            }
+                            case 2:
+                            {
+                                roboPosNo1 = 53;
+                                roboPosNo2 = 68;
+                                roboPosNo3 = 47;
+                                roboPosNo4 = 22;
+                                roboPosNo5 = 17;
+                                break;
+                            }
+                            case 3:
+                            {
+                                roboPosNo1 = 57;
+                                roboPosNo2 = 10;
+                                roboPosNo3 = 42;
+                                roboPosNo4 = 45;
+                                roboPosNo5 = 70;
+                                break;
+                            }
+                            default:
+                            {
+                                roboPosNo1 = 55;
+                                roboPosNo2 = 40;
+                                roboPosNo3 = 25;
+                                roboPosNo4 = 53;
+                                roboPosNo5 = 11;
+                                break;
+                            }
+                        }
+                    }
+                }
+                GetPos(roboPosNo1);
+                missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+                missionRobo1.SendMessage("Mission3Start", shuffleObjectNo1, SendMessageOptions.DontRequireReceiver);
+                GetPos(roboPosNo2);
+                missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(-40, 90, 90));
+                missionRobo2.SendMessage("Mission3Start", shuffleObjectNo2, SendMessageOptions.DontRequireReceiver);
+                GetPos(roboPosNo3);
+                missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+                missionRobo3.SendMessage("Mission3Start", shuffleObjectNo3, SendMessageOptions.DontRequireReceiver);
+                if (missionTurn > 1)
+                {
+                    GetPos(roboPosNo4);
+                    missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+                    missionRobo4.SendMessage("Mission3Start", shuffleObjectNo4, SendMessageOptions.DontRequireReceiver);
+                }
+                if (missionTurn > 2)
+                {
+                    GetPos(roboPosNo5);
+                    missionRobo5 = (GameObject)Instantiate(missionRobo9Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+                    missionRobo5.SendMessage("Mission3Start", shuffleObjectNo5, SendMessageOptions.DontRequireReceiver);
+                }
+                catapaltObject.SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+            }
+        }
+        if (missionStatus == 3)
+        {
+            if (shotOn)
+            {
+                dummyCount = Extensions.get_length(GameObject.FindGameObjectsWithTag("Dummy"));
+                bombCount = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb"));
+                bomb1Count = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb1"));
+                bomb4Count = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb4"));
+                bomb6Count = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb6"));
+                if (bombCount == 0 && bomb1Count == 0 && bomb4Count == 0 && bomb6Count == 0 && !bomb2ShotOn && dummyCount == 0)
+                {
+                    shotOn = false;
+                    clearCheckOn = true;
+                }
+            }
+            if (clearCheckOn)
+            {
+                clearCheckOn = false;
+                switch (missionTurn)
+                {
+                    case 1:
+                    {
+                        if (StaticVar.missionRoboCount >= 4)
+                        {
+                            missionStatus = 1;
+                            missionTurn = 2;
+                        }
+                        else
+                        {
+                            catapaltObject.SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+                        }
+                        break;
+                    }
+                    case 2:
+                    {
+                        if (StaticVar.missionRoboCount >= 5)
+                        {
+                            missionStatus = 1;
+                            missionTurn = 3;
+                        }
+                        else
+                        {
+                            catapaltObject.SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+                        }
+                        break;
+                    }
+                    case 3:
+                    {
+                        if (StaticVar.missionRoboCount >= 6)
+                        {
+                            missionStatus = 0;
+                            StartCoroutine(MissionClearProc(true));
+                        }
+                        else
+                        {
+                            catapaltObject.SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+    }
+
+    public virtual void Mission4Proc()
+    {
+        if (missionStatus == 1)
+        {
+            randomTimer = 5;
+            missionStatus = 2;
+            shotOn = false;
+            failOn = false;
+            timer = 3;
+            StaticVar.bombType = 1;
+            StaticVar.bombEnergy = 1;
+            bombMenu.SendMessage("ClearBombMenu", SendMessageOptions.DontRequireReceiver);
+            DispFlyingMessage("START", 1, 2);
+            roboPosPattern = UnityEngine.Random.Range(1, 4);
+            switch (roboPosPattern)
+            {
+                case 1:
+                {
+                    roboPosNo1 = 64;
+                    roboPosNo2 = 72;
+                    roboPosNo3 = 62;
+                    roboPosNo4 = 52;
+                    roboPosNo5 = 19;
+                    roboPosNo6 = 15;
+                    break;
+                }
+                case 2:
+                {
+                    roboPosNo1 = 29;
+                    roboPosNo2 = 13;
+                    roboPosNo3 = 43;
+                    roboPosNo4 = 62;
+                    roboPosNo5 = 54;
+                    roboPosNo6 = 58;
+                    break;
+                }
+                case 3:
+                {
+                    roboPosNo1 = 45;
+                    roboPosNo2 = 77;
+                    roboPosNo3 = 20;
+                    roboPosNo4 = 40;
+                    roboPosNo5 = 53;
+                    roboPosNo6 = 15;
+                    break;
+                }
+                default:
+                {
+                    roboPosNo1 = 64;
+                    roboPosNo2 = 72;
+                    roboPosNo3 = 62;
+                    roboPosNo4 = 52;
+                    roboPosNo5 = 19;
+                    roboPosNo6 = 15;
+                    break;
+                }
+            }
+            GetPos(roboPosNo1);
+            missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+            missionRobo1.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
+            GetPos(roboPosNo2);
+            missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(-40, 90, 90));
+            missionRobo2.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
+            GetPos(roboPosNo3);
+            missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+            missionRobo3.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
+            GetPos(roboPosNo4);
+            missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+            missionRobo4.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
+            GetPos(roboPosNo5);
+            missionRobo5 = (GameObject)Instantiate(missionRoboAPrefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270, 180, 0));
+            missionRobo5.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
+            GetPos(roboPosNo6);
+            missionRobo6 = (GameObject)Instantiate(missionRobo4Prefab, new Vector3(getPosX + 0.75f, 0.75f, getPosZ - 0.75f), Quaternion.Euler(270, 180, 0));
+            catapaltObject.SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+            for (i = 0; i < 6; i++)
+            {
+                roboTbl[i] = 1;
+            }
+        }
+        if (missionStatus == 2)
+        {
+            timer += Time.deltaTime;
+            if (timer > randomTimer)
+            {
+                timer = 0;
+                randomTimer = UnityEngine.Random.Range(3, 8);
+                roboCount = 0;
+                for (i = 0; i < 5; i++)
+                {
+                    if (roboTbl[i] == 1)
+                    {
+                        roboCount++;
+                    }
+                }
+                shuffleOn = true;
+                while (shuffleOn)
+                {
+                    starRoboNoOld = starRoboNo;
+                    starRoboNo = UnityEngine.Random.Range(0, 6);
+                    if (roboTbl[starRoboNo] == 1)
+                    {
+                        if (roboCount > 1)
+                        {
+                            if (starRoboNo != starRoboNoOld)
+                            {
+                                shuffleOn = false;
+                            }
+                        }
+                        else
+                        {
+                            shuffleOn = false;
+                        }
+                    }
+                }
+                switch (starRoboNo)
+                {
+                    case 0:
+                    {
+                        missionRobo1.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
+                        break;
+                    }
+                    case 1:
+                    {
+                        missionRobo2.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
+                        break;
+                    }
+                    case 2:
+                    {
+                        missionRobo3.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
+                        break;
+                    }
+                    case 3:
+                    {
+                        missionRobo4.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
+                        break;
+                    }
+                    case 4:
+                    {
+                        missionRobo5.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
+                        break;
+                    }
+                    case 5:
+                    {
+                        missionRobo6.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
+                        break;
+                    }
+                }
+            }
+            if (shotOn)
+            {
+                dummyCount = Extensions.get_length(GameObject.FindGameObjectsWithTag("Dummy"));
+                bombCount = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb"));
+                bomb1Count = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb1"));
+                bomb4Count = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb4"));
+                bomb6Count = Extensions.get_length(GameObject.FindGameObjectsWithTag("Bomb6"));
+                if (bombCount == 0 && bomb1Count == 0 && bomb4Count == 0 && bomb6Count == 0 && !bomb2ShotOn && dummyCount == 0)
+                {
+                    shotOn = false;
+                    clearCheckOn = true;
+                }
+            }
+            if (clearCheckOn)
+            {
+                clearCheckOn = false;
+                if (roboTbl[0] == 0 && roboTbl[1] == 0 && roboTbl[2] == 0 && roboTbl[3] == 0 && roboTbl[4] == 0 && roboTbl[5] == 0)
+                {
+                    missionStatus = 0;
+                    StartCoroutine(MissionClearProc(true));
+                }
+                else
+                {
+                    catapaltObject.SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+                }
+            }
+        }
+    }
+
+    public virtual void OnHajimeruButton()
+    {
+        if (StaticVar.playStatus == "Start")
+        {
+            Destroy(missionBoard);
+            bgmController.PlayStart();
+            switch (missionNo)
+            {
+                case 1:
+                {
+                    missionStatus = 1;
+                    break;
+                }
+                case 2:
+                {
+                    missionStatus = 1;
+                    missionTurn = 1;
+                    DispFlyingMessage("FIRST ROBO", 2, 2);
+                    break;
+                }
+                case 3:
+                {
+                    missionStatus = 1;
+                    missionTurn = 1;
+                    break;
+                }
+                case 4:
+                {
+                    missionStatus = 1;
+                    break;
+                }
+            }
+            StaticVar.playStatus = "Play";
+        }
+    }
+
+    public virtual IEnumerator MissionClearProc(bool waitOn)
+    {
+        string missionData = null;
+        UILabel missionContent3 = null;
+        UILabel missionContent4 = null;
+        if (waitOn)
+        {
+            yield return new WaitForSeconds(2);
+        }
+        StaticVar.playStatus = "Clear";
+        missionClearOn = true;
+        effectController.ConfettiBurstEffect();
+        soundEffectController.PlaySoundEffect(30);
+        missionClearBoard = (GameObject)Instantiate(missionClearBoardPrefab);
+        missionClearBoard.transform.parent = panel.transform;
+        missionClearBoard.transform.localScale = new Vector3(1, 1, 1);
+        missionClearBoard.transform.localPosition = new Vector3(0, 0, 0);
+        missionContent3 = (UILabel)missionClearBoard.transform.Find("MissionContent3").GetComponent("UILabel");
+        missionContent4 = (UILabel)missionClearBoard.transform.Find("MissionContent4").GetComponent("UILabel");
+        if (StaticVar.missionStatusTbl[missionNo] == 1)
+        {
+            StaticVar.missionStatusTbl[missionNo] = 2;
+            missionData = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticVar.missionStatusTbl[1]));
+            missionData = System.Convert.ToString(RuntimeServices.op_Addition(missionData, StaticVar.missionStatusTbl[2]));
+            missionData = System.Convert.ToString(RuntimeServices.op_Addition(missionData, StaticVar.missionStatusTbl[3]));
+            missionData = System.Convert.ToString(RuntimeServices.op_Addition(missionData, StaticVar.missionStatusTbl[4]));
+            PlayerPrefs.SetString("Mission", missionData);
+            PlayerPrefs.Save();
+            missionContent3.text = "新しいボムをキミに与えよう";
+            missionContent4.text = "今後も活躍に期待しているぞ!";
+        }
+        else
+        {
+            missionContent3.text = "今後も活躍に期待しているぞ!";
+            missionContent4.text = string.Empty;
+        }
+        switch (missionNo)
+        {
+            case 1:
+            {
+                if (StaticVar.unlockBombData[3] == "0")
+                {
+                    StaticVar.unlockBombData[3] = "1";
+                    SaveBombData();
+                    DispGetBombMessage();
+                }
+                break;
+            }
+            case 2:
+            {
+                if (StaticVar.unlockBombData[1] == "0")
+                {
+                    StaticVar.unlockBombData[1] = "1";
+                    SaveBombData();
+                    StaticVar.adventRoboCount[1] = 30;
+                    StaticVar.adventRoboCount[2] = 100;
+                    GameObject.Find("ApplicationController").gameObject.SendMessage("AdventRoboDataSaveProc", SendMessageOptions.DontRequireReceiver);
+                    DispGetBombMessage();
+                }
+                break;
+            }
+            case 3:
+            {
+                if (StaticVar.unlockBombData[5] == "0")
+                {
+                    StaticVar.unlockBombData[5] = "1";
+                    SaveBombData();
+                    DispGetBombMessage();
+                }
+                break;
+            }
+            case 4:
+            {
+                if (StaticVar.unlockBombData[2] == "0")
+                {
+                    StaticVar.unlockBombData[2] = "1";
+                    SaveBombData();
+                    DispGetBombMessage();
+                }
+                break;
+            }
+        }
+    }
+
+    public virtual void SaveBombData()
+    {
+        string bombData = null;
+        bombData = StaticVar.unlockBombData[0];
+        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[1]));
+        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[2]));
+        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[3]));
+        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[4]));
+        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[5]));
+        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[6]));
+        PlayerPrefs.SetString("Bomb", bombData);
+        PlayerPrefs.Save();
+        GameObject.Find("AchievController").SendMessage("AchievCheckBombCollect", SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("AchievController").SendMessage("BombCompAchievCheck", SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void DispGetBombMessage()
+    {
+        switch (missionNo)
+        {
+            case 1:
+            {
+                messageController.DispGetBombMessage(4);
+                break;
+            }
+            case 2:
+            {
+                messageController.DispGetBombMessage(2);
+                break;
+            }
+            case 3:
+            {
+                messageController.DispGetBombMessage(6);
+                break;
+            }
+            case 4:
+            {
+                messageController.DispGetBombMessage(3);
+                break;
+            }
+        }
+    }
+
+    public virtual IEnumerator MissionFailedProc()
+    {
+        UILabel content4Label = null;
+        GameObject tryAgainButton = null;
+        StaticVar.playStatus = "Fail";
+        yield return new WaitForSeconds(2);
+        missionClearOn = false;
+        soundEffectController.PlaySoundEffect(32);
+        missionFailBoard = (GameObject)Instantiate(missionFailBoardPrefab);
+        missionFailBoard.transform.parent = panel.transform;
+        missionFailBoard.transform.localScale = new Vector3(1, 1, 1);
+        missionFailBoard.transform.localPosition = new Vector3(0, 0, 0);
+        returnGameButton = (GameObject)Instantiate(returnGameButtonPrefab);
+        returnGameButton.transform.parent = missionFailBoard.transform;
+        returnGameButton.transform.localScale = new Vector3(1, 1, 1);
+        returnGameButton.transform.localPosition = new Vector3(0, -30, 0);
+        if (StaticVar.missionStatusTbl[missionNo] == 2)
+        {
+            tryAgainButton = (GameObject)Instantiate(tryAgainButtonPrefab);
+            tryAgainButton.transform.parent = missionFailBoard.transform;
+            tryAgainButton.transform.localScale = new Vector3(1, 1, 1);
+            tryAgainButton.transform.localPosition = new Vector3(0, 12, 0);
+        }
+        else
+        {
+            tryAgainButton = (GameObject)Instantiate(tryAgainButtonPrefab);
+            tryAgainButton.transform.parent = missionFailBoard.transform;
+            tryAgainButton.transform.localScale = new Vector3(1, 1, 1);
+            tryAgainButton.transform.localPosition = new Vector3(0, 54, 0);
+            payClearButton = (GameObject)Instantiate(payClearButtonPrefab);
+            payClearButton.transform.parent = missionFailBoard.transform;
+            payClearButton.transform.localScale = new Vector3(1, 1, 1);
+            payClearButton.transform.localPosition = new Vector3(0, 12, 0);
+        }
+    }
+
+    public virtual void ShopReturnCheck()
+    {
+        StaticVar.playStatus = "Fail";
+    }
+
+    public virtual void DispLowCoinBoard()
+    {
+        StaticVar.playStatus = "OutOfCoin";
+        lowCoinBoard = (GameObject)Instantiate(lowCoinBoardPrefab);
+        lowCoinBoard.transform.parent = panel.transform;
+        lowCoinBoard.transform.localScale = new Vector3(1, 1, 1);
+        lowCoinBoard.transform.localPosition = new Vector3(0, 0, 0);
+        if (StaticVar.canMakePayments)
+        {
+            replenishmentButton = (GameObject)Instantiate(replenishmentButtonPrefab);
+            replenishmentButton.transform.parent = lowCoinBoard.transform;
+            replenishmentButton.transform.localScale = new Vector3(1, 1, 1);
+            replenishmentButton.transform.localPosition = new Vector3(0, 14, 0);
+        }
+    }
+
+    public virtual void OnPayClearButton()
+    {
+        if (StaticCoin.SubtractCoinBool(20))
+        {
+            coinLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticCoin.TotalCoin()));
+            if (missionFailBoard != null)
+            {
+                Destroy(missionFailBoard);
+            }
+            if (countDownBoard != null)
+            {
+                Destroy(countDownBoard);
+            }
+            StartCoroutine(MissionClearProc(false));
+        }
+        else
+        {
+            DispLowCoinBoard();
+        }
+    }
+
+    public virtual void OnTryAgainButton()
+    {
+        OnTryAgainProc();
+    }
+
+    public virtual void OnTryAgainProc()
+    {
+        GameObject.Find("ApplicationController").gameObject.SendMessage("DeleteMissionFailTime", SendMessageOptions.DontRequireReceiver);
+        if (missionFailBoard != null)
+        {
+            Destroy(missionFailBoard);
+        }
+        if (countDownBoard != null)
+        {
+            Destroy(countDownBoard);
+        }
+        TryAgainInitProc();
+        missionStatus = 1;
+        bgmController.PlayStart();
+    }
+
+    public virtual void TryAgainInitProc()
+    {
+        switch (missionNo)
+        {
+            case 1:
+            {
+                delObject = GameObject.FindGameObjectsWithTag("Robo");
+                for (i = 0; i < Extensions.get_length(delObject); i++)
+                {
+                    Destroy(delObject[i]);
+                }
+                break;
+            }
+            case 2:
+            {
+                missionTurn = 1;
+                shuffleSpeed = 1;
+                catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+                break;
+            }
+            case 3:
+            {
+                missionTurn = 1;
+                DeleteDispRobo();
+                break;
+            }
+            case 4:
+            {
+                DeleteDispRobo();
+                break;
+            }
+        }
+    }
+
+    public virtual void OnReturnButton()
+    {
+        StaticVar.playStatus = "Fail";
+        Destroy(lowCoinBoard);
+    }
+
+    public virtual void OnReplenishmentButton()
+    {
+        Destroy(lowCoinBoard);
+        StaticVar.playStatus = "Shop";
+        messageController.DispShop(2);
+    }
+
+    public virtual void DeleteDispRobo()
+    {
+        delObject = GameObject.FindGameObjectsWithTag("Robo");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            Destroy(delObject[i]);
+        }
+        delObject = GameObject.FindGameObjectsWithTag("Robo2");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            Destroy(delObject[i]);
+        }
+        delObject = GameObject.FindGameObjectsWithTag("Robo3");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            Destroy(delObject[i]);
+        }
+        delObject = GameObject.FindGameObjectsWithTag("Robo4");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            Destroy(delObject[i]);
+        }
+        delObject = GameObject.FindGameObjectsWithTag("Robo8");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            Destroy(delObject[i]);
+        }
+        delObject = GameObject.FindGameObjectsWithTag("Shadow");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            Destroy(delObject[i]);
+        }
+        delObject = GameObject.FindGameObjectsWithTag("Bomb2");
+        for (i = 0; i < Extensions.get_length(delObject); i++)
+        {
+            delObject[i].SendMessage("DespawnBomb", SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    public virtual void OnReturnGameButton()
+    {
+        bgmController.StopBGM();
+        bgmController.ChangeBgmGamePlay();
+        Destroy(missionClearBoard);
+        if (StaticVar.callType == "Play")
+        {
+            if (missionClearOn)
+            {
+                StaticVar.callType = "Mission";
+                Application.LoadLevel("GamePlay");
+            }
+            else
+            {
+                StaticVar.callType = "Mission";
+                Application.LoadLevel("StageSelect");
+            }
+        }
+        else
+        {
+            StaticVar.callType = "Mission";
+            Application.LoadLevel("StageSelect");
+        }
+    }
+
+    public virtual void HitHideRobo()
+    {
+        catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+        soundEffectController.PlaySoundEffect(19);
+        missionTurn++;
+        if (missionTurn > 3)
+        {
+            StartCoroutine(MissionClearProc(true));
+        }
+        else
+        {
+            StartCoroutine(Mission2NextTurn());
+        }
+    }
+
+    public virtual IEnumerator Mission2NextTurn()
+    {
+        float j = 2f;
+        float x = 3f;
+        yield return new WaitForSeconds(2.5f);
+        missionStatus = 1;
+        if (missionTurn == 2)
+        {
+            shuffleSpeed = (int)j;
+            DispFlyingMessage("SECOND ROBO", 2, 2);
+        }
+        else
+        {
+            shuffleSpeed = (int)x;
+            DispFlyingMessage("LAST ROBO", 2, 2);
+        }
+    }
+
+    public virtual void FailShoot()
+    {
+        catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+        DispFlyingMessage("MISS SHOOT", 2, 1);
+        soundEffectController.PlaySoundEffect(16);
+        StartCoroutine(MissionFailedProc());
+    }
+
+    public virtual void Mission3NiceShoot()
+    {
+        DispFlyingMessage("GOOD!", 3, 2);
+        soundEffectController.PlaySoundEffect(19);
+    }
+
+    public virtual void Mission3FailShoot()
+    {
+        if (!failOn)
+        {
+            failOn = true;
+            missionStatus = 0;
+            catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+            DispFlyingMessage("MISS SHOOT", 3, 1);
+            soundEffectController.PlaySoundEffect(16);
+            StartCoroutine(MissionFailedProc());
+        }
+    }
+
+    public virtual void Mission4NiceShoot(int roboNo)
+    {
+        if (roboNo >= 0 && roboNo <= 5)
+        {
+            roboTbl[roboNo] = 0;
+        }
+        DispFlyingMessage("GOOD!", 1, 2);
+        soundEffectController.PlaySoundEffect(19);
+    }
+
+    public virtual void Mission4FailShoot()
+    {
+        if (!failOn)
+        {
+            failOn = true;
+            missionStatus = 0;
+            catapaltObject.SendMessage("SetCatapaltShotOff", SendMessageOptions.DontRequireReceiver);
+            DispFlyingMessage("MISS SHOOT", 1, 1);
+            soundEffectController.PlaySoundEffect(16);
+            StartCoroutine(MissionFailedProc());
+        }
+    }
+
+    public virtual void DispFlyingMessage(string messageText, int posPattern, int colorPattern)
+    {
+        flyingMessage = (GameObject)Instantiate(flyingMessagePrefab);
+        flyingMessage.transform.parent = panel.transform;
+        flyingMessage.transform.localScale = new Vector3(1, 1, 1);
+        flyingMessage.transform.localPosition = new Vector3(0, 0, 0);
+        flyingMessageLabel = (UILabel)flyingMessage.GetComponent("UILabel");
+        flyingMessageWidget = (UIWidget)flyingMessage.GetComponent("UIWidget");
+        flyingMessageTweenPosition = (TweenPosition)flyingMessage.GetComponent("TweenPosition");
+        switch (posPattern)
+        {
+            case 1:
+            {
+                flyingMessageTweenPosition.from = new Vector3(0, 0, 0);
+                flyingMessageTweenPosition.to = new Vector3(0, 100, 0);
+                break;
+            }
+            case 2:
+            {
+                flyingMessageTweenPosition.from = new Vector3(0, -100, 0);
+                flyingMessageTweenPosition.to = new Vector3(0, 0, 0);
+                break;
+            }
+            case 3:
+            {
+                flyingMessageTweenPosition.from = new Vector3(0, -180, 0);
+                flyingMessageTweenPosition.to = new Vector3(0, -80, 0);
+                break;
+            }
+        }
+        switch (colorPattern)
+        {
+            case 1:
+            {
+                flyingMessageWidget.color = Color.red;
+                break;
+            }
+            case 2:
+            {
+                flyingMessageWidget.color = Color.white;
+                break;
+            }
+        }
+        flyingMessageLabel.text = messageText;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

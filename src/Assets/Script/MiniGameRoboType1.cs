@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MiniGameRoboType1 : MonoBehaviour {
+
+	private GameObject parent;
+
+
+	// Use this for initialization
+	public virtual void Start () {
+		parent = gameObject.transform.parent.gameObject;
+	}
+	
+	public virtual void OnButton () {
+		parent.SendMessage("OnRoboType1", SendMessageOptions.DontRequireReceiver);
+	}
+	public virtual void Main () {
+	}
+}

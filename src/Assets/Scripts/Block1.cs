@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Blockeedit : MonoBehaviour {
+  void OnDelete () {
+    Destroy (gameObject);
+  }
+}

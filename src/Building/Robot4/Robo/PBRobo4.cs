@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang;
+[Serializable]
+public class PBRobo4 : MonoBehaviour
+{
+	private Animation anim;
+
+	public virtual void Awake()
+	{
+		if (StaticVar.roboInfo[14] == 0)
+		{
+			((Renderer)((Component)((Component)this).transform.Find("Core")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)((Component)((Component)this).transform.Find("Finger")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)((Component)((Component)this).transform.Find("Leg")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)((Component)((Component)this).transform.Find("LowArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)((Component)((Component)this).transform.Find("Robo3")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)((Component)((Component)this).transform.Find("Shoulder")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)((Component)((Component)this).transform.Find("UpArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+		}
+		else
+		{
+			((Renderer)((Component)((Component)this).transform.Find("Core")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)((Component)((Component)this).transform.Find("Finger")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)((Component)((Component)this).transform.Find("Leg")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)((Component)((Component)this).transform.Find("LowArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)((Component)((Component)this).transform.Find("Robo3")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)((Component)((Component)this).transform.Find("Shoulder")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)((Component)((Component)this).transform.Find("UpArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+		}
+	}
+
+	public virtual void Start()
+	{
+		((Animation)((Component)this).gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim = ((Component)this).GetComponent<Animation>();
+	}
+
+	public virtual void Update()
+	{
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(anim);
+		while (enumerator.MoveNext())
+		{
+			AnimationState animationState = (AnimationState)Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+			animationState.time = Time.realtimeSinceStartup % animationState.length;
+			UnityRuntimeServices.Update(enumerator, animationState);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

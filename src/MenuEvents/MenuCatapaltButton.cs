@@ -1,0 +1,12 @@
+[System.Serializable]
+public class MenuCatapaltButton : UnityEngine.MonoBehaviour
+{
+	public virtual void OnMenuCatapaltButton()
+	{
+		if (StaticVar.playStatus == "Menu")
+		{
+			StaticVar.playStatus = "CatapaltMenu";
+			UnityEngine.GameObject.Find("MenuButtonWidget").SendMessage("DispCatapaltMenu", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[System.Serializable]
+
+public class PrivacyPolicyButton : MonoBehaviour
+{
+  private GameObject parent;
+
+  virtual public void Start()
+  {
+    parent = this.gameObject.transform.parent.gameObject;
+  }
+
+  virtual public void OnConsentButton()
+  {
+    parent.SendMessage("OnConsentButton", SendMessageOptions.DontRequireReceiver);
+    return;
+  }
+
+  virtual public void OnCancelButton()
+  {
+    parent.SendMessage("OnCancelButton", SendMessageOptions.DontRequireReceiver);
+    return;
+  }
+
+  virtual public void OnMailButton()
+  {
+    parent.SendMessage("OnMailButton", SendMessageOptions.DontRequireReceiver);
+    return;
+  }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BombSprite : MonoBehaviour {
+
+	public string bombSpliteType;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (StaticVar.bombType != bombSpliteType) {
+			Destroy(this.gameObject);
+		}
+	}
+}

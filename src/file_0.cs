@@ -1,0 +1,93 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class PBRoboMogu : MonoBehaviour
+{
+	private GameObject mogu1;
+	private GameObject mogu2;
+
+	private GameObject mogu3;
+
+	private Animation anim1;
+
+	private Animation anim2;
+
+	private Animation anim3;
+
+	public virtual void Awake()
+	{
+		mogu1 = transform.Find("RoboMogu1").gameObject;
+		mogu2 = transform.Find("RoboMogu2").gameObject;
+		mogu3 = transform.Find("RoboMogu3").gameObject;
+		if (StaticVar.roboInfo[20] == 0)
+		{
+			((Renderer)transform.Find("RoboMogu1/Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu1/Hand").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu1/Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu1/angelRing").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu2/Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu2/Hand").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu2/Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu3/Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu3/Hand").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("RoboMogu3/Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+		}
+		else
+		{
+			((Renderer)transform.Find("RoboMogu1/Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu1/Hand").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu1/Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu1/angelRing").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu2/Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu2/Hand").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu2/Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu3/Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu3/Hand").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("RoboMogu3/Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+		}
+	}
+
+	public virtual void Start()
+	{
+		((Animation)mogu1.gameObject.GetComponent(typeof(Animation))).Play("idle");
+		((Animation)mogu2.gameObject.GetComponent(typeof(Animation))).Play("idle");
+		((Animation)mogu3.gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim1 = mogu1.gameObject.GetComponent<Animation>();
+		anim2 = mogu2.gameObject.GetComponent<Animation>();
+		anim3 = mogu3.gameObject.GetComponent<Animation>();
+	}
+
+	public virtual void Update()
+	{
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)anim1);
+		while (enumerator.MoveNext())
+		{
+			AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+			animationState.time = Time.realtimeSinceStartup % (float)animationState.length;
+			UnityRuntimeServices.Update(enumerator, animationState);
+		}
+	}
+
+	public virtual void Main()
+	{
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)anim2);
+		while (enumerator.MoveNext())
+		{
+			AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+			animationState.time = Time.realtimeSinceStartup % (float)animationState.length;
+			UnityRuntimeServices.Update(enumerator, animationState);
+		}
+		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object)anim3);
+		while (enumerator2.MoveNext())
+		{
+			AnimationState animationState2 = (AnimationState)RuntimeServices.Coerce(enumerator2.Current, typeof(AnimationState));
+			animationState2.time = Time.realtimeSinceStartup % (float)animationState2.length;
+			UnityRuntimeServices.Update(enumerator2, animationState2);
+		}
+	}
+}
