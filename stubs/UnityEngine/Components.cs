@@ -1,0 +1,144 @@
+// Stand-in for the Unity engine (not rebuilt): rendering, audio, animation, particles and physics
+// bodies keep the state the scripts set and read back; nothing is drawn, played or simulated.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+	}
+	public class BoxCollider : Collider { }
+	public class SphereCollider : Collider { }
+
+	/// <summary>What OnCollisionEnter receives: the other object, as the host reports the contact.</summary>
+	public class Collision
+	{
+		public GameObject gameObject { get; }
+		public Collision(GameObject other) { gameObject = other; }
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 angularVelocity;
+		public bool isKinematic;
+		public bool useGravity = true;
+		bool sleeping;
+		public void AddForce(Vector3 force) => velocity += force;
+		public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
+		public void AddTorque(Vector3 torque) => angularVelocity += torque;
+		public void AddTorque(Vector3 torque, ForceMode mode) => angularVelocity += torque;
+		public void Sleep() => sleeping = true;
+		public void WakeUp() => sleeping = false;
+		public bool IsSleeping() => sleeping;
+	}
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public class Texture : Object { }
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { }
+	}
+	public class Sprite : Object { }
+	public class Font : Object { }
+	public class AudioClip : Object { }
+
+	public class Material : Object
+	{
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+		public void SetColor(string prop, Color c) => colors[prop] = c;
+		public Color GetColor(string prop) => colors.TryGetValue(prop, out Color c) ? c : Color.white;
+		public void SetTexture(string prop, Texture t) => textures[prop] = t;
+		public Texture GetTexture(string prop) => textures.TryGetValue(prop, out Texture t) ? t : null;
+		public void SetTextureScale(string prop, Vector2 scale) { }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		Material _material;
+		public Material material { get => _material ?? (_material = new Material { name = name }); set => _material = value; }
+		internal override void ResetState() { _material = null; }
+	}
+	public class MeshRenderer : Renderer { }
+	public class SpriteRenderer : Renderer { public Sprite sprite; }
+	public class LineRenderer : Renderer { }
+
+	public class Camera : Behaviour
+	{
+		public float aspect = 9f / 16f;
+		public float depth;
+		public static Camera main
+		{
+			get
+			{
+				GameObject g = GameObject.FindWithTag("MainCamera");
+				return g == null ? null : g.GetComponent<Camera>();
+			}
+		}
+		public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, Vector3.forward) { fromScreen = true };
+		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
+		public Vector3 ViewportToWorldPoint(Vector3 p) => p;
+	}
+
+	public class Light : Behaviour { public Color color = Color.white; public float intensity = 1f; }
+
+	public class ParticleSystem : Component
+	{
+		bool playing;
+		public void Play() => playing = true;
+		public void Stop() => playing = false;
+		public bool isPlaying => playing;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public bool loop;
+		bool playing;
+		/// <summary>The clips played, last first (nothing sounds).</summary>
+		public readonly List<AudioClip> played = new List<AudioClip>();
+		public bool isPlaying => playing;
+		public void Play() { playing = true; played.Insert(0, clip); }
+		public void Stop() => playing = false;
+		public void PlayOneShot(AudioClip c) => played.Insert(0, c);
+	}
+
+	public enum WrapMode { Once, Loop, ClampForever }
+	public enum QueueMode { CompleteOthers, PlayNow }
+
+	/// <summary>Keeps which clip plays; a clip counts as playing until stopped or crossfaded away.</summary>
+	public class Animation : Behaviour, System.Collections.IEnumerable
+	{
+		public string playing;
+		public readonly List<string> played = new List<string>();
+		public WrapMode wrapMode;
+		public bool Play() { playing = "default"; played.Add(playing); return true; }
+		public bool Play(string clip) { playing = clip; played.Add(clip); return true; }
+		public void CrossFade(string clip) => Play(clip);
+		public void CrossFade(string clip, float fade) => Play(clip);
+		public void CrossFadeQueued(string clip) => Play(clip);
+		public void CrossFadeQueued(string clip, float fade, QueueMode mode) => Play(clip);
+		public void Stop() => playing = null;
+		public void Stop(string clip) { if (playing == clip) playing = null; }
+		public bool IsPlaying(string clip) => playing == clip;
+		public bool isPlaying => playing != null;
+		public System.Collections.IEnumerator GetEnumerator() => played.GetEnumerator();
+	}
+
+	public class ScriptableObject : Object
+	{
+		public static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Activator.CreateInstance(type);
+	}
+
+	public static class Resources
+	{
+		public static Object Load(string path) => new Object { name = path };
+	}
+}
