@@ -1018,7 +1018,7 @@ public class StageMakeController : MonoBehaviour {
 
 	public void GetGoldRobo () {
 		if (StaticVar.debugOn) {
-			randomGoldRobo = Random.Range (0, 100);
+			randomGoldRobo = UnityEngine.Random.Range (0, 100);
 			if (randomGoldRobo == 21 ||
 				randomGoldRobo == 38 ||
 				randomGoldRobo == 89) {
@@ -1034,7 +1034,7 @@ public class StageMakeController : MonoBehaviour {
 				goldRoboGoOn = false;
 			}
 			else {
-				randomGoldRobo = Random.Range (0, 100);
+				randomGoldRobo = UnityEngine.Random.Range (0, 100);
 				
 				if (randomGoldRobo == 21 ||
 				    randomGoldRobo == 38 ||

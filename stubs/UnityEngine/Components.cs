@@ -2,6 +2,7 @@
 // bodies keep the state the scripts set and read back; nothing is drawn, played or simulated.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -38,13 +39,16 @@ namespace UnityEngine
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public class Texture : Object { }
+	public enum TextureFormat { ARGB32 }
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
+		public bool LoadImage(byte[] data) => data != null && data.Length > 0;
+		public void Apply() { }
 	}
 	public class Sprite : Object { }
 	public class Font : Object { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length => 1f; }
 
 	public class Material : Object
 	{
@@ -66,8 +70,12 @@ namespace UnityEngine
 		internal override void ResetState() { _material = null; }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SpriteRenderer : Renderer { public Sprite sprite; }
-	public class LineRenderer : Renderer { }
+	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
+	public class LineRenderer : Renderer
+	{
+		public readonly Dictionary<int, Vector3> positions = new Dictionary<int, Vector3>();
+		public void SetPosition(int index, Vector3 p) => positions[index] = p;
+	}
 
 	public class Camera : Behaviour
 	{
@@ -84,6 +92,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, Vector3.forward) { fromScreen = true };
 		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
 		public Vector3 ViewportToWorldPoint(Vector3 p) => p;
+		public Vector3 WorldToViewportPoint(Vector3 p) => p;
 	}
 
 	public class Light : Behaviour { public Color color = Color.white; public float intensity = 1f; }
@@ -107,29 +116,42 @@ namespace UnityEngine
 		public bool isPlaying => playing;
 		public void Play() { playing = true; played.Insert(0, clip); }
 		public void Stop() => playing = false;
+		public void Pause() => playing = false;
 		public void PlayOneShot(AudioClip c) => played.Insert(0, c);
 	}
 
 	public enum WrapMode { Once, Loop, ClampForever }
 	public enum QueueMode { CompleteOthers, PlayNow }
 
+	/// <summary>A clip's play state; blank clips last one second.</summary>
+	public class AnimationState
+	{
+		public string name;
+		public float time;
+		public float speed = 1f;
+		public float length => 1f;
+	}
+
 	/// <summary>Keeps which clip plays; a clip counts as playing until stopped or crossfaded away.</summary>
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		public string playing;
 		public readonly List<string> played = new List<string>();
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		public AnimationState this[string clip] => states.TryGetValue(clip, out AnimationState s) ? s : states[clip] = new AnimationState { name = clip };
 		public WrapMode wrapMode;
 		public bool Play() { playing = "default"; played.Add(playing); return true; }
 		public bool Play(string clip) { playing = clip; played.Add(clip); return true; }
 		public void CrossFade(string clip) => Play(clip);
 		public void CrossFade(string clip, float fade) => Play(clip);
 		public void CrossFadeQueued(string clip) => Play(clip);
+		public void CrossFadeQueued(string clip, float fade) => Play(clip);
 		public void CrossFadeQueued(string clip, float fade, QueueMode mode) => Play(clip);
 		public void Stop() => playing = null;
 		public void Stop(string clip) { if (playing == clip) playing = null; }
 		public bool IsPlaying(string clip) => playing == clip;
 		public bool isPlaying => playing != null;
-		public System.Collections.IEnumerator GetEnumerator() => played.GetEnumerator();
+		public System.Collections.IEnumerator GetEnumerator() { foreach (string c in played.Distinct().ToList()) yield return this[c]; }
 	}
 
 	public class ScriptableObject : Object

@@ -75,11 +75,13 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool keep;
 		internal bool activeSelfFlag = true;
+		internal bool asset;
 		/// <summary>Set by the host on art placeholders: children and engine or NGUI components asked for are made blank.</summary>
 		public bool blankOnDemand;
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform { get; }
+		public GameObject gameObject => this;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -120,7 +122,7 @@ namespace UnityEngine
 		}
 
 		public bool activeSelf => activeSelfFlag;
-		public bool activeInHierarchy => !destroyed && activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => !destroyed && !asset && activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value)
 		{

@@ -40,6 +40,7 @@ namespace UnityEngine
 		public bool IsInvoking(string methodName) => Engine.invokes.Any(e => e.owner == (object)this && e.method == methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
@@ -134,6 +135,9 @@ namespace UnityEngine.Hosting
 			pendingAwake = null; pendingLevel = null; frameCount = 0;
 			Time.Reset(); Input.Reset(); PlayerPrefs.Reload(); Application.Reset();
 		}
+
+		/// <summary>An object outside the scene (a prefab or art placeholder): it never runs, Instantiate clones it.</summary>
+		public static GameObject Asset(string name) => new GameObject(name, true) { asset = true, blankOnDemand = true };
 
 		internal static void AddRoot(GameObject go) { if (!roots.Contains(go)) roots.Add(go); }
 		internal static void RemoveRoot(GameObject go) => roots.Remove(go);
@@ -330,6 +334,7 @@ namespace UnityEngine.Hosting
 			}
 			coroutines.RemoveAll(c => c.done);
 			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) Messages.Call(mb, "LateUpdate");
+			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) Messages.Call(mb, "OnGUI");
 			EndOfFrame();
 		}
 

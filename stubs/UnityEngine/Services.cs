@@ -107,7 +107,7 @@ namespace UnityEngine
 		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 		public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 	}
 
 	public static class Screen
@@ -125,6 +125,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
+		public float distance { get; internal set; }
 		public Transform transform => collider?.transform;
 	}
 
@@ -150,5 +151,25 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
+	}
+}
+
+namespace UnityEngine
+{
+	public class GUISkin { public Font font; }
+
+	/// <summary>Immediate-mode GUI: nothing is drawn; a button is pressed when the host's touch lands in its rectangle.</summary>
+	public static class GUI
+	{
+		public static GUISkin skin { get; } = new GUISkin();
+		public static Color color = Color.white;
+		public static bool Button(Rect r, string text)
+		{
+			if (!Input.GetMouseButtonDown(0)) return false;
+			Vector3 p = Input.mousePosition;
+			float y = Screen.height - p.y;
+			return p.x >= r.x && p.x < r.x + r.width && y >= r.y && y < r.y + r.height;
+		}
+		public static void Label(Rect r, string text) { }
 	}
 }

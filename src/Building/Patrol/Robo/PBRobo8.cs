@@ -47,7 +47,7 @@ public class PBRobo8 : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(anim);
 		while (enumerator.MoveNext())
 		{
-			AnimationState animationState = (AnimationState)Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+			AnimationState animationState = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
 			animationState.time = Time.realtimeSinceStartup % animationState.length;
 			UnityRuntimeServices.Update(enumerator, animationState);
 		}

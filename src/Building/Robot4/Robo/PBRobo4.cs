@@ -43,7 +43,7 @@ public class PBRobo4 : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(anim);
 		while (enumerator.MoveNext())
 		{
-			AnimationState animationState = (AnimationState)Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+			AnimationState animationState = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
 			animationState.time = Time.realtimeSinceStartup % animationState.length;
 			UnityRuntimeServices.Update(enumerator, animationState);
 		}

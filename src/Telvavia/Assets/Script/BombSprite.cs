@@ -11,7 +11,7 @@ public class BombSprite : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (StaticVar.bombType != bombSpliteType) {
+		if (StaticVar.bombType.ToString() != bombSpliteType) {
 			Destroy(this.gameObject);
 		}
 	}
