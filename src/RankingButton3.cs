@@ -47,14 +47,14 @@ public class RankingButton3 : MonoBehaviour {
 		}
 
 		if (queryRankingOn==true) {
-			if(RankingController3.queryStatus==1) {
+			if(AWSController.queryStatus==1) {
 				queryRankingOn = false;
 				firstFetchOn = true;
 				waitOn = false;
 				GameObject.Find("MessageController").gameObject.SendMessage("DeleteGetRankingMessage", SendMessageOptions.DontRequireReceiver);
 				this.DispRanking();				
 			}
-			else if(RankingController3.queryStatus==9) {
+			else if(AWSController.queryStatus==9) {
 				queryRankingOn = false;
 				errOn = true;
 				StaticVar.playStatus = "Clear";
@@ -98,7 +98,7 @@ public class RankingButton3 : MonoBehaviour {
 		score = "" + StaticVar.highScore[StaticVar.stageNo];
 		bestTime = "" + StaticVar.bestTime[StaticVar.stageNo];
 
-		RankingController3.GetRankingProc( stageNo, score, bestTime );
+		AWSController.GetRankingProc( stageNo, score, bestTime );
 		queryRankingOn = true;
 		timer = 0;
 		waitOn = true;
@@ -118,20 +118,20 @@ public class RankingButton3 : MonoBehaviour {
 			StaticVar.rankingScore[i] = 0;
 		}
 
-		if (RankingController3.myScoreRank<=5) {
+		if (AWSController.myScoreRank<=5) {
 			// 自分が5位以内。
 			playerIdx = 0;
 			StaticVar.rankingScoreName[playerIdx] = StaticVar.userName;
 			StaticVar.rankingScore[playerIdx] = StaticVar.highScore[StaticVar.stageNo];
-			for (i=0; i<RankingController3.topScoreRankers.Count; i++) {
-				if (RankingController3.topScoreRankers[i].userkey!=StaticVar.userKey) {
-					if (!(StaticVar.rankingScoreName[playerIdx]==RankingController3.topScoreRankers[i].userName &&
-					    	StaticVar.rankingScore[playerIdx]==RankingController3.topScoreRankers[i].highScore)) {
-						if (StaticVar.rankingScore[playerIdx] >= RankingController3.topScoreRankers[i].highScore) {
+			for (i=0; i<AWSController.topScoreRankers.Count; i++) {
+				if (AWSController.topScoreRankers[i].userkey!=StaticVar.userKey) {
+					if (!(StaticVar.rankingScoreName[playerIdx]==AWSController.topScoreRankers[i].userName &&
+					    	StaticVar.rankingScore[playerIdx]==AWSController.topScoreRankers[i].highScore)) {
+						if (StaticVar.rankingScore[playerIdx] >= AWSController.topScoreRankers[i].highScore) {
 							for (j=0; j<5; j++) {
 								if (StaticVar.rankingScore[j]==0) {
-									StaticVar.rankingScoreName[j] = RankingController3.topScoreRankers[i].userName;
-									StaticVar.rankingScore[j] = RankingController3.topScoreRankers[i].highScore;
+									StaticVar.rankingScoreName[j] = AWSController.topScoreRankers[i].userName;
+									StaticVar.rankingScore[j] = AWSController.topScoreRankers[i].highScore;
 									break;
 								}
 							}
@@ -141,8 +141,8 @@ public class RankingButton3 : MonoBehaviour {
 								StaticVar.rankingScoreName[j+1] = StaticVar.rankingScoreName[j];
 								StaticVar.rankingScore[j+1] = StaticVar.rankingScore[j];
 							}
-							StaticVar.rankingScoreName[playerIdx] = RankingController3.topScoreRankers[i].userName;
-							StaticVar.rankingScore[playerIdx] = RankingController3.topScoreRankers[i].highScore;
+							StaticVar.rankingScoreName[playerIdx] = AWSController.topScoreRankers[i].userName;
+							StaticVar.rankingScore[playerIdx] = AWSController.topScoreRankers[i].highScore;
 							if (playerIdx<4) {
 								playerIdx ++;
 							}
@@ -152,8 +152,8 @@ public class RankingButton3 : MonoBehaviour {
 				else {
 					for (j=0; j<5; j++) {
 						if (StaticVar.rankingScore[j]==0) {
-							StaticVar.rankingScoreName[j] = RankingController3.topScoreRankers[i].userName;
-							StaticVar.rankingScore[j] = RankingController3.topScoreRankers[i].highScore;
+							StaticVar.rankingScoreName[j] = AWSController.topScoreRankers[i].userName;
+							StaticVar.rankingScore[j] = AWSController.topScoreRankers[i].highScore;
 							break;
 						}
 					}
@@ -162,9 +162,9 @@ public class RankingButton3 : MonoBehaviour {
 		}
 		else {
 			// 自分が5位以内に入らなかった。
-			for (i=0; i<RankingController3.topScoreRankers.Count; i++) {
-				StaticVar.rankingScoreName[i] = RankingController3.topScoreRankers[i].userName;
-				StaticVar.rankingScore[i] = RankingController3.topScoreRankers[i].highScore;
+			for (i=0; i<AWSController.topScoreRankers.Count; i++) {
+				StaticVar.rankingScoreName[i] = AWSController.topScoreRankers[i].userName;
+				StaticVar.rankingScore[i] = AWSController.topScoreRankers[i].highScore;
 			}
 			playerIdx = 4;
 			StaticVar.rankingScoreName[playerIdx] = StaticVar.userName;
@@ -198,8 +198,8 @@ public class RankingButton3 : MonoBehaviour {
 			StaticVar.rankingScoreRank[4] = StaticVar.rankingScoreRank[3];			
 		}
 
-		if (RankingController3.myScoreRank>5) {
-			StaticVar.rankingScoreRank[playerIdx] = RankingController3.myScoreRank;
+		if (AWSController.myScoreRank>5) {
+			StaticVar.rankingScoreRank[playerIdx] = AWSController.myScoreRank;
 		}
 
 		StaticVar.scorePlayerIdx = playerIdx;
@@ -212,20 +212,20 @@ public class RankingButton3 : MonoBehaviour {
 			StaticVar.rankingBestTime[i] = 0;
 		}
 
-		if (RankingController3.myBestTimeRank<=5) {
+		if (AWSController.myBestTimeRank<=5) {
 			// 自分が5位以内。
 			playerIdx = 0;
 			StaticVar.rankingBestTimeName[playerIdx] = StaticVar.userName;
 			StaticVar.rankingBestTime[playerIdx] = StaticVar.bestTime[StaticVar.stageNo];
-			for (i=0; i<RankingController3.topBestTimeRankers.Count; i++) {
-				if (RankingController3.topBestTimeRankers[i].bestTimeUserkey!=StaticVar.userKey) {
-					if (!(StaticVar.rankingBestTimeName[playerIdx]==RankingController3.topBestTimeRankers[i].bestTimeUserName &&
-					     	StaticVar.rankingBestTime[playerIdx]==RankingController3.topBestTimeRankers[i].bestTime)) {
-						if (StaticVar.rankingBestTime[playerIdx] <= RankingController3.topBestTimeRankers[i].bestTime) {
+			for (i=0; i<AWSController.topBestTimeRankers.Count; i++) {
+				if (AWSController.topBestTimeRankers[i].bestTimeUserkey!=StaticVar.userKey) {
+					if (!(StaticVar.rankingBestTimeName[playerIdx]==AWSController.topBestTimeRankers[i].bestTimeUserName &&
+					     	StaticVar.rankingBestTime[playerIdx]==AWSController.topBestTimeRankers[i].bestTime)) {
+						if (StaticVar.rankingBestTime[playerIdx] <= AWSController.topBestTimeRankers[i].bestTime) {
 							for (j=0; j<5; j++) {
 								if (StaticVar.rankingBestTime[j]==0) {
-									StaticVar.rankingBestTimeName[j] = RankingController3.topBestTimeRankers[i].bestTimeUserName;
-									StaticVar.rankingBestTime[j] = RankingController3.topBestTimeRankers[i].bestTime;
+									StaticVar.rankingBestTimeName[j] = AWSController.topBestTimeRankers[i].bestTimeUserName;
+									StaticVar.rankingBestTime[j] = AWSController.topBestTimeRankers[i].bestTime;
 									break;
 								}
 							}
@@ -235,8 +235,8 @@ public class RankingButton3 : MonoBehaviour {
 								StaticVar.rankingBestTimeName[j+1] = StaticVar.rankingBestTimeName[j];
 								StaticVar.rankingBestTime[j+1] = StaticVar.rankingBestTime[j];
 							}
-							StaticVar.rankingBestTimeName[playerIdx] = RankingController3.topBestTimeRankers[i].bestTimeUserName;
-							StaticVar.rankingBestTime[playerIdx] = RankingController3.topBestTimeRankers[i].bestTime;
+							StaticVar.rankingBestTimeName[playerIdx] = AWSController.topBestTimeRankers[i].bestTimeUserName;
+							StaticVar.rankingBestTime[playerIdx] = AWSController.topBestTimeRankers[i].bestTime;
 							if (playerIdx<4) {
 								playerIdx ++;
 							}
@@ -246,8 +246,8 @@ public class RankingButton3 : MonoBehaviour {
 				else {
 					for (j=0; j<5; j++) {
 						if (StaticVar.rankingBestTime[j]==0) {
-							StaticVar.rankingBestTimeName[j] = RankingController3.topBestTimeRankers[i].bestTimeUserName;
-							StaticVar.rankingBestTime[j] = RankingController3.topBestTimeRankers[i].bestTime;
+							StaticVar.rankingBestTimeName[j] = AWSController.topBestTimeRankers[i].bestTimeUserName;
+							StaticVar.rankingBestTime[j] = AWSController.topBestTimeRankers[i].bestTime;
 							break;
 						}
 					}
@@ -256,9 +256,9 @@ public class RankingButton3 : MonoBehaviour {
 		}
 		else {
 			// 自分が5位以内に入らなかった。
-			for (i=0; i<RankingController3.topBestTimeRankers.Count; i++) {
-				StaticVar.rankingBestTimeName[i] = RankingController3.topBestTimeRankers[i].bestTimeUserName;
-				StaticVar.rankingBestTime[i] = RankingController3.topBestTimeRankers[i].bestTime;
+			for (i=0; i<AWSController.topBestTimeRankers.Count; i++) {
+				StaticVar.rankingBestTimeName[i] = AWSController.topBestTimeRankers[i].bestTimeUserName;
+				StaticVar.rankingBestTime[i] = AWSController.topBestTimeRankers[i].bestTime;
 			}
 			playerIdx = 4;
 			StaticVar.rankingBestTimeName[playerIdx] = StaticVar.userName;
@@ -291,8 +291,8 @@ public class RankingButton3 : MonoBehaviour {
 			StaticVar.rankingBestTimeRank[4] = StaticVar.rankingBestTimeRank[3];			
 		}
 
-		if (RankingController3.myBestTimeRank>5) {
-			StaticVar.rankingBestTimeRank[playerIdx] = RankingController3.myBestTimeRank;
+		if (AWSController.myBestTimeRank>5) {
+			StaticVar.rankingBestTimeRank[playerIdx] = AWSController.myBestTimeRank;
 		}
 
 		StaticVar.bestTimePlayerIdx = playerIdx;

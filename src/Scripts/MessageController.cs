@@ -350,13 +350,13 @@ public partial class MessageController : MonoBehaviour
 			}
 			else if (StaticVar.stageNo > 10 && StaticVar.stageNo <= 50)
 			{ 
-				RankingController2.saveRankingVersionNo = StaticVar.versionNo;
-				RankingController2.SaveRanking(StaticVar.userKey, saveClass, StaticVar.bestTime[StaticVar.stageNo], StaticVar.highScore[StaticVar.stageNo], StaticVar.userName, saveRankingKey);
+				AWSController.saveRankingVersionNo = StaticVar.versionNo;
+				AWSController.SaveRanking(StaticVar.userKey, saveClass, StaticVar.bestTime[StaticVar.stageNo], StaticVar.highScore[StaticVar.stageNo], StaticVar.userName, saveRankingKey);
 			}
 			else if (StaticVar.stageNo >= 51)
 			{ 
-				RankingController3.saveRankingVersionNo = StaticVar.versionNo;
-				RankingController3.SaveRanking(StaticVar.userKey, saveClass, StaticVar.bestTime[StaticVar.stageNo], StaticVar.highScore[StaticVar.stageNo], StaticVar.userName, saveRankingKey);
+				AWSController.saveRankingVersionNo = StaticVar.versionNo;
+				AWSController.SaveRanking(StaticVar.userKey, saveClass, StaticVar.bestTime[StaticVar.stageNo], StaticVar.highScore[StaticVar.stageNo], StaticVar.userName, saveRankingKey);
 			} 
 			
 			if (boardType == 1)

@@ -570,34 +570,34 @@ public class ApplicationController : MonoBehaviour
 			}
 		}
 		if (queryMyRankingOn2) {
-			if (RankingController2.queryRankingStatus == 1) {			//1:Success
+			if (AWSController.queryRankingStatus == 1) {			//1:Success
 				queryMyRankingOn2 = false;
-				if (RankingController2.myRankingData.Count > 0) {
-					StaticVar.highScore[queryStageNo] = RankingController2.myRankingData[0].myRankingScore;
-					StaticVar.bestTime[queryStageNo] = RankingController2.myRankingData[0].myRankingBtime;
+				if (AWSController.myRankingData.Count > 0) {
+					StaticVar.highScore[queryStageNo] = AWSController.myRankingData[0].myRankingScore;
+					StaticVar.bestTime[queryStageNo] = AWSController.myRankingData[0].myRankingBtime;
 					key = "HighScore" + queryStageNo;
 					PlayerPrefs.SetInt(key, StaticVar.highScore[queryStageNo]);
 					key = "BestTime" + queryStageNo;
 					PlayerPrefs.SetInt(key, StaticVar.bestTime[queryStageNo]);
 					PlayerPrefs.Save();
 				}
-			} else if (RankingController2.queryRankingStatus == 9) {	//9:Fail
+			} else if (AWSController.queryRankingStatus == 9) {	//9:Fail
 				queryMyRankingOn2 = false;
 			}
 		}
 		if (queryMyRankingOn3) {
-			if (RankingController3.queryRankingStatus == 1) {			//1:Success
+			if (AWSController.queryRankingStatus == 1) {			//1:Success
 				queryMyRankingOn3 = false;
-				if (RankingController3.myRankingData.Count > 0) {
-					StaticVar.highScore[queryStageNo] = RankingController3.myRankingData[0].myRankingScore;
-					StaticVar.bestTime[queryStageNo] = RankingController3.myRankingData[0].myRankingBtime;
+				if (AWSController.myRankingData.Count > 0) {
+					StaticVar.highScore[queryStageNo] = AWSController.myRankingData[0].myRankingScore;
+					StaticVar.bestTime[queryStageNo] = AWSController.myRankingData[0].myRankingBtime;
 					key = "HighScore" + queryStageNo;
 					PlayerPrefs.SetInt(key, StaticVar.highScore[queryStageNo]);
 					key = "BestTime" + queryStageNo;
 					PlayerPrefs.SetInt(key, StaticVar.bestTime[queryStageNo]);
 					PlayerPrefs.Save();
 				}
-			} else if (RankingController3.queryRankingStatus == 9) {	//9:Fail
+			} else if (AWSController.queryRankingStatus == 9) {	//9:Fail
 				queryMyRankingOn3 = false;
 			}
 		}
@@ -1470,10 +1470,10 @@ public class ApplicationController : MonoBehaviour
 				AWSController.QueryMyRankingProc(StaticVar.userKey,query);
 				queryMyRankingOn = true;
 			} else if (StaticVar.stageNo > 10 && StaticVar.stageNo <= 50) {
-				RankingController2.QueryMyRankingProc(StaticVar.userKey,query);
+				AWSController.QueryMyRankingProc(StaticVar.userKey,query);
 				queryMyRankingOn2 = true;
 			} else if (StaticVar.stageNo >= 51) {
-				RankingController3.QueryMyRankingProc(StaticVar.userKey,query);
+				AWSController.QueryMyRankingProc(StaticVar.userKey,query);
 				queryMyRankingOn3 = true;
 			} 
 		}
