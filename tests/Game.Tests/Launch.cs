@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using BakuRobo.Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BakuRobo.Tests
+{
+	/// <summary>Starts the host as a fresh launch on a save file of the test's own.</summary>
+	static class Launch
+	{
+		public static string Prefs;
+
+		/// <summary>A first launch, or one on save data with these keys (int or string values).</summary>
+		public static void Fresh(params (string key, object value)[] saved)
+		{
+			Prefs = Path.Combine(Path.GetTempPath(), "bakurobo-test-" + Guid.NewGuid().ToString("N") + ".json");
+			Environment.SetEnvironmentVariable("BAKUROBO_PREFS", Prefs);
+			var data = new System.Collections.Generic.Dictionary<string, object>();
+			foreach (var (key, value) in saved) data[key] = value;
+			File.WriteAllText(Prefs, System.Text.Json.JsonSerializer.Serialize(data));
+			GameHost.Start();
+		}
+
+		/// <summary>Quits and launches again on the same save file.</summary>
+		public static void Restart()
+		{
+			GameHost.Stop();
+			GameHost.Start();
+		}
+
+		public static void Lines(params string[] lines)
+		{
+			foreach (string l in lines) GameHost.Line(l);
+		}
+	}
+}
