@@ -6,9 +6,8 @@ using Boo.Lang.Runtime.DynamicDispatching;
 
 namespace Boo.Lang.Runtime
 {
-	public class RuntimeServices
+	public static class RuntimeServices
 	{
-		protected RuntimeServices() { }
 
 		/// <summary>
 		/// Converts a value for a cast to toType: null stays null, a value of that type is kept,
@@ -175,17 +174,5 @@ namespace Boo.Lang.Runtime.DynamicDispatching
 				default: return x;
 			}
 		}
-	}
-}
-
-namespace Runtime
-{
-	/// <summary>
-	/// Some decompiled scripts write Runtime.RuntimeServices under "using Boo.Lang;", which C# does not
-	/// resolve (a using brings in types, not namespaces): this name leads to the same static members.
-	/// </summary>
-	public class RuntimeServices : Boo.Lang.Runtime.RuntimeServices
-	{
-		protected RuntimeServices() { }
 	}
 }
