@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Hosting;
+using Object = UnityEngine.Object;
 
 namespace BakuRobo.Host
 {

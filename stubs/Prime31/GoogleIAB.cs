@@ -1,7 +1,7 @@
 // Stand-in for Prime31's Google Play In-App Billing plugin (GoogleIAB, GoogleIABManager and the types
 // of its events; not rebuilt), with only the members the scripts call. It is a store that takes no
-// money: no billing service is there, so init answers "billing not supported", queryInventory
-// (also the game's restore) fails, and purchaseProduct fails. Every call is logged. Nothing in the
+// money: init answers that billing is supported (the store is there), queryInventory (also the
+// game's restore) fails, and purchaseProduct fails: nothing is ever paid. Every call is logged. Nothing in the
 // game, the host's set-up or the input can make a purchase succeed: only a test's own call of
 // GoogleIAB.CompletePurchaseForTest raises the purchase-succeeded event.
 using System;
@@ -16,8 +16,8 @@ namespace Prime31
 
 		public static void init(string publicKey)
 		{
-			Debug.Log("GoogleIAB.init (stand-in, no billing service)");
-			GoogleIABManager.RaiseBillingNotSupported("Billing service unavailable on device (stand-in)");
+			Debug.Log("GoogleIAB.init (stand-in: a store that takes no money)");
+			GoogleIABManager.RaiseBillingSupported();
 		}
 
 		public static void queryInventory(string[] skus)
@@ -43,14 +43,14 @@ namespace Prime31
 	/// <summary>The plugin's events; GoogleIABEventListener passes them on to the game.</summary>
 	public static class GoogleIABManager
 	{
-		public static event Action<string> billingNotSupportedEvent;
+		public static event Action billingSupportedEvent;
 		public static event Action<string> queryInventoryFailedEvent;
 		public static event Action<GooglePurchase> purchaseSucceededEvent;
 		public static event Action<string, int> purchaseFailedEvent;
 
 		static GoogleIABManager() => GoogleIABEventListener.Listen();
 
-		internal static void RaiseBillingNotSupported(string error) => billingNotSupportedEvent?.Invoke(error);
+		internal static void RaiseBillingSupported() => billingSupportedEvent?.Invoke();
 		internal static void RaiseQueryInventoryFailed(string error) => queryInventoryFailedEvent?.Invoke(error);
 		internal static void RaisePurchaseFailed(string error, int response) => purchaseFailedEvent?.Invoke(error, response);
 		internal static void RaisePurchaseSucceeded(GooglePurchase purchase) => purchaseSucceededEvent?.Invoke(purchase);

@@ -1,7 +1,7 @@
 // Stand-in for the game's copy of Prime31's GoogleIABEventListener (not in the scripts; not rebuilt):
 // it listens to GoogleIABManager's events and passes each on to the game object
 // "ApplicationController" by SendMessage, to the handlers the game has there
-// (BillingNotSupportedEvent, GoogleQueryInventoryFailedProc, GooglePurchaseSuccessProc). skuInfo,
+// (BillingSupportedEvent, GoogleQueryInventoryFailedProc, GooglePurchaseSuccessProc). skuInfo,
 // the sku list of a successful inventory, stays empty: no inventory query succeeds here.
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,7 +20,7 @@ namespace Prime31
 		{
 			if (listening) return;
 			listening = true;
-			GoogleIABManager.billingNotSupportedEvent += error => { Debug.Log("billingNotSupportedEvent: " + error); Tell("BillingNotSupportedEvent"); };
+			GoogleIABManager.billingSupportedEvent += () => Tell("BillingSupportedEvent");
 			GoogleIABManager.queryInventoryFailedEvent += error => { Debug.Log("queryInventoryFailedEvent: " + error); Tell("GoogleQueryInventoryFailedProc"); };
 			GoogleIABManager.purchaseSucceededEvent += purchase => { Debug.Log("purchaseSucceededEvent: " + purchase); Tell("GooglePurchaseSuccessProc"); };
 			GoogleIABManager.purchaseFailedEvent += (error, response) => Debug.Log("purchaseFailedEvent: " + error + " (response " + response + ")");
