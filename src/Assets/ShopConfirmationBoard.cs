@@ -25,10 +25,10 @@ public class ShopConfirmationBoard : MonoBehaviour {
 	}
 	
 	public void OnYesButton() {
-		shopContainer.SendMessage("OnConfiYesButton", SendMessageOptions.DontRequireReceiver);
+		shopContainer.SendMessage("OnItemExchangeYesButton", SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void OnNoButton() {
-		shopContainer.SendMessage("OnConfiNoButton", SendMessageOptions.DontRequireReceiver);
+		shopContainer.SendMessage("OnItemExchangeNoButton", SendMessageOptions.DontRequireReceiver);
 	}
 }

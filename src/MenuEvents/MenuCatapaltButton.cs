@@ -6,7 +6,7 @@ public class MenuCatapaltButton : UnityEngine.MonoBehaviour
 		if (StaticVar.playStatus == "Menu")
 		{
 			StaticVar.playStatus = "CatapaltMenu";
-			UnityEngine.GameObject.Find("MenuButtonWidget").SendMessage("DispCatapaltMenu", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			UnityEngine.GameObject.Find("MessageController").SendMessage("DispCatapaltBoard", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -15,13 +15,13 @@ public class PrivacyPolicyButton : MonoBehaviour
 
   virtual public void OnConsentButton()
   {
-    parent.SendMessage("OnConsentButton", SendMessageOptions.DontRequireReceiver);
+    parent.SendMessage("OnYesButton", SendMessageOptions.DontRequireReceiver);
     return;
   }
 
   virtual public void OnCancelButton()
   {
-    parent.SendMessage("OnCancelButton", SendMessageOptions.DontRequireReceiver);
+    parent.SendMessage("OnYesButton", SendMessageOptions.DontRequireReceiver);
     return;
   }
 

@@ -15,14 +15,14 @@ public class ShopButton : MonoBehaviour
 	}
 
 	public void OnTrialBomb5(){
-		shopContainer.SendMessage("OnTrialBomb5",SendMessageOptions.DontRequireReceiver);
+		shopContainer.SendMessage("OnTrialButton",SendMessageOptions.DontRequireReceiver);
 	}
 	public void OnButtonLaserSight(){
 		shopContainer.SendMessage("OnButtonLaserSight",SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void OnTrialLaserSight(){
-		shopContainer.SendMessage("OnTrialLaserSight",SendMessageOptions.DontRequireReceiver);
+		shopContainer.SendMessage("OnTrialButton",SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public void OnButtonEnergyUp(){

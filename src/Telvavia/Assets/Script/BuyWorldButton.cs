@@ -21,7 +21,7 @@ public class BuyWorldButton : MonoBehaviour {
 
 	void OnBuyWorldButton() {
 		if (StaticVar.playStatus == "BuyWorld") {
-			GameObject.Find("OpenWorldContainer(Clone)").gameObject.SendMessage("OnBuyWorldButton", SendMessageOptions.DontRequireReceiver);
+			GameObject.Find("OpenWorldContainer(Clone)").gameObject.SendMessage("OnBuyAllWorldButton", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }
