@@ -15,6 +15,7 @@ namespace BakuRobo.Host
 		/// <summary>Prefab fields whose name is not the name of the component the prefab carries.</summary>
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
+			["noticeBoardObjectPrefab"] = "NoticeContainer",
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
@@ -38,10 +39,11 @@ namespace BakuRobo.Host
 			if (made.TryGetValue((field, type), out Object o)) return o;
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
-				GameObject go = Engine.Asset(field);
-				made[(field, type)] = type == typeof(GameObject) ? go : null;
+				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
 				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
+				GameObject go = Engine.Asset(cls);
+				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				Type carried = Engine.TypeByName(cls);
 				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				if (typeof(Component).IsAssignableFrom(type))

@@ -106,7 +106,11 @@ namespace UnityEngine
 		public static void Log(object message) => Console.WriteLine(message);
 		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
-		public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
+		public static void LogException(Exception e)
+		{
+			string at = e.StackTrace?.Split('\n')[0].Trim() ?? "";
+			Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + " " + at);
+		}
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 	}
 

@@ -12,7 +12,7 @@ namespace BakuRobo.Tests
 			Launch.Fresh(("Coin", 37));
 			Assert.Equal("Title", Application.loadedLevelName);
 			Assert.Equal(37, StaticVar.coinCount);
-			Assert.NotNull(GameObject.Find("startButtonPrefab(Clone)"));
+			Assert.NotNull(GameObject.Find("StartButton(Clone)"));
 		}
 	}
 }
