@@ -16,6 +16,8 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["bomb1Prefab"] = "Bomb",	// the plain bomb: Bomb1 by name, class Bomb
+			["robo1Prefab"] = "Robo",	// the normal robot: Robo1 by name, class Robo
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
@@ -32,6 +34,11 @@ namespace BakuRobo.Host
 			["page0ObjectPrefab"] = go => Stages(go, 10),
 			["page1ObjectPrefab"] = go => Stages(go, 15),
 			["page2ObjectPrefab"] = go => Stages(go, 25),
+			// the tags the scripts tell bombs, robots and blocks apart by, and a score for each (placeholder values: the prefabs' own are art data not here)
+			["bomb1Prefab"] = go => go.tag = "Bomb",
+			["dummyObjectPrefab"] = go => go.tag = "Dummy",	// an explosion's stand-in: the turn waits while one lives
+			["block1Prefab"] = go => { go.tag = "Block"; go.GetComponent<Block1>().scorePoint = 10; },
+			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
 		};
 		static void Stages(GameObject page, int count)
 		{
