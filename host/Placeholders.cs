@@ -39,6 +39,7 @@ namespace BakuRobo.Host
 			["dummyObjectPrefab"] = go => go.tag = "Dummy",	// an explosion's stand-in: the turn waits while one lives
 			["block1Prefab"] = go => { go.tag = "Block"; go.GetComponent<Block1>().scorePoint = 10; },
 			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
+			["robo3Prefab"] = go => go.tag = "Robo3",
 		};
 		static void Stages(GameObject page, int count)
 		{
