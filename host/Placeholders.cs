@@ -18,6 +18,7 @@ namespace BakuRobo.Host
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["bomb1Prefab"] = "Bomb",	// the plain bomb: Bomb1 by name, class Bomb
 			["robo1Prefab"] = "Robo",	// the normal robot: Robo1 by name, class Robo
+			["failStageSelectButtonPrefab"] = "StageSelectButton",	// the fail board's stage select: StageSelectButton serves "Clear" and "Over"
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>

@@ -1,0 +1,47 @@
+using UnityEngine;
+using Xunit;
+
+namespace BakuRobo.Tests
+{
+	public class HitsTests
+	{
+		[Fact]
+		public void BombsBreakBlocksAndRobotsForScoreChainAndCounters()
+		{
+			Play.Stage(1, 1, ("GoldRobo1", 1));
+			int blocks = GameObject.FindGameObjectsWithTag("Block").Length;
+
+			Play.Fire();
+			Play.Hit("Block1(Clone)");
+			Assert.Equal(blocks - 1, GameObject.FindGameObjectsWithTag("Block").Length);
+			Assert.Equal(1, StaticVar.achievBlockDestroyCount);
+			Assert.Equal(59, StaticVar.adventRoboCount[0]);
+			Assert.Equal(1, StaticVar.chainCount);
+
+			Play.Fire();
+			Play.Hit("Robo(Clone)");
+			Assert.Single(GameObject.FindGameObjectsWithTag("Robo"));
+			Assert.Equal(1, StaticVar.achievRoboDestroyCount);
+			Assert.Equal(1, StaticVar.chainCount);	// counted afresh for each shot
+			Assert.Equal(10 + 100, StaticVar.gameScore);
+			Assert.Equal("110", ((UILabel)GameObject.Find("UI Root/Camera/Panel/TopInfo/Score").GetComponent(typeof(UILabel))).text);
+			Assert.Equal("Play", StaticVar.playStatus);	// one robot left: the catapult is ready again
+			Assert.True(StaticVar.catapaltShotOn);
+		}
+
+		[Fact]
+		public void DefendingRobotRepelsABombFromTheFront()
+		{
+			Play.Stage(2, 12, ("OpenWorld", "1100000000"), ("ClearStage1", 10), ("ClearStage2", 11), ("GoldRobo22", 1));
+			Assert.Equal(22, StaticVar.stageNo);
+
+			Play.Fire();
+			Launch.Lines("collide \"BombPool/Bomb(Clone)\" Robo3(Clone)");
+			Assert.NotNull(GameObject.Find("Robo3(Clone)"));
+			Assert.NotNull(Play.Bomb);
+			Assert.Equal(new Vector3(-12f, 0f, 0f), ((Rigidbody)Play.Bomb.GetComponent(typeof(Rigidbody))).velocity);
+			Assert.Equal(0, StaticVar.achievRoboDestroyCount);
+			Assert.Equal(0, StaticVar.gameScore);
+		}
+	}
+}

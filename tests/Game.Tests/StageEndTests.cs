@@ -1,0 +1,64 @@
+using UnityEngine;
+using Xunit;
+
+namespace BakuRobo.Tests
+{
+	public class StageEndTests
+	{
+		static string Label(string path) => ((UILabel)GameObject.Find(path).GetComponent(typeof(UILabel))).text;
+
+		[Fact]
+		public void AllRobotsDestroyedSavesRecordsAndTheClearBoardGoesOn()
+		{
+			Play.Stage(1, 1, ("GoldRobo1", 1));
+			Play.Fire();
+			Play.Hit("Robo(Clone)");
+			Play.Fire();
+			Play.Hit("Robo(Clone)", 8);
+
+			Assert.Equal("Clear", StaticVar.playStatus);
+			Assert.Equal(1, PlayerPrefs.GetInt("ClearStage1"));
+			Assert.True(PlayerPrefs.GetInt("Star1") > 0);
+			Assert.Equal(StaticVar.gameScore, PlayerPrefs.GetInt("HighScore1"));
+			Assert.Equal(StaticVar.clearTime, PlayerPrefs.GetInt("BestTime1"));
+			Assert.True(StaticVar.gameScore > 200);	// the two robots and the clear bonus
+			Assert.Equal("" + StaticVar.gameScore, Label("UI Root/Camera/Panel/ClearBoardPanel(Clone)/Score"));
+
+			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/ReplayButton(Clone)\" ReplayGame", "wait 1");
+			Assert.Equal(1, StaticVar.stageNo);
+			Assert.Equal(2, GameObject.FindGameObjectsWithTag("Robo").Length);
+			Assert.Null(GameObject.Find("ClearBoardPanel(Clone)"));
+
+			Play.Fire();
+			Play.Hit("Robo(Clone)");
+			Play.Fire();
+			Play.Hit("Robo(Clone)", 8);
+			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/NextStageButton(Clone)\" NextStage", "wait 1");
+			Assert.Equal(2, StaticVar.stageNo);
+			Assert.Equal("Play", StaticVar.playStatus);
+			Assert.Equal("1-2", Label("UI Root/Camera/Panel/TopInfo/Stage"));
+		}
+
+		[Fact]
+		public void EnergyOutOffersAContinueForThreeCoinsThenTheFailBoard()
+		{
+			Play.Stage(1, 1, ("GoldRobo1", 1), ("Coin", 5));
+			for (int i = 0; i < 10; i++) { Play.Fire(); Launch.Lines("wait 4"); }
+			Launch.Lines("wait 3");
+			Assert.Equal("Over", StaticVar.playStatus);
+			Assert.NotNull(GameObject.Find("ContinueBoard(Clone)"));
+
+			Launch.Lines("send MessageController OnRefillButton", "wait 1");
+			Assert.Equal(2, StaticVar.coinCount);
+			Assert.Equal(3, StaticVar.energy);
+			Assert.Equal("Play", StaticVar.playStatus);
+
+			for (int i = 0; i < 3; i++) { Play.Fire(); Launch.Lines("wait 4"); }
+			Launch.Lines("wait 3");
+			Assert.Null(GameObject.Find("ContinueBoard(Clone)"));	// 2 coins: no continue
+			Assert.NotNull(GameObject.Find("FailBoardPanel(Clone)"));
+			Launch.Lines("send \"UI Root/Camera/Panel/FailBoardPanel(Clone)/StageSelectButton(Clone)\" OnStageSelectButton", "wait 1");
+			Assert.Equal("StageSelect", Application.loadedLevelName);
+		}
+	}
+}
