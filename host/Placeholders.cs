@@ -35,13 +35,14 @@ namespace BakuRobo.Host
 			["page0ObjectPrefab"] = go => Stages(go, 10),
 			["page1ObjectPrefab"] = go => Stages(go, 15),
 			["page2ObjectPrefab"] = go => Stages(go, 25),
-			// the tags the scripts tell bombs, robots and blocks apart by, and a score for each (placeholder values: the prefabs' own are art data not here)
-			["bomb1Prefab"] = go => go.tag = "Bomb",
+			// the tags the scripts tell bombs, robots and blocks apart by, their colliders, and a score for each (placeholder values: the prefabs' own are art data not here)
+			["bomb1Prefab"] = go => Solid(go, "Bomb"),
 			["dummyObjectPrefab"] = go => go.tag = "Dummy",	// an explosion's stand-in: the turn waits while one lives
-			["block1Prefab"] = go => { go.tag = "Block"; go.GetComponent<Block1>().scorePoint = 10; },
-			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
-			["robo3Prefab"] = go => go.tag = "Robo3",
+			["block1Prefab"] = go => { Solid(go, "Block"); go.GetComponent<Block1>().scorePoint = 10; },
+			["robo1Prefab"] = go => { Solid(go, "Robo"); go.GetComponent<Robo>().scorePoint = 100; },
+			["robo3Prefab"] = go => Solid(go, "Robo3"),
 		};
+		static void Solid(GameObject go, string tag) { go.tag = tag; go.AddComponent<Collider>(); }
 		static void Stages(GameObject page, int count)
 		{
 			for (int n = 1; n <= count; n++) page.transform.Find("Stage" + n).gameObject.AddComponent<StageSelectBomb>().selectStageNo = n;
