@@ -8,8 +8,8 @@ namespace BakuRobo.Tests
 	{
 		public static void Stage(int world, int stage, params (string key, object value)[] saved)
 		{
-			// a returning player (user key made), help tips already seen
-			Launch.Fresh(new (string, object)[] { ("UserKey", "j3-player"), ("UserKeyStatus", 1), ("HelpTips", "2222222222") }.Concat(saved).ToArray());
+			// a returning player of this version (user key made), help tips already seen
+			Launch.Fresh(new (string, object)[] { ("UserKey", "j3-player"), ("UserKeyStatus", 1), ("HelpTips", "2222222222"), ("VersionNo", 212) }.Concat(saved).ToArray());
 			Launch.Lines("send TitleController OnStartButton", "wait 2",
 				"send World" + world + "Object(Clone) OnWorldButton", "wait 1",
 				"send Stage" + stage + " SelectStageOn", "wait 3");
