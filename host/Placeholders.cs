@@ -18,6 +18,7 @@ namespace BakuRobo.Host
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["bomb1Prefab"] = "Bomb",	// the plain bomb: Bomb1 by name, class Bomb
 			["robo1Prefab"] = "Robo",	// the normal robot: Robo1 by name, class Robo
+			["shopObjectPrefab"] = "ShopContainer",	// the shop MessageController.DispShop opens
 			["failStageSelectButtonPrefab"] = "StageSelectButton",	// the fail board's stage select: StageSelectButton serves "Clear" and "Over"
 		};
 
@@ -37,6 +38,7 @@ namespace BakuRobo.Host
 			["page2ObjectPrefab"] = go => Stages(go, 25),
 			// the tags the scripts tell bombs, robots and blocks apart by, their colliders, and a score for each (placeholder values: the prefabs' own are art data not here)
 			["bomb1Prefab"] = go => Solid(go, "Bomb"),
+			["pinPointBombPrefab"] = go => go.tag = "PinPointBomb",
 			["dummyObjectPrefab"] = go => go.tag = "Dummy",	// an explosion's stand-in: the turn waits while one lives
 			["block1Prefab"] = go => { Solid(go, "Block"); go.GetComponent<Block1>().scorePoint = 10; },
 			["robo1Prefab"] = go => { Solid(go, "Robo"); go.GetComponent<Robo>().scorePoint = 100; },
