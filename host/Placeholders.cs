@@ -43,6 +43,7 @@ namespace BakuRobo.Host
 			["block1Prefab"] = go => { Solid(go, "Block"); go.GetComponent<Block1>().scorePoint = 10; },
 			["robo1Prefab"] = go => { Solid(go, "Robo"); go.GetComponent<Robo>().scorePoint = 100; },
 			["robo3Prefab"] = go => Solid(go, "Robo3"),
+			["robo4Prefab"] = go => Solid(go, "Robo4"),
 		};
 		static void Solid(GameObject go, string tag) { go.tag = tag; go.AddComponent<Collider>(); }
 		static void Stages(GameObject page, int count)

@@ -43,5 +43,25 @@ namespace BakuRobo.Tests
 			Assert.Equal(0, StaticVar.achievRoboDestroyCount);
 			Assert.Equal(0, StaticVar.gameScore);
 		}
+
+		[Fact]
+		public void LuckyRobotTakesThreeHits()
+		{
+			Play.Stage(3, 16, ("OpenWorld", "1110000000"), ("ClearStage1", 10), ("ClearStage2", 15), ("ClearStage3", 15), ("GoldRobo41", 1));
+			Assert.Equal(41, StaticVar.stageNo);
+			int robots = GameObject.FindGameObjectsWithTag("Robo4").Length;
+
+			for (int hit = 1; hit <= 2; hit++)
+			{
+				Play.Fire();
+				Play.Hit("Robo4(Clone)", 3);
+				Assert.Equal(robots, GameObject.FindGameObjectsWithTag("Robo4").Length);
+			}
+			Assert.Equal(0, StaticVar.achievRoboDestroyCount);
+			Play.Fire();
+			Play.Hit("Robo4(Clone)", 3);
+			Assert.Equal(robots - 1, GameObject.FindGameObjectsWithTag("Robo4").Length);
+			Assert.Equal(1, StaticVar.achievRoboDestroyCount);
+		}
 	}
 }

@@ -22,6 +22,7 @@ namespace BakuRobo.Tests
 			Assert.Equal(StaticVar.gameScore, PlayerPrefs.GetInt("HighScore1"));
 			Assert.Equal(StaticVar.clearTime, PlayerPrefs.GetInt("BestTime1"));
 			Assert.True(StaticVar.gameScore > 200);	// the two robots and the clear bonus
+			Assert.Equal(2, PlayerPrefs.GetInt("AchievRobo"));	// the achievement counter saved with the stage
 			Assert.Equal("" + StaticVar.gameScore, Label("UI Root/Camera/Panel/ClearBoardPanel(Clone)/Score"));
 
 			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/ReplayButton(Clone)\" ReplayGame", "wait 1");
