@@ -16,6 +16,9 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["shopObjectPrefab"] = "ShopContainer",
+			["itemConfiBoardPrefab"] = "ItemConfirmationBoard",
+			["checkButtonPrefab"] = "ICBCheckButton",
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>

@@ -133,7 +133,7 @@ namespace UnityEngine.Hosting
 		{
 			roots.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear();
 			pendingAwake = null; pendingLevel = null; frameCount = 0;
-			Time.Reset(); Input.Reset(); PlayerPrefs.Reload(); Application.Reset();
+			Time.Reset(); Input.Reset(); PlayerPrefs.Reload(); Application.Reset(); Random.seed = 0;
 		}
 
 		/// <summary>An object outside the scene (a prefab or art placeholder): it never runs, Instantiate clones it.</summary>
