@@ -19,6 +19,8 @@ namespace BakuRobo.Host
 			["shopObjectPrefab"] = "ShopContainer",
 			["itemConfiBoardPrefab"] = "ItemConfirmationBoard",
 			["checkButtonPrefab"] = "ICBCheckButton",
+			["achievMessagePrefab"] = "AchievCompMessage",
+			["achievementObjectPrefab"] = "Achievement",
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
@@ -35,6 +37,8 @@ namespace BakuRobo.Host
 			["page0ObjectPrefab"] = go => Stages(go, 10),
 			["page1ObjectPrefab"] = go => Stages(go, 15),
 			["page2ObjectPrefab"] = go => Stages(go, 25),
+			// a line of the achievement board: tagged "List", as the board finds its lines to clear them
+			["achievObjectPrefab"] = go => go.tag = "List",
 		};
 		static void Stages(GameObject page, int count)
 		{
