@@ -13,12 +13,16 @@ namespace BakuRobo.Tests
 		const string MiniGame = "\"UI Root/Camera/Panel/MiniGameBoard(Clone)\"";
 
 		/// <summary>Stage 1 played to its clear board, on save data with these keys.</summary>
-		internal static void ClearStage1(params (string, object)[] saved)
+		internal static void ClearStage1(params (string, object)[] saved) => ClearFirstStage(1, "Page0Object", saved);
+
+		/// <summary>The first stage of the world played to its clear board.</summary>
+		internal static void ClearFirstStage(int world, string page, params (string, object)[] saved)
 		{
-			var prefs = new List<(string, object)>(saved) { ("UserKey", "u1"), ("UserKeyStatus", 1), ("HelpTips", "2222222222") };
-			Launch.Fresh(prefs.ToArray());
-			Launch.Lines("send TitleController OnStartButton", "wait 2", "send World1Object(Clone) OnWorldButton", "wait 1",
-				"send \"UI Root/Camera/Panel/Page0Object(Clone)/Stage1\" SelectStageOn", "wait 3",
+			var prefs = new List<(string key, object)> { ("UserKey", "u1"), ("UserKeyStatus", 1), ("HelpTips", "2222222222") };
+			prefs.RemoveAll(p => saved.Any(s => s.Item1 == p.key));
+			Launch.Fresh(prefs.Concat(saved).ToArray());
+			Launch.Lines("send TitleController OnStartButton", "wait 2", "send World" + world + "Object(Clone) OnWorldButton", "wait 1",
+				"send \"UI Root/Camera/Panel/" + page + "(Clone)/Stage1\" SelectStageOn", "wait 3",
 				"touch Catapalt 100 100", "move 100 80", "release", "wait 10");
 			Assert.Equal("Clear", StaticVar.playStatus);
 		}
