@@ -16,6 +16,9 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["newGameBoardPrefab"] = "NewGameBoard2",	// the board with the name input, the one that saves UserName
+			["passCodeBoardPrefab"] = "DispPassCodeBoard",
+			["settingObjectPrefab"] = "SettingContainer,SettingButton",	// the settings board: its entries message SettingButton
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
@@ -42,10 +45,14 @@ namespace BakuRobo.Host
 				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
 				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
-				GameObject go = Engine.Asset(cls);
+				string[] classes = cls.Split(',');	// a prefab may carry more than one of the game's classes
+				GameObject go = Engine.Asset(classes[0]);
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
-				Type carried = Engine.TypeByName(cls);
-				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				foreach (string c in classes)
+				{
+					Type carried = Engine.TypeByName(c);
+					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				}
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);

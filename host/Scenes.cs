@@ -78,6 +78,7 @@ namespace BakuRobo.Host
 			Make("EffectCamera", typeof(AspectCamera));
 			Make("UI Root/Camera", typeof(Camera), typeof(AspectCamera));
 			Make("UI Root/Camera/Panel/MenuButtonWidget", typeof(StageSelectMenuButton));
+			Make("UI Root/Camera/Panel/MenuButtonWidget", typeof(StageSelectSelectMenu));	// the menu entries (its children) message it
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton", typeof(Collider));
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton/Background", typeof(UISprite));
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton/BGBG", typeof(UISprite));
