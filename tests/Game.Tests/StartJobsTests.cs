@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using BakuRobo.Host;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -46,7 +45,9 @@ namespace BakuRobo.Tests
 			Launch.Fresh(("ClearStage1", 9), ("OpenWorld", "1100000000"));
 			Launch.Lines("send TitleController OnStartButton");
 			Assert.NotNull(GameObject.Find("InheritingButton(Clone)"));
-			Launch.Lines("send TitleController OnNewGameButton");
+			Launch.Lines("send TitleController OnNewGameButton",
+				"send NewGameBoard2(Clone) OnPrivacyPolicyButton",	// read the policy, agree, back on the board
+				"send PrivacyPolicy(Clone) OnYesButton");
 			Type("UI Root/Camera/Panel/NewGameBoard2(Clone)/UserNameBoard(Clone)/NameInput", "ロボ太");
 			Launch.Lines("send \"UI Root/Camera/Panel/NewGameBoard2(Clone)\" OnGameStartButton",
 				"send \"UI Root/Camera/Panel/RecordedDescription(Clone)\" OnYesButton",
@@ -115,6 +116,39 @@ namespace BakuRobo.Tests
 			Assert.Equal("Robo", StaticVar.userName);
 			Assert.Equal(key, PlayerPrefs.GetString("UserKey"));
 			Assert.Equal("1", CloudTables.GetTicket(key).status);
+
+			// the first device, launched again, finds its ticket used and clears its own data
+			Launch.Fresh(("UserKey", key), ("UserKeyStatus", 1), ("InheritingOn", 1), ("PassCode", pass), ("Coin", 77), ("VersionNo", 212));
+			Launch.Lines("wait 0.5");
+			Assert.Equal(0, StaticVar.coinCount);
+			Assert.False(PlayerPrefs.HasKey("UserKey"));
+			Assert.Equal("Title", Application.loadedLevelName);
+		}
+
+		[Fact]
+		public void TransferBoardsTellWhenTheServerDoesNotAnswer()
+		{
+			CloudTables.Clear();
+			Launch.Fresh(("UserKey", "261231234001002"), ("UserKeyStatus", 1), ("VersionNo", 212));
+			Launch.Lines("send TitleController OnStartButton", "wait 1",
+				"send \"UI Root/Camera/Panel/MenuButtonWidget\" OnMenuButton",
+				"send \"UI Root/Camera/Panel/MenuButtonWidget\" MenuSettingOn",
+				"send SettingContainer(Clone) OnInheriting");
+			CloudTables.down = true;
+			Launch.Lines("send InheritingBoard(Clone) OnMakeDataButton", "wait 0.5");
+			Assert.Equal("引継ぎデータが作成できませんでした", Label("UI Root/Camera/Panel2/InheritingErrBoard(Clone)/TitleLabel"));
+			Assert.False(PlayerPrefs.HasKey("PassCode"));
+			Assert.False(PlayerPrefs.HasKey("InheritingOn"));
+
+			Launch.Fresh(("Language", "JPN"));
+			Launch.Lines("send TitleController OnStartButton", "send TitleController OnInheritingButton");
+			const string board = "UI Root/Camera/Panel/InputPassCodeBoard(Clone)";
+			Type(board + "/InputUserCode", "261-231-234-001002");
+			Type(board + "/InputPassCode", "abc123");
+			Launch.Lines("send \"" + board + "\" OnYesButton", "wait 0.5");
+			Assert.Equal("データの引継ぎができませんでした。しばらく経ってから、もう一度お試しください", Label(board + "/MessageLabel"));
+			Assert.False(PlayerPrefs.HasKey("UserKey"));
+			CloudTables.Clear();
 		}
 	}
 }
