@@ -18,6 +18,26 @@ namespace BakuRobo.Host
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 		};
 
+		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
+		static readonly Dictionary<string, Action<GameObject>> content = new Dictionary<string, Action<GameObject>>
+		{
+			// the world buttons of the stage select, each its world's WorldButton
+			["world1ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 1,
+			["world2ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 2,
+			["world3ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 3,
+			["world4ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 4,
+			["world5ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 5,
+			["world6ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 6,
+			// the stage pages: world 1 has 10 stages, world 2 15, the others 25; each stage a StageSelectBomb "Stage<n>"
+			["page0ObjectPrefab"] = go => Stages(go, 10),
+			["page1ObjectPrefab"] = go => Stages(go, 15),
+			["page2ObjectPrefab"] = go => Stages(go, 25),
+		};
+		static void Stages(GameObject page, int count)
+		{
+			for (int n = 1; n <= count; n++) page.transform.Find("Stage" + n).gameObject.AddComponent<StageSelectBomb>().selectStageNo = n;
+		}
+
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
 
 		public static void Reset() => made.Clear();
@@ -46,6 +66,7 @@ namespace BakuRobo.Host
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				Type carried = Engine.TypeByName(cls);
 				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
