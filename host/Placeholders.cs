@@ -16,6 +16,8 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb
+			["robo1Prefab"] = "Robo",	// the normal robot of the stage strings ("h")
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
@@ -32,7 +34,25 @@ namespace BakuRobo.Host
 			["page0ObjectPrefab"] = go => Stages(go, 10),
 			["page1ObjectPrefab"] = go => Stages(go, 15),
 			["page2ObjectPrefab"] = go => Stages(go, 25),
+			// the bomb menu's buttons, each its bomb's BombButton, found again by their tag
+			["bomb1MenuButtonPrefab"] = go => BombButton(go, 1),
+			["bomb2MenuButtonPrefab"] = go => BombButton(go, 2),
+			["bomb3MenuButtonPrefab"] = go => BombButton(go, 3),
+			["bomb4MenuButtonPrefab"] = go => BombButton(go, 4),
+			["bomb5MenuButtonPrefab"] = go => BombButton(go, 5),
+			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
+			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
+			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
+			["bomb1Prefab"] = go => go.tag = "Bomb",
+			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
 		};
+		static void BombButton(GameObject button, int bombNo)
+		{
+			button.tag = "BombMenuButton";
+			BombButton b = button.AddComponent<BombButton>();
+			b.bombNo = bombNo;
+			Fill(b);
+		}
 		static void Stages(GameObject page, int count)
 		{
 			for (int n = 1; n <= count; n++) page.transform.Find("Stage" + n).gameObject.AddComponent<StageSelectBomb>().selectStageNo = n;

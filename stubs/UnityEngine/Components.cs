@@ -161,6 +161,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		public static Object Load(string path) => new Object { name = path };
+		/// <summary>The only resources the game loads are its sound clips (SoundEffectController: "bom36").</summary>
+		public static Object Load(string path) => new AudioClip { name = path };
 	}
 }
