@@ -18,6 +18,7 @@ namespace BakuRobo.Host
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb
 			["robo1Prefab"] = "Robo",	// the normal robot of the stage strings ("h")
+			["buyAllWorldButtonPrefab"] = "BuyWorldButton",	// the world container's button that buys the worlds
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
