@@ -21,7 +21,7 @@ namespace BakuRobo.Host
 			["buyAllWorldButtonPrefab"] = "BuyWorldButton",	// the world container's button that buys the worlds
 		};
 
-		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
+		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
 		static readonly Dictionary<string, Action<GameObject>> content = new Dictionary<string, Action<GameObject>>
 		{
 			// the world buttons of the stage select, each its world's WorldButton
