@@ -19,7 +19,48 @@ namespace BakuRobo.Host
 			["newGameBoardPrefab"] = "NewGameBoard2",	// the board with the name input, the one that saves UserName
 			["passCodeBoardPrefab"] = "DispPassCodeBoard",
 			["settingObjectPrefab"] = "SettingContainer,SettingButton",	// the settings board: its entries message SettingButton
+			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb
+			["robo1Prefab"] = "Robo",	// the normal robot of the stage strings ("h")
+			["buyAllWorldButtonPrefab"] = "BuyWorldButton",	// the world container's button that buys the worlds
 		};
+
+		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
+		static readonly Dictionary<string, Action<GameObject>> content = new Dictionary<string, Action<GameObject>>
+		{
+			// the world buttons of the stage select, each its world's WorldButton
+			["world1ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 1,
+			["world2ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 2,
+			["world3ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 3,
+			["world4ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 4,
+			["world5ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 5,
+			["world6ObjectPrefab"] = go => go.AddComponent<WorldButton>().worldNo = 6,
+			// the stage pages: world 1 has 10 stages, world 2 15, the others 25; each stage a StageSelectBomb "Stage<n>"
+			["page0ObjectPrefab"] = go => Stages(go, 10),
+			["page1ObjectPrefab"] = go => Stages(go, 15),
+			["page2ObjectPrefab"] = go => Stages(go, 25),
+			// the bomb menu's buttons, each its bomb's BombButton, found again by their tag
+			["bomb1MenuButtonPrefab"] = go => BombButton(go, 1),
+			["bomb2MenuButtonPrefab"] = go => BombButton(go, 2),
+			["bomb3MenuButtonPrefab"] = go => BombButton(go, 3),
+			["bomb4MenuButtonPrefab"] = go => BombButton(go, 4),
+			["bomb5MenuButtonPrefab"] = go => BombButton(go, 5),
+			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
+			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
+			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
+			["bomb1Prefab"] = go => go.tag = "Bomb",
+			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
+		};
+		static void BombButton(GameObject button, int bombNo)
+		{
+			button.tag = "BombMenuButton";
+			BombButton b = button.AddComponent<BombButton>();
+			b.bombNo = bombNo;
+			Fill(b);
+		}
+		static void Stages(GameObject page, int count)
+		{
+			for (int n = 1; n <= count; n++) page.transform.Find("Stage" + n).gameObject.AddComponent<StageSelectBomb>().selectStageNo = n;
+		}
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
 
@@ -53,6 +94,7 @@ namespace BakuRobo.Host
 					Type carried = Engine.TypeByName(c);
 					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				}
+				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
