@@ -16,6 +16,12 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["newGameBoardPrefab"] = "NewGameBoard2",	// the board with the name input, the one that saves UserName
+			["passCodeBoardPrefab"] = "DispPassCodeBoard",
+			["settingObjectPrefab"] = "SettingContainer,SettingButton",	// the settings board: its entries message SettingButton
+			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb
+			["robo1Prefab"] = "Robo",	// the normal robot of the stage strings ("h")
+			["buyAllWorldButtonPrefab"] = "BuyWorldButton",	// the world container's button that buys the worlds
 			["shopObjectPrefab"] = "ShopContainer",
 			["itemConfiBoardPrefab"] = "ItemConfirmationBoard",
 			["checkButtonPrefab"] = "ICBCheckButton",
@@ -23,7 +29,7 @@ namespace BakuRobo.Host
 			["achievementObjectPrefab"] = "Achievement",
 		};
 
-		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
+		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
 		static readonly Dictionary<string, Action<GameObject>> content = new Dictionary<string, Action<GameObject>>
 		{
 			// the world buttons of the stage select, each its world's WorldButton
@@ -39,7 +45,25 @@ namespace BakuRobo.Host
 			["page2ObjectPrefab"] = go => Stages(go, 25),
 			// a line of the achievement board: tagged "List", as the board finds its lines to clear them
 			["achievObjectPrefab"] = go => go.tag = "List",
+			// the bomb menu's buttons, each its bomb's BombButton, found again by their tag
+			["bomb1MenuButtonPrefab"] = go => BombButton(go, 1),
+			["bomb2MenuButtonPrefab"] = go => BombButton(go, 2),
+			["bomb3MenuButtonPrefab"] = go => BombButton(go, 3),
+			["bomb4MenuButtonPrefab"] = go => BombButton(go, 4),
+			["bomb5MenuButtonPrefab"] = go => BombButton(go, 5),
+			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
+			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
+			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
+			["bomb1Prefab"] = go => go.tag = "Bomb",
+			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
 		};
+		static void BombButton(GameObject button, int bombNo)
+		{
+			button.tag = "BombMenuButton";
+			BombButton b = button.AddComponent<BombButton>();
+			b.bombNo = bombNo;
+			Fill(b);
+		}
 		static void Stages(GameObject page, int count)
 		{
 			for (int n = 1; n <= count; n++) page.transform.Find("Stage" + n).gameObject.AddComponent<StageSelectBomb>().selectStageNo = n;
@@ -69,10 +93,14 @@ namespace BakuRobo.Host
 				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
 				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
-				GameObject go = Engine.Asset(cls);
+				string[] classes = cls.Split(',');	// a prefab may carry more than one of the game's classes
+				GameObject go = Engine.Asset(classes[0]);
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
-				Type carried = Engine.TypeByName(cls);
-				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				foreach (string c in classes)
+				{
+					Type carried = Engine.TypeByName(c);
+					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				}
 				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
