@@ -56,6 +56,8 @@ namespace BakuRobo.Host
 			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
 			["bomb1Prefab"] = go => go.tag = "Bomb",
 			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
+			// the half-second stand-in an explosion leaves: the clear check waits while a "Dummy" is there
+			["dummyObjectPrefab"] = go => go.tag = "Dummy",
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{

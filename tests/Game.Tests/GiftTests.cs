@@ -22,9 +22,22 @@ namespace BakuRobo.Tests
 			prefs.RemoveAll(p => saved.Any(s => s.Item1 == p.key));
 			Launch.Fresh(prefs.Concat(saved).ToArray());
 			Launch.Lines("send TitleController OnStartButton", "wait 2", "send World" + world + "Object(Clone) OnWorldButton", "wait 1",
-				"send \"UI Root/Camera/Panel/" + page + "(Clone)/Stage1\" SelectStageOn", "wait 3",
-				"touch Catapalt 100 100", "move 100 80", "release", "wait 10");
+				"send \"UI Root/Camera/Panel/" + page + "(Clone)/Stage1\" SelectStageOn", "wait 3");
+			ShootAllRobots();
 			Assert.Equal("Clear", StaticVar.playStatus);
+		}
+
+		/// <summary>Shots from the catapult, each bomb hitting a robot, until the stage is cleared.</summary>
+		internal static void ShootAllRobots()
+		{
+			for (int shot = 0; shot < 10 && StaticVar.playStatus == "Play" && GameObject.Find("Robo(Clone)") != null; shot++)
+			{
+				Launch.Lines("touch Catapalt 100 100", "move 100 80", "release");
+				Transform pool = GameObject.Find("BombPool").transform;
+				Transform bomb = Enumerable.Range(0, pool.childCount).Select(pool.GetChild).First(t => t.gameObject.activeInHierarchy);
+				Launch.Lines("collide \"BombPool/" + bomb.name + "\" \"Robo(Clone)\"", "wait 3");
+			}
+			Launch.Lines("wait 10");
 		}
 
 		static int Items() => StaticVar.itemJewelUp + StaticVar.itemEnergyUp + StaticVar.itemInfiniteEnergy + StaticVar.itemRapidFireBomb + StaticVar.itemPinPointBomb;

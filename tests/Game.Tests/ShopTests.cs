@@ -66,9 +66,12 @@ namespace BakuRobo.Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("LaserSight"));
 			Assert.Equal(1, PlayerPrefs.GetInt("TrialLaserSight"));
 
-			// stage 1 with the trial bomb 5 fired: cleared, both trials end
+			// stage 1 with the trial bomb 5 fired once, then cleared with the first bomb: both trials end
 			Launch.Lines("send " + Shop + " OnCloseButton", "send \"UI Root/Camera/Panel/Page0Object(Clone)/Stage1\" SelectStageOn", "wait 3",
-				"send BombMenu OnBombButton 5", "wait 2", "touch Catapalt 100 100", "move 100 80", "release", "wait 10");
+				"send BombMenu OnBombButton 5", "wait 2", "touch Catapalt 100 100", "move 100 80", "release",
+				"collide \"BombPool/Bomb5(Clone)\" \"Robo(Clone)\"", "wait 3", "send BombMenu OnBombButton 1", "wait 2");
+			Assert.Equal(2, PlayerPrefs.GetInt("TrialBomb5"));
+			GiftTests.ShootAllRobots();
 			Assert.Equal("Clear", StaticVar.playStatus);
 			Assert.Equal(3, PlayerPrefs.GetInt("TrialBomb5"));
 			Assert.Equal("1000000", PlayerPrefs.GetString("Bomb"));
