@@ -12,10 +12,38 @@ namespace BakuRobo.Host
 {
 	public static class Placeholders
 	{
-		/// <summary>Prefab fields whose name is not the name of the component the prefab carries.</summary>
+		/// <summary>Prefab fields whose name is not the name of the component the prefab carries (a key "Class.field" holds for that class's field only).</summary>
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["pictureBookObjectPrefab"] = "RoboPictureBook",
+			["settingObjectPrefab"] = "SettingContainer",
+			["languageBoardPrefab"] = "LanguageContainer",
+			["userdataBoardObjectPrefab"] = "UserdataContainer",
+			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			// the picture book's models, not the robots of the same field names in StageMakeController
+			["RoboPictureBook.robo1Prefab"] = "PBRobo1",
+			["RoboPictureBook.robo2Prefab"] = "PBRobo2",
+			["RoboPictureBook.robo3Prefab"] = "PBRobo3",
+			["RoboPictureBook.robo4Prefab"] = "PBRobo4",
+			["RoboPictureBook.robo8Prefab"] = "PBRobo8",
+			["RoboPictureBook.robo9Prefab"] = "PBRobo9",
+			["RoboPictureBook.roboAPrefab"] = "PBRoboA",
+			["RoboPictureBook.roboBPrefab"] = "PBRoboB",
+			["RoboPictureBook.roboBbottomPrefab"] = "PBRoboBbottom",
+			["RoboPictureBook.roboBmiddlePrefab"] = "PBRoboBmiddle",
+			["RoboPictureBook.roboBtopPrefab"] = "PBRoboBtop",
+			["RoboPictureBook.roboCPrefab"] = "PBRoboC",
+			["RoboPictureBook.roboDPrefab"] = "PBRoboD",
+			["RoboPictureBook.roboEPrefab"] = "PBRoboE",
+			["RoboPictureBook.roboFPrefab"] = "PBRoboF",
+			["RoboPictureBook.roboGPrefab"] = "PBRoboG",
+			["RoboPictureBook.roboHPrefab"] = "PBRoboH",
+			["RoboPictureBook.roboiPrefab"] = "PBRoboi",
+			["RoboPictureBook.roboSheepPrefab"] = "PBRoboSheep",
+			["RoboPictureBook.roboMoguPrefab"] = "PBRoboMogu",
+			["RoboPictureBook.roboTanukiPrefab"] = "PBRoboTanuki",
+			["RoboPictureBook.roboLastBossPrefab"] = "PBRoboLastBoss",
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
@@ -30,7 +58,7 @@ namespace BakuRobo.Host
 				{
 					if (!f.IsPublic || f.IsNotSerialized || f.IsInitOnly) continue;
 					if (typeof(Object).IsAssignableFrom(f.FieldType) && (Object)f.GetValue(c) == null)
-						f.SetValue(c, Make(f.Name, f.FieldType));
+						f.SetValue(c, Make(carries.ContainsKey(t.Name + "." + f.Name) ? t.Name + "." + f.Name : f.Name, f.FieldType));
 				}
 		}
 
@@ -40,7 +68,8 @@ namespace BakuRobo.Host
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
-				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
+				string name = field.Substring(field.IndexOf('.') + 1);
+				name = name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 6) : name;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
 				GameObject go = Engine.Asset(cls);
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
