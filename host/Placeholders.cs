@@ -17,10 +17,17 @@ namespace BakuRobo.Host
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["pictureBookObjectPrefab"] = "RoboPictureBook",
-			["settingObjectPrefab"] = "SettingContainer",
+			["settingObjectPrefab"] = "SettingContainer SettingButton",
 			["languageBoardPrefab"] = "LanguageContainer",
 			["userdataBoardObjectPrefab"] = "UserdataContainer",
 			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			["UserdataContainer.changeNameBoardPrefab"] = "UserdataChangeNameBoard",
+			// the stage-select menu's entries: each tap goes to StageSelectSelectMenu; the recording switch is its own button
+			["StageSelectMenuButton.menuPictureBookPrefab"] = "MenuPictureBook StageSelectSelectMenu",
+			["StageSelectMenuButton.menuSettingPrefab"] = "MenuSetting StageSelectSelectMenu",
+			["StageSelectMenuButton.menuMailPrefab"] = "MenuMail StageSelectSelectMenu",
+			["StageSelectMenuButton.menuCatapaltPrefab"] = "MenuCatapalt StageSelectSelectMenu",
+			["menuRecPrefab"] = "MenuRec MenuRecButton",
 			// the picture book's models, not the robots of the same field names in StageMakeController
 			["RoboPictureBook.robo1Prefab"] = "PBRobo1",
 			["RoboPictureBook.robo2Prefab"] = "PBRobo2",
@@ -71,10 +78,14 @@ namespace BakuRobo.Host
 				string name = field.Substring(field.IndexOf('.') + 1);
 				name = name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 6) : name;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
-				GameObject go = Engine.Asset(cls);
+				string[] classes = cls.Split(' ');	// "Board Buttons": the board's class, then the class of the buttons on it
+				GameObject go = Engine.Asset(classes[0]);
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
-				Type carried = Engine.TypeByName(cls);
-				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				foreach (string each in classes)
+				{
+					Type carried = Engine.TypeByName(each);
+					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
+				}
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
