@@ -13,7 +13,8 @@ namespace BakuRobo.Tests
 		public void UnknownRobotsHiddenAndNewMarkClearedOnDetailPage()
 		{
 			Launch.Fresh(("UserKey", "u1"), ("UserKeyStatus", 1), ("Language", "JPN"), ("RoboInfo1", 1), ("RoboInfo2", 2));
-			Launch.Lines("send TitleController OnStartButton", "wait 1", "send MessageController DispPictureBook");
+			Launch.Lines("send TitleController OnStartButton", "wait 1", "send \"UI Root/Camera/Panel/MenuButtonWidget\" OnMenuButton",
+				"send \"UI Root/Camera/Panel/MenuButtonWidget/MenuPictureBook(Clone)\" MenuPictureBookOn");
 			GameObject book = GameObject.Find("UI Root/Camera/Panel1/RoboPictureBook(Clone)");
 			Assert.Equal("エメラルドR型", Label(book, "RoboPanel1/NameLabel"));
 			Assert.Equal("?????", Label(book, "RoboPanel3/NameLabel"));
