@@ -21,6 +21,7 @@ namespace BakuRobo.Host
 			["languageBoardPrefab"] = "LanguageContainer",
 			["userdataBoardObjectPrefab"] = "UserdataContainer",
 			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			["CatapaltContainer.equipButtonPrefab"] = "LaserSightEquipButton",
 			["UserdataContainer.changeNameBoardPrefab"] = "UserdataChangeNameBoard",
 			// the stage-select menu's entries: each tap goes to StageSelectSelectMenu; the recording switch is its own button
 			["StageSelectMenuButton.menuPictureBookPrefab"] = "MenuPictureBook StageSelectSelectMenu",
