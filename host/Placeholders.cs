@@ -28,6 +28,7 @@ namespace BakuRobo.Host
 			["StageSelectMenuButton.menuSettingPrefab"] = "MenuSetting StageSelectSelectMenu",
 			["StageSelectMenuButton.menuMailPrefab"] = "MenuMail StageSelectSelectMenu",
 			["StageSelectMenuButton.menuCatapaltPrefab"] = "MenuCatapalt StageSelectSelectMenu",
+			["StageSelectMenuButton.menuReturnPrefab"] = "MenuReturn StageSelectSelectMenu",
 			["menuRecPrefab"] = "MenuRec MenuRecButton",
 			// the picture book's models, not the robots of the same field names in StageMakeController
 			["RoboPictureBook.robo1Prefab"] = "PBRobo1",

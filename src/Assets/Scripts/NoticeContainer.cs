@@ -54,6 +54,8 @@ public class NoticeContainer : MonoBehaviour
 			((UILabel)noticeMessage.transform.FindChild("MessageLabel").GetComponent("UILabel")).text = StaticVar.noticeMessage[noticeNo];
 			StaticVar.noticeOn = false;
 		}
+		//未読がなくなればメニューのメールアイコンを戻す
+		if (!StaticVar.allNoticeOn && !StaticVar.noticeOn) GameObject.Find("MenuButtonWidget").SendMessage("NoNoticeMessage", SendMessageOptions.DontRequireReceiver);
 	}
 
 	// 本文を閉じる
