@@ -23,12 +23,15 @@ namespace BakuRobo.Host
 			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
 			["CatapaltContainer.equipButtonPrefab"] = "LaserSightEquipButton",
 			["UserdataContainer.changeNameBoardPrefab"] = "UserdataChangeNameBoard",
-			// the stage-select menu's entries: each tap goes to StageSelectSelectMenu; the recording switch is its own button
+			// the stage-select menu's entries: each tap goes to StageSelectSelectMenu
 			["StageSelectMenuButton.menuPictureBookPrefab"] = "MenuPictureBook StageSelectSelectMenu",
 			["StageSelectMenuButton.menuSettingPrefab"] = "MenuSetting StageSelectSelectMenu",
 			["StageSelectMenuButton.menuMailPrefab"] = "MenuMail StageSelectSelectMenu",
 			["StageSelectMenuButton.menuCatapaltPrefab"] = "MenuCatapalt StageSelectSelectMenu",
 			["StageSelectMenuButton.menuReturnPrefab"] = "MenuReturn StageSelectSelectMenu",
+			// the play menu's entries go to SelectMenu
+			["MenuButton.menuRetirePrefab"] = "MenuRetire SelectMenu",
+			// the recording switch is a button of its own in both menus
 			["menuRecPrefab"] = "MenuRec MenuRecButton",
 			// the picture book's models, not the robots of the same field names in StageMakeController
 			["RoboPictureBook.robo1Prefab"] = "PBRobo1",
