@@ -83,7 +83,7 @@ namespace BakuRobo.Host
 				string name = field.Substring(field.IndexOf('.') + 1);
 				name = name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 6) : name;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
-				string[] classes = cls.Split(' ');	// "Board Buttons": the board's class, then the class of the buttons on it
+				string[] classes = cls.Split(' ');	// "Name Class ...": named after the first; each name that is a game class is carried
 				GameObject go = Engine.Asset(classes[0]);
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				foreach (string each in classes)
