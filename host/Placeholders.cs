@@ -12,16 +12,55 @@ namespace BakuRobo.Host
 {
 	public static class Placeholders
 	{
-		/// <summary>Prefab fields whose name is not the name of the component the prefab carries.</summary>
+		/// <summary>Prefab fields whose name is not the name of the component the prefab carries (a key "Class.field" holds for that class's field only).</summary>
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["newGameBoardPrefab"] = "NewGameBoard2",	// the board with the name input, the one that saves UserName
 			["passCodeBoardPrefab"] = "DispPassCodeBoard",
-			["settingObjectPrefab"] = "SettingContainer,SettingButton",	// the settings board: its entries message SettingButton
 			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb
 			["robo1Prefab"] = "Robo",	// the normal robot of the stage strings ("h")
 			["buyAllWorldButtonPrefab"] = "BuyWorldButton",	// the world container's button that buys the worlds
+			["pictureBookObjectPrefab"] = "RoboPictureBook",
+			["settingObjectPrefab"] = "SettingContainer SettingButton",	// the settings board: its entries message SettingButton
+			["languageBoardPrefab"] = "LanguageContainer",
+			["userdataBoardObjectPrefab"] = "UserdataContainer",
+			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			["CatapaltContainer.equipButtonPrefab"] = "LaserSightEquipButton",
+			["UserdataContainer.changeNameBoardPrefab"] = "UserdataChangeNameBoard",
+			// the stage-select menu's entries: each tap goes to StageSelectSelectMenu
+			["StageSelectMenuButton.menuPictureBookPrefab"] = "MenuPictureBook StageSelectSelectMenu",
+			["StageSelectMenuButton.menuSettingPrefab"] = "MenuSetting StageSelectSelectMenu",
+			["StageSelectMenuButton.menuMailPrefab"] = "MenuMail StageSelectSelectMenu",
+			["StageSelectMenuButton.menuCatapaltPrefab"] = "MenuCatapalt StageSelectSelectMenu",
+			["StageSelectMenuButton.menuReturnPrefab"] = "MenuReturn StageSelectSelectMenu",
+			// the play menu's entries go to SelectMenu
+			["MenuButton.menuRetirePrefab"] = "MenuRetire SelectMenu",
+			// the recording switch is a button of its own in both menus
+			["menuRecPrefab"] = "MenuRec MenuRecButton",
+			// the picture book's models, not the robots of the same field names in StageMakeController
+			["RoboPictureBook.robo1Prefab"] = "PBRobo1",
+			["RoboPictureBook.robo2Prefab"] = "PBRobo2",
+			["RoboPictureBook.robo3Prefab"] = "PBRobo3",
+			["RoboPictureBook.robo4Prefab"] = "PBRobo4",
+			["RoboPictureBook.robo8Prefab"] = "PBRobo8",
+			["RoboPictureBook.robo9Prefab"] = "PBRobo9",
+			["RoboPictureBook.roboAPrefab"] = "PBRoboA",
+			["RoboPictureBook.roboBPrefab"] = "PBRoboB",
+			["RoboPictureBook.roboBbottomPrefab"] = "PBRoboBbottom",
+			["RoboPictureBook.roboBmiddlePrefab"] = "PBRoboBmiddle",
+			["RoboPictureBook.roboBtopPrefab"] = "PBRoboBtop",
+			["RoboPictureBook.roboCPrefab"] = "PBRoboC",
+			["RoboPictureBook.roboDPrefab"] = "PBRoboD",
+			["RoboPictureBook.roboEPrefab"] = "PBRoboE",
+			["RoboPictureBook.roboFPrefab"] = "PBRoboF",
+			["RoboPictureBook.roboGPrefab"] = "PBRoboG",
+			["RoboPictureBook.roboHPrefab"] = "PBRoboH",
+			["RoboPictureBook.roboiPrefab"] = "PBRoboi",
+			["RoboPictureBook.roboSheepPrefab"] = "PBRoboSheep",
+			["RoboPictureBook.roboMoguPrefab"] = "PBRoboMogu",
+			["RoboPictureBook.roboTanukiPrefab"] = "PBRoboTanuki",
+			["RoboPictureBook.roboLastBossPrefab"] = "PBRoboLastBoss",
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
@@ -74,7 +113,7 @@ namespace BakuRobo.Host
 				{
 					if (!f.IsPublic || f.IsNotSerialized || f.IsInitOnly) continue;
 					if (typeof(Object).IsAssignableFrom(f.FieldType) && (Object)f.GetValue(c) == null)
-						f.SetValue(c, Make(f.Name, f.FieldType));
+						f.SetValue(c, Make(carries.ContainsKey(t.Name + "." + f.Name) ? t.Name + "." + f.Name : f.Name, f.FieldType));
 				}
 		}
 
@@ -84,14 +123,15 @@ namespace BakuRobo.Host
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
-				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
+				string name = field.Substring(field.IndexOf('.') + 1);
+				name = name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 6) : name;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
-				string[] classes = cls.Split(',');	// a prefab may carry more than one of the game's classes
+				string[] classes = cls.Split(' ');	// "Name Class ...": named after the first; each name that is a game class is carried
 				GameObject go = Engine.Asset(classes[0]);
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
-				foreach (string c in classes)
+				foreach (string each in classes)
 				{
-					Type carried = Engine.TypeByName(c);
+					Type carried = Engine.TypeByName(each);
 					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				}
 				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
