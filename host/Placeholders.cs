@@ -16,6 +16,7 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["menuEditButtonPrefab"] = "SelectMenu",	// the pause menu's edit entry sends MenuEditOn to itself
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>

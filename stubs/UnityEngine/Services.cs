@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using UnityEngine.Hosting;
 
@@ -143,7 +144,36 @@ namespace UnityEngine
 			hit.collider = Input.touched.GetComponent<Collider>() ?? Input.touched.AddComponent<Collider>();
 			return true;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = new RaycastHit(); return false; }
+		/// <summary>A ray from a point in the scene hits the nearest collider it enters: each one a unit box at its object's position and scale
+		/// (the root clones of art placeholders, the blocks and robots set on a stage, carry their art's collider).</summary>
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
+		{
+			hit = new RaycastHit();
+			Vector3 d = direction.normalized;
+			GameObject best = null;
+			foreach (GameObject g in Engine.AllObjects())
+			{
+				if (!g.activeInHierarchy || g.asset) continue;
+				Collider c = g.components.OfType<Collider>().FirstOrDefault();
+				if (c == null ? !(g.blankOnDemand && g.transform.parent == null) : !c.enabled) continue;
+				Vector3 p = g.transform.position, h = g.transform.lossyScale * 0.5f;
+				float near = 0, far = distance;
+				for (int i = 0; i < 3 && near <= far; i++)
+				{
+					float o = origin[i] - p[i], e = Mathf.Abs(h[i]);
+					if (d[i] == 0) { if (Mathf.Abs(o) > e) near = far + 1; continue; }
+					float t1 = (-e - o) / d[i], t2 = (e - o) / d[i];
+					near = Mathf.Max(near, Mathf.Min(t1, t2));
+					far = Mathf.Min(far, Mathf.Max(t1, t2));
+				}
+				bool inside = Mathf.Abs(origin.x - p.x) <= Mathf.Abs(h.x) && Mathf.Abs(origin.y - p.y) <= Mathf.Abs(h.y) && Mathf.Abs(origin.z - p.z) <= Mathf.Abs(h.z);
+				if (inside || near > far || (best != null && near >= hit.distance)) continue;
+				best = g;
+				hit.distance = near;
+			}
+			if (best != null) hit.collider = best.components.OfType<Collider>().FirstOrDefault() ?? best.AddComponent<Collider>();
+			return best != null;
+		}
 		public static RaycastHit[] RaycastAll(Ray ray) => Raycast(ray, out RaycastHit h, float.MaxValue) ? new[] { h } : new RaycastHit[0];
 		/// <summary>The colliders whose objects stand within the radius (a geometric query, no simulation).</summary>
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
