@@ -1,6 +1,7 @@
 // The scene table: each scene as the root objects that the game's scripts look up by name, path
 // and tag, with the components the scripts cast from them. Nothing that no script looks up is made.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Hosting;
 
@@ -15,9 +16,9 @@ namespace BakuRobo.Host
 			Engine.scenes["GamePlay"] = GamePlay;
 			Engine.scenes["EditMode"] = EditMode;
 			// gallery_script's buttons switch between these three; they hold the same viewer, only their models (art) differ
-			Engine.scenes["gallery"] = Gallery;
-			Engine.scenes["gallery 2"] = Gallery;
-			Engine.scenes["gallery 3"] = Gallery;
+			Engine.scenes["gallery"] = () => Gallery("Item");
+			Engine.scenes["gallery 2"] = () => Gallery("Animation");
+			Engine.scenes["gallery 3"] = () => Gallery("Shell");
 		}
 
 		/// <summary>Makes the object at the path (and the parents it lacks) with a tag and components; scripts' serialized references get placeholders.</summary>
@@ -161,9 +162,11 @@ namespace BakuRobo.Host
 			Make("GameController", "GameController", typeof(EditModeController), typeof(StageMakeController));	// SelectMark finds it by tag
 		}
 
-		static void Gallery()
+		static void Gallery(string models)
 		{
-			Make("Gallery", typeof(gallery_script));
+			// the scene's list of models (serialized data, no placeholder fills a plain class): three blank models
+			Make("Gallery", typeof(gallery_script)).GetComponent<gallery_script>().gallery_items = new[] { 1, 2, 3 }
+				.Select(n => new gallery_item { name = models + " " + n, model = Engine.Asset(models + n).transform }).ToArray();
 		}
 	}
 }
