@@ -17,6 +17,7 @@ namespace BakuRobo.Host
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["menuEditButtonPrefab"] = "SelectMenu",	// the pause menu's edit entry sends MenuEditOn to itself
+			["helpItemMessagePrefab"] = "HelpMessage",	// the item tip is the plain help board: its yes button goes on to the next tip
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on a prefab's buttons in the editor.</summary>
