@@ -1,0 +1,55 @@
+using BakuRobo.Host;
+using UnityEngine;
+using Xunit;
+
+namespace BakuRobo.Tests
+{
+	public class MessageControllerTests
+	{
+		static string Text(string path) => GameObject.Find(path).GetComponent<UILabel>().text;
+
+		/// <summary>MessageController is one class in several files: Title and GamePlay reach a method of each readable part.</summary>
+		[Fact]
+		public void EachPartOfMessageControllerAnswersInTitleAndGamePlay()
+		{
+			Launch.Fresh(("UserKey", "abc"), ("UserKeyStatus", 1), ("VersionNo", 212), ("Coin", 10), ("Language", "ENG"));
+
+			// Plugins part: DispNewGameBoard
+			Launch.Lines("send TitleController OnNewGameButton");
+			Assert.Equal("NewGame", StaticVar.playStatus);
+			Assert.Equal("Privacy Policy", Text("UI Root/Camera/Panel/NewGameBoard(Clone)/PrivacyPolicyButton/LabelENG"));
+			Launch.Lines("send NewGameBoard(Clone) OnNoMark");
+			// Assets/Scripts part: DispInputPassCodeBoard
+			Launch.Lines("send TitleController OnInheritingButton");
+			Assert.NotNull(GameObject.Find("UI Root/Camera/Panel/InputPassCodeBoard(Clone)"));
+			Launch.Lines("send InputPassCodeBoard(Clone) OnNoMark");
+			Assert.Equal("Title", StaticVar.playStatus);
+
+			Launch.Lines("send TitleController OnDebugButton", "wait 1", "send World1Object(Clone) OnWorldButton",
+				"send \"UI Root/Camera/Panel/Page0Object(Clone)/Stage1\" SelectStageOn", "wait 2");
+			Assert.Equal("GamePlay", Application.loadedLevelName);
+			Assert.NotNull(GameObject.Find("ItemBanner(Clone)"));	// Assets/Scripts part: DispItemBanner
+
+			// src/MessageController.cs: DispRetireConfi
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send SelectMenu(Clone) MenuRetireOn");
+			Assert.Equal("Retire", StaticVar.playStatus);
+			Assert.NotNull(GameObject.Find("UI Root/Camera/Panel/RetireConfiBoard(Clone)"));
+			// src/Scripts part: GameOverProc and DispGameOverMessageProc; Game_GL_SP part: DispMessageButton on the fail board
+			Launch.Lines("send RetireConfiBoard(Clone) OnYesButton", "wait 3");
+			Assert.Equal("Over", StaticVar.playStatus);
+			Assert.Equal("Fail stage clear", Text("UI Root/Camera/Panel/FailBoardPanel(Clone)/TopPanelFailed/LabelENG"));
+			Assert.Equal("--.--", Text("UI Root/Camera/Panel/FailBoardPanel(Clone)/BestTime"));
+			Assert.Equal("Let's Cheer and review!", Text("UI Root/Camera/Panel/FailBoardPanel(Clone)/ReviewButton(Clone)/LabelENG"));
+
+			// New/Controller part: OnTryAgainButton, TryAgainProc
+			Launch.Lines("send MessageController OnTryAgainButton", "wait 1");
+			Assert.Null(GameObject.Find("FailBoardPanel(Clone)"));
+			Assert.Equal("Play", StaticVar.playStatus);
+
+			// Game_GL_SP part: DispSetting
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send SelectMenu(Clone) MenuSettingOn");
+			Assert.Equal("Setting", StaticVar.playStatus);
+			Assert.NotNull(GameObject.Find("UI Root/Camera/Panel1/SettingObject(Clone)"));
+		}
+	}
+}
