@@ -61,6 +61,8 @@ namespace BakuRobo.Host
 			["RoboPictureBook.roboMoguPrefab"] = "PBRoboMogu",
 			["RoboPictureBook.roboTanukiPrefab"] = "PBRoboTanuki",
 			["RoboPictureBook.roboLastBossPrefab"] = "PBRoboLastBoss",
+			["menuEditButtonPrefab"] = "SelectMenu",	// the pause menu's edit entry sends MenuEditOn to itself
+			["helpItemMessagePrefab"] = "HelpMessage",	// the item tip is the plain help board: its yes button goes on to the next tip
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
