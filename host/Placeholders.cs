@@ -16,6 +16,13 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["returnButtonPrefab"] = "TutorialReturnButton",
+			["achievementObjectPrefab"] = "Achievement",
+			["settingObjectPrefab"] = "SettingContainer",
+			["shopObjectPrefab"] = "ShopContainer",
+			["pictureBookObjectPrefab"] = "RoboPictureBook",
+			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			["returnConfiPrefab"] = "TutorialReturnConfi",
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();

@@ -77,7 +77,7 @@ namespace BakuRobo.Host
 			Make("Main Camera", "MainCamera", typeof(Camera), typeof(AspectCamera), typeof(CameraFade));
 			Make("EffectCamera", typeof(AspectCamera));
 			Make("UI Root/Camera", typeof(Camera), typeof(AspectCamera));
-			Make("UI Root/Camera/Panel/MenuButtonWidget", typeof(StageSelectMenuButton));
+			Make("UI Root/Camera/Panel/MenuButtonWidget", typeof(StageSelectMenuButton), typeof(StageSelectSelectMenu));	// StageSelectSelectMenu: what the menu's buttons message
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton", typeof(Collider));
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton/Background", typeof(UISprite));
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton/BGBG", typeof(UISprite));
@@ -110,7 +110,7 @@ namespace BakuRobo.Host
 			Make("UI Root/Camera/Panel/TopInfo/CoinCount", typeof(UILabel));
 			Make("UI Root/Camera/Panel/TopInfo/ShareCamera", typeof(ShareCameraButton));	// the camera button at the path PlayModeController knows
 			Make("UI Root/Camera/Panel/MsgReady", typeof(UISprite));
-			Make("UI Root/Camera/Panel/MenuButtonWidget", typeof(MenuButton));
+			Make("UI Root/Camera/Panel/MenuButtonWidget", typeof(MenuButton), typeof(SelectMenu));	// SelectMenu: what the menu's buttons message
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton", typeof(Collider));
 			Make("UI Root/Camera/Panel/MenuButtonWidget/MenuButton/Background", typeof(UISprite));
 			Make("UI Root/Camera/Panel1");
