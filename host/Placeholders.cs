@@ -25,6 +25,13 @@ namespace BakuRobo.Host
 			["returnConfiPrefab"] = "TutorialReturnConfi",
 		};
 
+		/// <summary>The tags prefabs are saved with (robots are counted and hit by tag).</summary>
+		static readonly Dictionary<string, string> tags = new Dictionary<string, string>
+		{
+			["robo1Prefab"] = "Robo",
+			["missionRobo1Prefab"] = "Robo",
+		};
+
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
 
 		public static void Reset() => made.Clear();
@@ -50,6 +57,7 @@ namespace BakuRobo.Host
 				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
 				GameObject go = Engine.Asset(cls);
+				if (tags.TryGetValue(field, out string tag)) go.tag = tag;
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				Type carried = Engine.TypeByName(cls);
 				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));

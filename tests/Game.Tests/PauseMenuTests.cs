@@ -52,6 +52,25 @@ namespace BakuRobo.Tests
 			Assert.Equal("Over", StaticVar.playStatus);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Null(GameObject.Find("UI Root/Camera/Panel/ContinueBoard(Clone)"));	// a give-up is offered no continue, even with 10 coins
+			Assert.NotNull(GameObject.Find("UI Root/Camera/Panel/FailBoardPanel(Clone)"));
+		}
+
+		[Fact]
+		public void BackToStageSelectAsksAfterAShotThenTitleFromStageSelectMenu()
+		{
+			PlayFirstStage();
+			Launch.Lines("touch Catapalt 160 100", "move 160 70", "release", "wait 1");
+			Assert.Equal(1, StaticVar.shotCount);
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuSelectStageOn");
+			Assert.Equal("MoveStageConfi", StaticVar.playStatus);
+			Assert.Equal("GamePlay", Application.loadedLevelName);
+			Launch.Lines("send \"UI Root/Camera/Panel/MoveStageConfiBoard(Clone)\" OnYesButton", "wait 1");
+			Assert.Equal("StageSelect", Application.loadedLevelName);
+			Assert.Equal(1f, Time.timeScale);
+
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuGoTitleOn", "wait 1");
+			Assert.Equal("Title", Application.loadedLevelName);
+			Assert.Equal("StageSelect", StaticVar.callType);
 		}
 	}
 }
