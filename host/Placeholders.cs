@@ -22,6 +22,8 @@ namespace BakuRobo.Host
 			["shopObjectPrefab"] = "ShopContainer",
 			["pictureBookObjectPrefab"] = "RoboPictureBook",
 			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			["missionBombButtonPrefab"] = "StageSelectMissionButton",
+			["bomb1Prefab"] = "Bomb",
 			["returnConfiPrefab"] = "TutorialReturnConfi",
 		};
 
