@@ -12,7 +12,7 @@ namespace BakuRobo.Host
 {
 	public static class Placeholders
 	{
-		/// <summary>Prefab fields whose name is not the name of the component the prefab carries.</summary>
+		/// <summary>Prefab fields whose name is not the name of the component the prefab carries ("Owner.field" where owners' same-named fields differ).</summary>
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
@@ -24,6 +24,8 @@ namespace BakuRobo.Host
 			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
 			["missionBombButtonPrefab"] = "StageSelectMissionButton",
 			["bomb1Prefab"] = "Bomb",
+			["TutorialController.robo1Prefab"] = "TPlayRobo1",
+			["TutorialController.bomb8Prefab"] = "TutorialBomb8",
 			["returnConfiPrefab"] = "TutorialReturnConfi",
 		};
 
@@ -32,6 +34,7 @@ namespace BakuRobo.Host
 		{
 			["robo1Prefab"] = "Robo",
 			["missionRobo1Prefab"] = "Robo",
+			["bomb1Prefab"] = "Bomb1",
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
@@ -46,7 +49,7 @@ namespace BakuRobo.Host
 				{
 					if (!f.IsPublic || f.IsNotSerialized || f.IsInitOnly) continue;
 					if (typeof(Object).IsAssignableFrom(f.FieldType) && (Object)f.GetValue(c) == null)
-						f.SetValue(c, Make(f.Name, f.FieldType));
+						f.SetValue(c, Make(carries.ContainsKey(t.Name + "." + f.Name) ? t.Name + "." + f.Name : f.Name, f.FieldType));
 				}
 		}
 
@@ -57,9 +60,10 @@ namespace BakuRobo.Host
 			{
 				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
 				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
+				string plain = field.Substring(field.IndexOf('.') + 1);
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
 				GameObject go = Engine.Asset(cls);
-				if (tags.TryGetValue(field, out string tag)) go.tag = tag;
+				if (tags.TryGetValue(plain, out string tag)) go.tag = tag;
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				Type carried = Engine.TypeByName(cls);
 				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));

@@ -59,7 +59,7 @@ namespace BakuRobo.Tests
 		public void BackToStageSelectAsksAfterAShotThenTitleFromStageSelectMenu()
 		{
 			PlayFirstStage();
-			Launch.Lines("touch Catapalt 160 100", "move 160 70", "release", "wait 1");
+			Launch.Lines("touch Catapalt 160 100", "move 160 70", "release", "wait 4");	// the bomb flies out and is gone
 			Assert.Equal(1, StaticVar.shotCount);
 			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuSelectStageOn");
 			Assert.Equal("MoveStageConfi", StaticVar.playStatus);
