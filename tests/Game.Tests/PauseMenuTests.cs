@@ -68,6 +68,10 @@ namespace BakuRobo.Tests
 			Assert.Equal("StageSelect", Application.loadedLevelName);
 			Assert.Equal(1f, Time.timeScale);
 
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuCatapaltOn");
+			Assert.NotNull(GameObject.Find(Boards + "CatapaltContainer(Clone)"));
+			Launch.Lines("send \"" + Boards + "CatapaltContainer(Clone)\" OnCloseButton", "send MenuButtonWidget MenuReturnOn");
+			Assert.Equal("Play", StaticVar.playStatus);
 			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuGoTitleOn", "wait 1");
 			Assert.Equal("Title", Application.loadedLevelName);
 			Assert.Equal("StageSelect", StaticVar.callType);
