@@ -40,7 +40,8 @@ namespace BakuRobo.Tests
 			Assert.Contains("よく狙って", Message);
 			Launch.Lines("release"); Hit(); Launch.Lines("wait 0.5");
 			Shoot("move 320 270"); Hit(); Launch.Lines("wait 1.5");
-			Tap(); Tap(); Tap(); Launch.Lines("wait 4");	// out of energy: refilled, robots behind a block
+			for (int i = 0; i < 3; i++) Launch.Lines("send \"" + Panel + "TutorialPlayMessage(Clone)\" OnYesButton");	// OK on the message: out of energy, refilled
+			Launch.Lines("wait 4");	// robots behind a block
 			Assert.Contains("ブロックが邪魔", Message);
 			Tap();
 			Launch.Lines("touch SlideBar 320 150", "move 360 150", "release");	// slide the catapult
