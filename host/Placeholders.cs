@@ -17,6 +17,7 @@ namespace BakuRobo.Host
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["returnButtonPrefab"] = "TutorialReturnButton",
+			["returnConfiPrefab"] = "TutorialReturnConfi",
 			["achievementObjectPrefab"] = "Achievement",
 			["settingObjectPrefab"] = "SettingContainer",
 			["shopObjectPrefab"] = "ShopContainer",
@@ -26,7 +27,6 @@ namespace BakuRobo.Host
 			["bomb1Prefab"] = "Bomb",
 			["TutorialController.robo1Prefab"] = "TPlayRobo1",
 			["TutorialController.bomb8Prefab"] = "TutorialBomb8",
-			["returnConfiPrefab"] = "TutorialReturnConfi",
 		};
 
 		/// <summary>The tags prefabs are saved with (robots are counted and hit by tag).</summary>
