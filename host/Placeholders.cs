@@ -63,6 +63,14 @@ namespace BakuRobo.Host
 			["RoboPictureBook.roboLastBossPrefab"] = "PBRoboLastBoss",
 			["menuEditButtonPrefab"] = "SelectMenu",	// the pause menu's edit entry sends MenuEditOn to itself
 			["helpItemMessagePrefab"] = "HelpMessage",	// the item tip is the plain help board: its yes button goes on to the next tip
+			["returnButtonPrefab"] = "TutorialReturnButton",
+			["returnConfiPrefab"] = "TutorialReturnConfi",
+			["achievementObjectPrefab"] = "Achievement",
+			["shopObjectPrefab"] = "ShopContainer",
+			["missionBombButtonPrefab"] = "StageSelectMissionButton",
+			// the tutorial's own robot and Bakubom, not the ones of the same field names in StageMakeController and BombMenu
+			["TutorialController.robo1Prefab"] = "TPlayRobo1",
+			["TutorialController.bomb8Prefab"] = "TutorialBomb8",
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
@@ -88,8 +96,9 @@ namespace BakuRobo.Host
 			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
 			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
 			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
-			["bomb1Prefab"] = go => go.tag = "Bomb",
-			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
+			["bomb1Prefab"] = go => go.tag = "Bomb1",
+			["robo1Prefab"] = go => { go.tag = "Robo"; if (go.GetComponent<Robo>() != null) go.GetComponent<Robo>().scorePoint = 100; },
+			["missionRobo1Prefab"] = go => go.tag = "Robo",
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{
@@ -136,7 +145,7 @@ namespace BakuRobo.Host
 					Type carried = Engine.TypeByName(each);
 					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				}
-				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
+				if (content.TryGetValue(field.Substring(field.IndexOf('.') + 1), out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
