@@ -16,6 +16,21 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["robo1Prefab"] = "Robo",
+			["bomb1Prefab"] = "Bomb",
+			["roboSheepMofuInsidePrefab"] = "RoboSheepMofu",
+			["roboSheepMofuOutsidePrefab"] = "RoboSheepMofu",
+		};
+
+		/// <summary>Prefab fields whose prefab carries a tag that the scripts search for or test on contact.</summary>
+		static readonly Dictionary<string, string> tags = new Dictionary<string, string>
+		{
+			["robo1Prefab"] = "Robo",
+			["bomb1Prefab"] = "Bomb",
+			["dummyObjectPrefab"] = "Dummy",
+			["roboSheepPrefab"] = "Robo",
+			["roboSheepMofuInsidePrefab"] = "Block",
+			["roboSheepMofuOutsidePrefab"] = "Block",
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();
@@ -43,6 +58,7 @@ namespace BakuRobo.Host
 				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
 				GameObject go = Engine.Asset(cls);
+				if (tags.TryGetValue(field, out string tag)) go.tag = tag;
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				Type carried = Engine.TypeByName(cls);
 				if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));

@@ -161,6 +161,6 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		public static Object Load(string path) => new Object { name = path };
+		public static Object Load(string path) => new AudioClip { name = path };	// the one caller loads sound clips
 	}
 }
