@@ -93,6 +93,7 @@ namespace BakuRobo.Host
 		/// <summary>The contact as the physics engine reports it: both sides hear of it.</summary>
 		public static void Collide(GameObject a, GameObject b)
 		{
+			foreach (GameObject g in new[] { a, b }) if (g.GetComponent(typeof(Collider)) == null) g.AddComponent<Collider>();	// a contact is between two colliders
 			Contact(a, b);
 			if (a.activeInHierarchy && b.activeInHierarchy) Contact(b, a);
 		}

@@ -31,6 +31,10 @@ namespace BakuRobo.Host
 			["roboSheepPrefab"] = "Robo",
 			["roboSheepMofuInsidePrefab"] = "Block",
 			["roboSheepMofuOutsidePrefab"] = "Block",
+			["bomb4Prefab"] = "Bomb4",
+			["sorpBubblePrefab"] = "Bubble",
+			["blowSorpBubblePrefab"] = "Block",
+			["generalBombPrefab"] = "Bomb",
 		};
 
 		static readonly Dictionary<(string, Type), Object> made = new Dictionary<(string, Type), Object>();

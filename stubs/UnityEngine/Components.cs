@@ -132,16 +132,17 @@ namespace UnityEngine
 		public float length => 1f;
 	}
 
-	/// <summary>Keeps which clip plays; a clip counts as playing until stopped or crossfaded away.</summary>
+	/// <summary>Keeps which clip plays; a clip counts as playing for its length (a looping one until stopped) or until crossfaded away.</summary>
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		public string playing;
+		float started;
 		public readonly List<string> played = new List<string>();
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationState this[string clip] => states.TryGetValue(clip, out AnimationState s) ? s : states[clip] = new AnimationState { name = clip };
 		public WrapMode wrapMode;
-		public bool Play() { playing = "default"; played.Add(playing); return true; }
-		public bool Play(string clip) { playing = clip; played.Add(clip); return true; }
+		public bool Play() => Play("default");
+		public bool Play(string clip) { playing = clip; started = Time.time; played.Add(clip); return true; }
 		public void CrossFade(string clip) => Play(clip);
 		public void CrossFade(string clip, float fade) => Play(clip);
 		public void CrossFadeQueued(string clip) => Play(clip);
@@ -149,8 +150,8 @@ namespace UnityEngine
 		public void CrossFadeQueued(string clip, float fade, QueueMode mode) => Play(clip);
 		public void Stop() => playing = null;
 		public void Stop(string clip) { if (playing == clip) playing = null; }
-		public bool IsPlaying(string clip) => playing == clip;
-		public bool isPlaying => playing != null;
+		public bool IsPlaying(string clip) => playing == clip && isPlaying;
+		public bool isPlaying => playing != null && (wrapMode == WrapMode.Loop || Time.time - started < this[playing].length);
 		public System.Collections.IEnumerator GetEnumerator() { foreach (string c in played.Distinct().ToList()) yield return this[c]; }
 	}
 

@@ -812,6 +812,7 @@ public class RoboLastBoss : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collisionInfo)
     {
+        if (StaticVar.lastBossAttackOn && collisionInfo.gameObject.tag == "Bomb") FinalDestroyDamage();
         if (phaseNo == 3)
         {
             if (collisionInfo.gameObject.tag == "Bomb" || collisionInfo.gameObject.tag == "Bomb1" || collisionInfo.gameObject.tag == "Bomb2" || collisionInfo.gameObject.tag == "Bomb6")
