@@ -51,7 +51,7 @@ namespace BakuRobo.Tests
 			Assert.Null(GameObject.Find("RoboSheep(Clone)"));
 			Assert.Equal("2", PlayerPrefs.GetString("AdventRobo").Substring(0, 1));
 			Assert.Equal(600, PlayerPrefs.GetInt("AdventRoboCount0"));
-			Assert.Equal(10, StaticVar.coinCount);
+			Assert.Equal(10, PlayerPrefs.GetInt("Coin"));
 			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
 		}
 
