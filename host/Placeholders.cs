@@ -71,9 +71,27 @@ namespace BakuRobo.Host
 			// the tutorial's own robot and Bakubom, not the ones of the same field names in StageMakeController and BombMenu
 			["TutorialController.robo1Prefab"] = "TPlayRobo1",
 			["TutorialController.bomb8Prefab"] = "TutorialBomb8",
+			["roboSheepMofuInsidePrefab"] = "RoboSheepMofu",
+			["roboSheepMofuOutsidePrefab"] = "RoboSheepMofu",
 		};
 
-		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
+		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>
+		static readonly Dictionary<string, string> tags = new Dictionary<string, string>
+		{
+			["robo1Prefab"] = "Robo",
+			["missionRobo1Prefab"] = "Robo",
+			["roboSheepPrefab"] = "Robo",
+			["bomb1Prefab"] = "Bomb1",	// the tutorial and the missions count the first bomb by this tag
+			["bomb4Prefab"] = "Bomb4",
+			["generalBombPrefab"] = "Bomb",
+			["dummyObjectPrefab"] = "Dummy",
+			["roboSheepMofuInsidePrefab"] = "Block",
+			["roboSheepMofuOutsidePrefab"] = "Block",
+			["sorpBubblePrefab"] = "Bubble",
+			["blowSorpBubblePrefab"] = "Block",
+		};
+
+		/// <summary>Prefab content that is data, not art: the numbers set on prefabs in the editor.</summary>
 		static readonly Dictionary<string, Action<GameObject>> content = new Dictionary<string, Action<GameObject>>
 		{
 			// the world buttons of the stage select, each its world's WorldButton
@@ -95,10 +113,8 @@ namespace BakuRobo.Host
 			["bomb5MenuButtonPrefab"] = go => BombButton(go, 5),
 			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
 			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
-			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
-			["bomb1Prefab"] = go => go.tag = "Bomb1",
-			["robo1Prefab"] = go => { go.tag = "Robo"; if (go.GetComponent<Robo>() != null) go.GetComponent<Robo>().scorePoint = 100; },
-			["missionRobo1Prefab"] = go => go.tag = "Robo",
+			// the normal robot's points (the prefab's number is not here: 100 stands for it)
+			["robo1Prefab"] = go => { if (go.GetComponent<Robo>() != null) go.GetComponent<Robo>().scorePoint = 100; },
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{
@@ -139,6 +155,7 @@ namespace BakuRobo.Host
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
 				string[] classes = cls.Split(' ');	// "Name Class ...": named after the first; each name that is a game class is carried
 				GameObject go = Engine.Asset(classes[0]);
+				if (tags.TryGetValue(field.Substring(field.IndexOf('.') + 1), out string tag)) go.tag = tag;
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				foreach (string each in classes)
 				{
