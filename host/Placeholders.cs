@@ -12,24 +12,90 @@ namespace BakuRobo.Host
 {
 	public static class Placeholders
 	{
-		/// <summary>Prefab fields whose name is not the name of the component the prefab carries.</summary>
+		/// <summary>Prefab fields whose name is not the name of the component the prefab carries (a key "Class.field" holds for that class's field only).</summary>
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
 			["newGameBoardPrefab"] = "NewGameBoard2",	// the board with the name input, the one that saves UserName
 			["passCodeBoardPrefab"] = "DispPassCodeBoard",
-			["settingObjectPrefab"] = "SettingContainer,SettingButton",	// the settings board: its entries message SettingButton
 			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb
 			["robo1Prefab"] = "Robo",	// the normal robot of the stage strings ("h")
 			["buyAllWorldButtonPrefab"] = "BuyWorldButton",	// the world container's button that buys the worlds
-			["shopObjectPrefab"] = "ShopContainer",
-			["itemConfiBoardPrefab"] = "ItemConfirmationBoard",
-			["checkButtonPrefab"] = "ICBCheckButton",
-			["achievMessagePrefab"] = "AchievCompMessage",
+			["pictureBookObjectPrefab"] = "RoboPictureBook",
+			["settingObjectPrefab"] = "SettingContainer SettingButton",	// the settings board: its entries message SettingButton
+			["languageBoardPrefab"] = "LanguageContainer",
+			["userdataBoardObjectPrefab"] = "UserdataContainer",
+			["catapaltBoardObjectPrefab"] = "CatapaltContainer",
+			["CatapaltContainer.equipButtonPrefab"] = "LaserSightEquipButton",
+			["UserdataContainer.changeNameBoardPrefab"] = "UserdataChangeNameBoard",
+			// the stage-select menu's entries: each tap goes to StageSelectSelectMenu
+			["StageSelectMenuButton.menuPictureBookPrefab"] = "MenuPictureBook StageSelectSelectMenu",
+			["StageSelectMenuButton.menuSettingPrefab"] = "MenuSetting StageSelectSelectMenu",
+			["StageSelectMenuButton.menuMailPrefab"] = "MenuMail StageSelectSelectMenu",
+			["StageSelectMenuButton.menuCatapaltPrefab"] = "MenuCatapalt StageSelectSelectMenu",
+			["StageSelectMenuButton.menuReturnPrefab"] = "MenuReturn StageSelectSelectMenu",
+			// the play menu's entries go to SelectMenu
+			["MenuButton.menuRetirePrefab"] = "MenuRetire SelectMenu",
+			// the recording switch is a button of its own in both menus
+			["menuRecPrefab"] = "MenuRec MenuRecButton",
+			// the picture book's models, not the robots of the same field names in StageMakeController
+			["RoboPictureBook.robo1Prefab"] = "PBRobo1",
+			["RoboPictureBook.robo2Prefab"] = "PBRobo2",
+			["RoboPictureBook.robo3Prefab"] = "PBRobo3",
+			["RoboPictureBook.robo4Prefab"] = "PBRobo4",
+			["RoboPictureBook.robo8Prefab"] = "PBRobo8",
+			["RoboPictureBook.robo9Prefab"] = "PBRobo9",
+			["RoboPictureBook.roboAPrefab"] = "PBRoboA",
+			["RoboPictureBook.roboBPrefab"] = "PBRoboB",
+			["RoboPictureBook.roboBbottomPrefab"] = "PBRoboBbottom",
+			["RoboPictureBook.roboBmiddlePrefab"] = "PBRoboBmiddle",
+			["RoboPictureBook.roboBtopPrefab"] = "PBRoboBtop",
+			["RoboPictureBook.roboCPrefab"] = "PBRoboC",
+			["RoboPictureBook.roboDPrefab"] = "PBRoboD",
+			["RoboPictureBook.roboEPrefab"] = "PBRoboE",
+			["RoboPictureBook.roboFPrefab"] = "PBRoboF",
+			["RoboPictureBook.roboGPrefab"] = "PBRoboG",
+			["RoboPictureBook.roboHPrefab"] = "PBRoboH",
+			["RoboPictureBook.roboiPrefab"] = "PBRoboi",
+			["RoboPictureBook.roboSheepPrefab"] = "PBRoboSheep",
+			["RoboPictureBook.roboMoguPrefab"] = "PBRoboMogu",
+			["RoboPictureBook.roboTanukiPrefab"] = "PBRoboTanuki",
+			["RoboPictureBook.roboLastBossPrefab"] = "PBRoboLastBoss",
+			["menuEditButtonPrefab"] = "SelectMenu",	// the pause menu's edit entry sends MenuEditOn to itself
+			["helpItemMessagePrefab"] = "HelpMessage",	// the item tip is the plain help board: its yes button goes on to the next tip
+			["returnButtonPrefab"] = "TutorialReturnButton",
+			["returnConfiPrefab"] = "TutorialReturnConfi",
 			["achievementObjectPrefab"] = "Achievement",
+			["shopObjectPrefab"] = "ShopContainer",
+			["missionBombButtonPrefab"] = "StageSelectMissionButton",
+			// the tutorial's own robot and Bakubom, not the ones of the same field names in StageMakeController and BombMenu
+			["TutorialController.robo1Prefab"] = "TPlayRobo1",
+			["TutorialController.bomb8Prefab"] = "TutorialBomb8",
+			["roboSheepMofuInsidePrefab"] = "RoboSheepMofu",
+			["roboSheepMofuOutsidePrefab"] = "RoboSheepMofu",
+			["itemConfiBoardPrefab"] = "ItemConfirmationBoard",
+			["checkButtonPrefab"] = "ICBCheckButton",	// the item board's check buttons, numbered by the board
+			["achievMessagePrefab"] = "AchievCompMessage",	// the achievement popup that pays its reward
 		};
 
-		/// <summary>Prefab content that is data, not art: the numbers and tags set on prefabs in the editor.</summary>
+		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>
+		static readonly Dictionary<string, string> tags = new Dictionary<string, string>
+		{
+			["robo1Prefab"] = "Robo",
+			["missionRobo1Prefab"] = "Robo",
+			["roboSheepPrefab"] = "Robo",
+			["bomb1Prefab"] = "Bomb1",	// the tutorial and the missions count the first bomb by this tag
+			["bomb4Prefab"] = "Bomb4",
+			["generalBombPrefab"] = "Bomb",
+			["dummyObjectPrefab"] = "Dummy",
+			["roboSheepMofuInsidePrefab"] = "Block",
+			["roboSheepMofuOutsidePrefab"] = "Block",
+			["sorpBubblePrefab"] = "Bubble",
+			["blowSorpBubblePrefab"] = "Block",
+			["achievObjectPrefab"] = "List",	// a line of the achievement board: the board finds its lines by it to clear them
+		};
+
+		/// <summary>Prefab content that is data, not art: the numbers set on prefabs in the editor.</summary>
 		static readonly Dictionary<string, Action<GameObject>> content = new Dictionary<string, Action<GameObject>>
 		{
 			// the world buttons of the stage select, each its world's WorldButton
@@ -43,8 +109,6 @@ namespace BakuRobo.Host
 			["page0ObjectPrefab"] = go => Stages(go, 10),
 			["page1ObjectPrefab"] = go => Stages(go, 15),
 			["page2ObjectPrefab"] = go => Stages(go, 25),
-			// a line of the achievement board: tagged "List", as the board finds its lines to clear them
-			["achievObjectPrefab"] = go => go.tag = "List",
 			// the bomb menu's buttons, each its bomb's BombButton, found again by their tag
 			["bomb1MenuButtonPrefab"] = go => BombButton(go, 1),
 			["bomb2MenuButtonPrefab"] = go => BombButton(go, 2),
@@ -53,11 +117,8 @@ namespace BakuRobo.Host
 			["bomb5MenuButtonPrefab"] = go => BombButton(go, 5),
 			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
 			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
-			// the tags the game counts bombs and robots by; the robot's points (the prefab's number is not here: 100 stands for it)
-			["bomb1Prefab"] = go => go.tag = "Bomb",
-			["robo1Prefab"] = go => { go.tag = "Robo"; go.GetComponent<Robo>().scorePoint = 100; },
-			// the half-second stand-in an explosion leaves: the clear check waits while a "Dummy" is there
-			["dummyObjectPrefab"] = go => go.tag = "Dummy",
+			// the normal robot's points (the prefab's number is not here: 100 stands for it)
+			["robo1Prefab"] = go => { if (go.GetComponent<Robo>() != null) go.GetComponent<Robo>().scorePoint = 100; },
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{
@@ -83,7 +144,7 @@ namespace BakuRobo.Host
 				{
 					if (!f.IsPublic || f.IsNotSerialized || f.IsInitOnly) continue;
 					if (typeof(Object).IsAssignableFrom(f.FieldType) && (Object)f.GetValue(c) == null)
-						f.SetValue(c, Make(f.Name, f.FieldType));
+						f.SetValue(c, Make(carries.ContainsKey(t.Name + "." + f.Name) ? t.Name + "." + f.Name : f.Name, f.FieldType));
 				}
 		}
 
@@ -93,17 +154,19 @@ namespace BakuRobo.Host
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				// a prefab is named as its class would be: shopContainerPrefab is ShopContainer, its clone "ShopContainer(Clone)"
-				string name = field.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? field.Substring(0, field.Length - 6) : field;
+				string name = field.Substring(field.IndexOf('.') + 1);
+				name = name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 6) : name;
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
-				string[] classes = cls.Split(',');	// a prefab may carry more than one of the game's classes
+				string[] classes = cls.Split(' ');	// "Name Class ...": named after the first; each name that is a game class is carried
 				GameObject go = Engine.Asset(classes[0]);
+				if (tags.TryGetValue(field.Substring(field.IndexOf('.') + 1), out string tag)) go.tag = tag;
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
-				foreach (string c in classes)
+				foreach (string each in classes)
 				{
-					Type carried = Engine.TypeByName(c);
+					Type carried = Engine.TypeByName(each);
 					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				}
-				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
+				if (content.TryGetValue(field.Substring(field.IndexOf('.') + 1), out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
