@@ -83,6 +83,7 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> tags = new Dictionary<string, string>
 		{
 			["robo1Prefab"] = "Robo",
+			["TutorialController.robo1Prefab"] = "Robo",
 			["missionRobo1Prefab"] = "Robo",
 			["roboSheepPrefab"] = "Robo",
 			["bomb1Prefab"] = "Bomb1",	// the tutorial and the missions count the first bomb by this tag
@@ -168,14 +169,14 @@ namespace BakuRobo.Host
 				if (!carries.TryGetValue(field, out string cls)) cls = char.ToUpperInvariant(name[0]) + name.Substring(1);
 				string[] classes = cls.Split(' ');	// "Name Class ...": named after the first; each name that is a game class is carried
 				GameObject go = Engine.Asset(classes[0]);
-				if (tags.TryGetValue(field.Substring(field.IndexOf('.') + 1), out string tag)) go.tag = tag;
+				if (tags.TryGetValue(field, out string tag)) go.tag = tag;	// a "Class.field" prefab has only what is listed under that key
 				made[(field, type)] = type == typeof(GameObject) ? go : null;
 				foreach (string each in classes)
 				{
 					Type carried = Engine.TypeByName(each);
 					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				}
-				if (content.TryGetValue(field.Substring(field.IndexOf('.') + 1), out Action<GameObject> fill)) fill(go);
+				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
 					Component comp = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
