@@ -26,17 +26,11 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool isKinematic;
-		public bool useGravity = true;
-		bool sleeping;
 		public void AddForce(Vector3 force) => velocity += force;
-		public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 		public void AddTorque(Vector3 torque) => angularVelocity += torque;
-		public void AddTorque(Vector3 torque, ForceMode mode) => angularVelocity += torque;
-		public void Sleep() => sleeping = true;
-		public void WakeUp() => sleeping = false;
-		public bool IsSleeping() => sleeping;
+		public void Sleep() { }
+		public void WakeUp() { }
 	}
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public class Texture : Object { }
 	public enum TextureFormat { ARGB32 }
@@ -54,11 +48,9 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+		public Color color { get => colors.TryGetValue("_Color", out Color c) ? c : Color.white; set => SetColor("_Color", value); }
 		public void SetColor(string prop, Color c) => colors[prop] = c;
-		public Color GetColor(string prop) => colors.TryGetValue(prop, out Color c) ? c : Color.white;
 		public void SetTexture(string prop, Texture t) => textures[prop] = t;
-		public Texture GetTexture(string prop) => textures.TryGetValue(prop, out Texture t) ? t : null;
 		public void SetTextureScale(string prop, Vector2 scale) { }
 	}
 
@@ -73,7 +65,7 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
 	public class LineRenderer : Renderer
 	{
-		public readonly Dictionary<int, Vector3> positions = new Dictionary<int, Vector3>();
+		readonly Dictionary<int, Vector3> positions = new Dictionary<int, Vector3>();
 		public void SetPosition(int index, Vector3 p) => positions[index] = p;
 	}
 
@@ -95,7 +87,7 @@ namespace UnityEngine
 		public Vector3 WorldToViewportPoint(Vector3 p) => p;
 	}
 
-	public class Light : Behaviour { public Color color = Color.white; public float intensity = 1f; }
+	public class Light : Behaviour { public Color color = Color.white; }
 
 	public class ParticleSystem : Component
 	{
@@ -120,8 +112,6 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c) => played.Insert(0, c);
 	}
 
-	public enum WrapMode { Once, Loop, ClampForever }
-	public enum QueueMode { CompleteOthers, PlayNow }
 
 	/// <summary>A clip's play state; blank clips last one second.</summary>
 	public class AnimationState
@@ -132,7 +122,7 @@ namespace UnityEngine
 		public float length => 1f;
 	}
 
-	/// <summary>Keeps which clip plays; a clip counts as playing for its length (a looping one until stopped) or until crossfaded away.</summary>
+	/// <summary>Keeps which clip plays; a clip (a blank one, of one second) counts as playing for its length or until crossfaded away.</summary>
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		public string playing;
@@ -140,18 +130,16 @@ namespace UnityEngine
 		public readonly List<string> played = new List<string>();
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationState this[string clip] => states.TryGetValue(clip, out AnimationState s) ? s : states[clip] = new AnimationState { name = clip };
-		public WrapMode wrapMode;
 		public bool Play() => Play("default");
 		public bool Play(string clip) { playing = clip; started = Time.time; played.Add(clip); return true; }
 		public void CrossFade(string clip) => Play(clip);
 		public void CrossFade(string clip, float fade) => Play(clip);
 		public void CrossFadeQueued(string clip) => Play(clip);
 		public void CrossFadeQueued(string clip, float fade) => Play(clip);
-		public void CrossFadeQueued(string clip, float fade, QueueMode mode) => Play(clip);
 		public void Stop() => playing = null;
 		public void Stop(string clip) { if (playing == clip) playing = null; }
 		public bool IsPlaying(string clip) => playing == clip && isPlaying;
-		public bool isPlaying => playing != null && (wrapMode == WrapMode.Loop || Time.time - started < this[playing].length);
+		public bool isPlaying => playing != null && Time.time - started < this[playing].length;
 		public System.Collections.IEnumerator GetEnumerator() { foreach (string c in played.Distinct().ToList()) yield return this[c]; }
 	}
 

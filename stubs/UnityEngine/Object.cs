@@ -123,7 +123,6 @@ namespace UnityEngine
 
 		public bool activeSelf => activeSelfFlag;
 		public bool activeInHierarchy => !destroyed && !asset && activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value)
 		{
 			if (activeSelfFlag == value) return;
@@ -152,14 +151,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		public Component GetComponent(string type) { Type t = Engine.TypeByName(type); return t == null ? null : GetComponent(t); }
 		public Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
-		public Component GetComponentInChildren(Type type)
-		{
-			if (!activeInHierarchy) return null;
-			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			foreach (Transform child in transform.children) { Component c = child.gameObject.GetComponentInChildren(type); if (c != null) return c; }
-			return null;
-		}
-		public T GetComponentInChildren<T>() where T : Component => (T)GetComponentInChildren(typeof(T));
+		internal T GetComponentInChildren<T>() where T : Component => (T)GetComponentsInChildren(typeof(T)).FirstOrDefault(c => c.gameObject.activeInHierarchy);
 		public Component[] GetComponentsInChildren(Type type)
 		{
 			var list = new List<Component>();
@@ -169,9 +161,6 @@ namespace UnityEngine
 		}
 
 		public Collider collider => GetComponent<Collider>();
-		public Renderer renderer => GetComponent<Renderer>();
-
-		public bool CompareTag(string t) => tag == t;
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
@@ -180,22 +169,6 @@ namespace UnityEngine
 		{
 			if (!Messages.Deliver(this, methodName, value, value != null) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
-		}
-		public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, object value) => BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool any = false;
-			void Walk(GameObject g) { any |= Messages.Deliver(g, methodName, value, value != null); foreach (Transform ch in g.transform.children.ToList()) Walk(ch.gameObject); }
-			Walk(this);
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver! (" + name + ")");
-		}
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool any = false;
-			for (Transform t = transform; t != null; t = t.parent) any |= Messages.Deliver(t.gameObject, methodName, value, value != null);
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessageUpwards " + methodName + " has no receiver! (" + name + ")");
 		}
 
 		public static GameObject Find(string name) => Engine.Find(name);
@@ -216,20 +189,13 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public Component[] GetComponents(Type type) => gameObject.GetComponents(type);
-		public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
-		public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
+		internal T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
 		public Collider collider => gameObject.collider;
-		public Renderer renderer => gameObject.renderer;
-		public bool CompareTag(string t) => gameObject.CompareTag(t);
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 		public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
-		public void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
-		public void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => gameObject.BroadcastMessage(methodName, value, options);
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => gameObject.SendMessageUpwards(methodName, value, options);
 	}
 
 	public class Behaviour : Component
@@ -278,14 +244,6 @@ namespace UnityEngine
 			}
 		}
 		static float Div(float a, float b) => Math.Abs(b) < 1e-8f ? a : a / b;
-		public void SetParent(Transform p) => parent = p;
-		public void SetParent(Transform p, bool worldPositionStays)
-		{
-			if (worldPositionStays) { parent = p; return; }
-			Vector3 lp = localPosition, ls = localScale; Quaternion lr = localRotation;
-			parent = p;
-			localPosition = lp; localScale = ls; localRotation = lr;
-		}
 		public Transform root { get { Transform t = this; while (t._parent != null) t = t._parent; return t; } }
 		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
@@ -303,7 +261,6 @@ namespace UnityEngine
 			set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 right => rotation * Vector3.right;
@@ -314,8 +271,6 @@ namespace UnityEngine
 			Vector3 s = lossyScale, l = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(Div(l.x, s.x), Div(l.y, s.y), Div(l.z, s.z));
 		}
-		public void Translate(Vector3 v) => localPosition += localRotation * v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 		public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): the MonoBehaviour life cycle, coroutines, Invoke,
+// Stand-in for the Unity engine (not rebuilt): the MonoBehaviour life cycle, coroutines,
 // messages by reflection, Destroy at the end of the frame, scene loading from the host's scene table,
 // all driven by a frame loop with a fixed time step so that runs repeat exactly.
 using System;
@@ -33,12 +33,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 		internal override void ResetState() { awoken = false; started = false; }
 
-		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, time = Time.time + time, rate = -1 });
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, time = Time.time + time, rate = repeatRate });
-		public void CancelInvoke() => Engine.invokes.RemoveAll(e => e.owner == (object)this);
-		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(e => e.owner == (object)this && e.method == methodName);
-		public bool IsInvoking(string methodName) => Engine.invokes.Any(e => e.owner == (object)this && e.method == methodName);
-
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -47,9 +41,6 @@ namespace UnityEngine
 			object r = Messages.Call(this, methodName, value, value != null);
 			return r is IEnumerator e ? Engine.StartCoroutine(this, e, methodName) : null;
 		}
-		public void StopCoroutine(string methodName) { foreach (Coroutine c in Engine.coroutines) if (c.owner == (object)this && c.methodName == methodName) c.done = true; }
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in Engine.coroutines) if (c.routine == routine) c.done = true; }
-		public void StopAllCoroutines() { foreach (Coroutine c in Engine.coroutines) if (c.owner == (object)this) c.done = true; }
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -111,9 +102,7 @@ namespace UnityEngine.Hosting
 	/// <summary>The part of the player that the host drives: scene table, frame loop, reset.</summary>
 	public static class Engine
 	{
-		internal class InvokeEntry { public MonoBehaviour owner; public string method; public float time, rate; }
 		internal static readonly List<GameObject> roots = new List<GameObject>();
-		internal static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float time)> destroys = new List<(Object, float)>();
 		static readonly Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
@@ -131,7 +120,7 @@ namespace UnityEngine.Hosting
 		/// <summary>Forgets every object, timer and scene; PlayerPrefs are read again from their file on next use.</summary>
 		public static void Reset()
 		{
-			roots.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear();
+			roots.Clear(); coroutines.Clear(); destroys.Clear();
 			pendingAwake = null; pendingLevel = null; frameCount = 0;
 			Time.Reset(); Input.Reset(); PlayerPrefs.Reload(); Application.Reset(); Random.seed = 0;
 		}
@@ -302,7 +291,7 @@ namespace UnityEngine.Hosting
 
 		static bool Alive(MonoBehaviour mb) => !mb.destroyed && mb.gameObject != null && !mb.gameObject.destroyed;
 
-		/// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, Destroy, scene load.</summary>
+		/// <summary>Runs one frame: Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, Destroy, scene load.</summary>
 		public static void Frame()
 		{
 			frameCount++;
@@ -317,13 +306,6 @@ namespace UnityEngine.Hosting
 				}
 			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) Messages.Call(mb, "FixedUpdate");
 			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) Messages.Call(mb, "Update");
-			foreach (InvokeEntry inv in invokes.ToList())
-			{
-				if (!invokes.Contains(inv) || inv.time > Time.time) continue;
-				if (!Alive(inv.owner)) { invokes.Remove(inv); continue; }
-				if (inv.rate > 0) inv.time += inv.rate; else invokes.Remove(inv);
-				if (Messages.Call(inv.owner, inv.method) is IEnumerator e) StartCoroutine(inv.owner, e, inv.method);
-			}
 			foreach (Coroutine co in coroutines.ToList())
 			{
 				if (co.done || co.lastFrame == frameCount) continue;

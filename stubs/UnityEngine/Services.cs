@@ -48,7 +48,6 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 	public enum SystemLanguage { Japanese, English }
-	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	public static class Application
 	{
