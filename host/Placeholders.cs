@@ -81,7 +81,16 @@ namespace BakuRobo.Host
 			["robo1Prefab"] = "Robo",
 			["missionRobo1Prefab"] = "Robo",
 			["roboSheepPrefab"] = "Robo",
+			["roboMogu1Prefab"] = "Robo",	// the moles and the tanuki's forms: the bombs hit "Robo", and the shot's end counts it
+			["roboMogu2Prefab"] = "Robo",
+			["roboMogu3Prefab"] = "Robo",
+			["robo1TanukiPrefab"] = "Robo",
+			["robo2TanukiPrefab"] = "Robo",
+			["robo9TanukiPrefab"] = "Robo",
+			["roboTanukiStrongPrefab"] = "Robo",
+			["roboTanukiPrefab"] = "Robo",
 			["bomb1Prefab"] = "Bomb1",	// the tutorial and the missions count the first bomb by this tag
+			["bomb2Prefab"] = "Bomb2",	// what the tanukis and the other bombs test on contact
 			["bomb4Prefab"] = "Bomb4",
 			["generalBombPrefab"] = "Bomb",
 			["dummyObjectPrefab"] = "Dummy",
@@ -113,6 +122,8 @@ namespace BakuRobo.Host
 			["bomb5MenuButtonPrefab"] = go => BombButton(go, 5),
 			["bomb6MenuButtonPrefab"] = go => BombButton(go, 6),
 			["bomb7MenuButtonPrefab"] = go => BombButton(go, 7),
+			// mole 2 notices a bomb through a trigger (OnTriggerEnter) and turns it off while it jumps
+			["roboMogu2Prefab"] = go => go.AddComponent<Collider>().isTrigger = true,
 			// the normal robot's points (the prefab's number is not here: 100 stands for it)
 			["robo1Prefab"] = go => { if (go.GetComponent<Robo>() != null) go.GetComponent<Robo>().scorePoint = 100; },
 		};

@@ -70,6 +70,53 @@ namespace BakuRobo.Tests
 			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
 		}
 
+		/// <summary>Waits until the mole stands out of its hole (its body is put at y 1 only then).</summary>
+		static GameObject MoleOut(string mole)
+		{
+			for (int i = 0; i < 200 && GameObject.Find(mole).transform.position.y != 1; i++) Launch.Lines("wait 0.125");
+			return GameObject.Find(mole);
+		}
+
+		/// <summary>Fires and lets the bomb touch the target where the physics engine would have carried it.</summary>
+		static void ShotAt(string bomb, Vector3 at, string target)
+		{
+			Launch.Lines("touch Catapalt 100 300", "move 100 200", "release");
+			GameObject.Find(bomb).transform.position = at;	// the flight is the physics engine's part
+			Launch.Lines("collide \"" + target + "\" \"" + bomb + "\"");
+		}
+
+		[Fact]
+		public void DebugMolesBeatenOneByOnePayTheReward()
+		{
+			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1));
+			Launch.Lines(FirstStage);
+			StaticVar.debugOn = true;	// the debug build's switches (AdventRoboTestButton)
+			StaticVar.debugAdvent = 2;
+			Launch.Lines(ClearFirstStage);
+			Launch.Lines("wait 6");
+			Assert.Equal(0, StaticVar.debugAdvent);
+			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo20"));
+			const string Bomb = "BombPool/Bomb(Clone)";
+
+			// mole 1 falls to a bomb past its shield line
+			ShotAt(Bomb, MoleOut("RoboMogu1(Clone)").transform.position + new Vector3(0, 0, 1), "RoboMogu1(Clone)");
+			Launch.Lines("wait 3");
+			Assert.Null(GameObject.Find("RoboMogu1(Clone)"));
+			// mole 2 jumps away from a bomb and crushes the one still under it as it lands
+			ShotAt(Bomb, MoleOut("RoboMogu2(Clone)").transform.position, "RoboMogu2(Clone)");
+			Launch.Lines("wait 3");
+			Assert.Null(GameObject.Find("RoboMogu2(Clone)"));
+			Assert.Equal(0, StaticVar.coinCount);
+			ShotAt(Bomb, MoleOut("RoboMogu3(Clone)").transform.position, "RoboMogu3(Clone)");
+			Launch.Lines("wait 8");
+
+			Assert.Null(GameObject.Find("RoboMoguController(Clone)"));
+			Assert.Equal("2", PlayerPrefs.GetString("AdventRobo").Substring(1, 1));
+			Assert.Equal(150, PlayerPrefs.GetInt("AdventRoboCount1"));
+			Assert.Equal(10, PlayerPrefs.GetInt("Coin"));
+			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
+		}
+
 		[Fact]
 		public void DebugChoicesBringTheMolesAndTheTanuki()
 		{
