@@ -89,6 +89,7 @@ namespace BakuRobo.Host
 			["robo9TanukiPrefab"] = "Robo",
 			["roboTanukiStrongPrefab"] = "Robo",
 			["roboTanukiPrefab"] = "Robo",
+			["roboTanukiControllerPrefab"] = "Robo",	// stays while one form gives way to the next, so the shot's end finds a robot left
 			["bomb1Prefab"] = "Bomb1",	// the tutorial and the missions count the first bomb by this tag
 			["bomb2Prefab"] = "Bomb2",	// what the tanukis and the other bombs test on contact
 			["bomb4Prefab"] = "Bomb4",

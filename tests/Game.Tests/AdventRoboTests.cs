@@ -81,7 +81,7 @@ namespace BakuRobo.Tests
 		static void ShotAt(string bomb, Vector3 at, string target)
 		{
 			Launch.Lines("touch Catapalt 100 300", "move 100 200", "release");
-			GameObject.Find(bomb).transform.position = at;	// the flight is the physics engine's part
+			GameObject.Find(bomb).transform.position = at;	// the physics engine's part: where the flying bomb is when it touches the target
 			Launch.Lines("collide \"" + target + "\" \"" + bomb + "\"");
 		}
 
@@ -95,7 +95,6 @@ namespace BakuRobo.Tests
 			Launch.Lines(ClearFirstStage);
 			Launch.Lines("wait 6");
 			Assert.Equal(0, StaticVar.debugAdvent);
-			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo20"));
 			const string Bomb = "BombPool/Bomb(Clone)";
 
 			// mole 1 falls to a bomb past its shield line
@@ -113,36 +112,61 @@ namespace BakuRobo.Tests
 			Assert.Null(GameObject.Find("RoboMoguController(Clone)"));
 			Assert.Equal("2", PlayerPrefs.GetString("AdventRobo").Substring(1, 1));
 			Assert.Equal(150, PlayerPrefs.GetInt("AdventRoboCount1"));
+			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo20"));
 			Assert.Equal(10, PlayerPrefs.GetInt("Coin"));
 			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
 		}
 
-		[Fact]
-		public void DebugChoicesBringTheMolesAndTheTanuki()
+		/// <summary>The bomb the tanuki's leaf asks for: pink bomb 4, blue bomb 1, green bomb 2.</summary>
+		static int LeafBomb(string tanuki)
 		{
-			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1));
+			Color c = ((Renderer)GameObject.Find(tanuki + "/Armature/Root/Happa(Clone)").GetComponent(typeof(Renderer))).material.color;
+			return c.b < 0.5f ? 2 : c.r > 0.5f ? 4 : 1;
+		}
+
+		static void TanukiShot(int bombNo, string tanuki)
+		{
+			string bomb = "BombPool/" + (bombNo == 1 ? "Bomb" : "Bomb" + bombNo) + "(Clone)";
+			if (StaticVar.bombType != bombNo) Launch.Lines("send BombMenu OnBombButton " + bombNo, "wait 2");
+			ShotAt(bomb, GameObject.Find(tanuki).transform.position, tanuki);
+			if (bombNo == 4) Launch.Lines("wait 0.5", "send Catapalt OnBombSwitch");	// bomb 4 sticks; the switch blasts it
+			Launch.Lines("wait 3");
+		}
+
+		[Fact]
+		public void DebugTanukiBeatenThroughItsFormsPaysTheReward()
+		{
+			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("Bomb", "1111111"));
 			Launch.Lines(FirstStage);
 			StaticVar.debugOn = true;	// the debug build's switches (AdventRoboTestButton)
-			StaticVar.debugAdvent = 2;
-			Launch.Lines(ClearFirstStage);
-			Launch.Lines("wait 6");
-			Assert.Equal(0, StaticVar.debugAdvent);
-			Assert.NotNull(GameObject.Find("RoboMoguController(Clone)"));
-			Assert.NotNull(GameObject.Find("RoboMogu1(Clone)"));
-			Assert.NotNull(GameObject.Find("RoboMogu2(Clone)"));
-			Assert.NotNull(GameObject.Find("RoboMogu3(Clone)"));
-			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo20"));
-			Assert.Equal("Play", StaticVar.playStatus);
-
-			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1));
-			Launch.Lines(FirstStage);
-			StaticVar.debugOn = true;
 			StaticVar.debugAdvent = 3;
 			Launch.Lines(ClearFirstStage);
 			Launch.Lines("wait 6");
-			Assert.NotNull(GameObject.Find("RoboTanukiController(Clone)"));
-			Assert.NotNull(GameObject.Find("Robo1Tanuki(Clone)"));
-			Assert.Equal("Play", StaticVar.playStatus);
+
+			TanukiShot(4, "Robo1Tanuki(Clone)");
+			Assert.Null(GameObject.Find("Robo1Tanuki(Clone)"));
+			TanukiShot(1, "Robo2Tanuki(Clone)");
+			Assert.Null(GameObject.Find("Robo2Tanuki(Clone)"));
+			TanukiShot(2, "Robo9Tanuki(Clone)");
+			Assert.Null(GameObject.Find("Robo9Tanuki(Clone)"));
+			const string Strong = "RoboTanukiStrong(Clone)";
+			for (int i = 0; i < 6 && GameObject.Find(Strong) != null; i++)
+			{
+				// while it is strong no bomb hurts it
+				while (((Animation)GameObject.Find(Strong).GetComponent(typeof(Animation))).playing == "strong") Launch.Lines("wait 0.5");
+				TanukiShot(LeafBomb(Strong), Strong);
+			}
+			Assert.Null(GameObject.Find(Strong));
+			Assert.Equal(0, StaticVar.coinCount);
+			TanukiShot(1, "RoboTanuki(Clone)");
+			Launch.Lines("wait 8");
+
+			Assert.Null(GameObject.Find("RoboTanukiController(Clone)"));
+			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo21"));
+			Assert.Equal("2", PlayerPrefs.GetString("AdventRobo").Substring(2, 1));
+			Assert.Equal(300, PlayerPrefs.GetInt("AdventRoboCount2"));
+			Assert.Equal(10, PlayerPrefs.GetInt("Coin"));
+			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
 		}
 	}
 }
