@@ -70,8 +70,23 @@ namespace BakuRobo.Tests
 			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
 		}
 
+		/// <summary>Waits until the mole stands out of its hole (its body is put at y 1 only then).</summary>
+		static GameObject MoleOut(string mole)
+		{
+			for (int i = 0; i < 200 && GameObject.Find(mole).transform.position.y != 1; i++) Launch.Lines("wait 0.125");
+			return GameObject.Find(mole);
+		}
+
+		/// <summary>Fires and lets the bomb touch the target where the physics engine would have carried it.</summary>
+		static void ShotAt(string bomb, Vector3 at, string target)
+		{
+			Launch.Lines("touch Catapalt 100 300", "move 100 200", "release");
+			GameObject.Find(bomb).transform.position = at;	// the physics engine's part: where the flying bomb is when it touches the target
+			Launch.Lines("collide \"" + target + "\" \"" + bomb + "\"");
+		}
+
 		[Fact]
-		public void DebugChoicesBringTheMolesAndTheTanuki()
+		public void DebugMolesBeatenOneByOnePayTheReward()
 		{
 			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1));
 			Launch.Lines(FirstStage);
@@ -80,22 +95,78 @@ namespace BakuRobo.Tests
 			Launch.Lines(ClearFirstStage);
 			Launch.Lines("wait 6");
 			Assert.Equal(0, StaticVar.debugAdvent);
-			Assert.NotNull(GameObject.Find("RoboMoguController(Clone)"));
-			Assert.NotNull(GameObject.Find("RoboMogu1(Clone)"));
-			Assert.NotNull(GameObject.Find("RoboMogu2(Clone)"));
-			Assert.NotNull(GameObject.Find("RoboMogu3(Clone)"));
-			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo20"));
-			Assert.Equal("Play", StaticVar.playStatus);
+			const string Bomb = "BombPool/Bomb(Clone)";
 
-			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1));
+			// mole 1 falls to a bomb past its shield line
+			ShotAt(Bomb, MoleOut("RoboMogu1(Clone)").transform.position + new Vector3(0, 0, 1), "RoboMogu1(Clone)");
+			Launch.Lines("wait 3");
+			Assert.Null(GameObject.Find("RoboMogu1(Clone)"));
+			// mole 2 jumps away from a bomb and crushes the one still under it as it lands
+			ShotAt(Bomb, MoleOut("RoboMogu2(Clone)").transform.position, "RoboMogu2(Clone)");
+			Launch.Lines("wait 3");
+			Assert.Null(GameObject.Find("RoboMogu2(Clone)"));
+			Assert.Equal(0, StaticVar.coinCount);
+			ShotAt(Bomb, MoleOut("RoboMogu3(Clone)").transform.position, "RoboMogu3(Clone)");
+			Launch.Lines("wait 8");
+
+			Assert.Null(GameObject.Find("RoboMoguController(Clone)"));
+			Assert.Equal("2", PlayerPrefs.GetString("AdventRobo").Substring(1, 1));
+			Assert.Equal(150, PlayerPrefs.GetInt("AdventRoboCount1"));
+			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo20"));
+			Assert.Equal(10, PlayerPrefs.GetInt("Coin"));
+			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
+		}
+
+		/// <summary>The bomb the tanuki's leaf asks for: pink bomb 4, blue bomb 1, green bomb 2.</summary>
+		static int LeafBomb(string tanuki)
+		{
+			Color c = ((Renderer)GameObject.Find(tanuki + "/Armature/Root/Happa(Clone)").GetComponent(typeof(Renderer))).material.color;
+			return c.b < 0.5f ? 2 : c.r > 0.5f ? 4 : 1;
+		}
+
+		static void TanukiShot(int bombNo, string tanuki)
+		{
+			string bomb = "BombPool/" + (bombNo == 1 ? "Bomb" : "Bomb" + bombNo) + "(Clone)";
+			if (StaticVar.bombType != bombNo) Launch.Lines("send BombMenu OnBombButton " + bombNo, "wait 2");
+			ShotAt(bomb, GameObject.Find(tanuki).transform.position, tanuki);
+			if (bombNo == 4) Launch.Lines("wait 0.5", "send Catapalt OnBombSwitch");	// bomb 4 sticks; the switch blasts it
+			Launch.Lines("wait 3");
+		}
+
+		[Fact]
+		public void DebugTanukiBeatenThroughItsFormsPaysTheReward()
+		{
+			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("Bomb", "1111111"));
 			Launch.Lines(FirstStage);
-			StaticVar.debugOn = true;
+			StaticVar.debugOn = true;	// the debug build's switches (AdventRoboTestButton)
 			StaticVar.debugAdvent = 3;
 			Launch.Lines(ClearFirstStage);
 			Launch.Lines("wait 6");
-			Assert.NotNull(GameObject.Find("RoboTanukiController(Clone)"));
-			Assert.NotNull(GameObject.Find("Robo1Tanuki(Clone)"));
-			Assert.Equal("Play", StaticVar.playStatus);
+
+			TanukiShot(4, "Robo1Tanuki(Clone)");
+			Assert.Null(GameObject.Find("Robo1Tanuki(Clone)"));
+			TanukiShot(1, "Robo2Tanuki(Clone)");
+			Assert.Null(GameObject.Find("Robo2Tanuki(Clone)"));
+			TanukiShot(2, "Robo9Tanuki(Clone)");
+			Assert.Null(GameObject.Find("Robo9Tanuki(Clone)"));
+			const string Strong = "RoboTanukiStrong(Clone)";
+			for (int i = 0; i < 6 && GameObject.Find(Strong) != null; i++)
+			{
+				// while it is strong no bomb hurts it
+				while (((Animation)GameObject.Find(Strong).GetComponent(typeof(Animation))).playing == "strong") Launch.Lines("wait 0.5");
+				TanukiShot(LeafBomb(Strong), Strong);
+			}
+			Assert.Null(GameObject.Find(Strong));
+			Assert.Equal(0, StaticVar.coinCount);
+			TanukiShot(1, "RoboTanuki(Clone)");
+			Launch.Lines("wait 8");
+
+			Assert.Null(GameObject.Find("RoboTanukiController(Clone)"));
+			Assert.Equal(1, PlayerPrefs.GetInt("RoboInfo21"));
+			Assert.Equal("2", PlayerPrefs.GetString("AdventRobo").Substring(2, 1));
+			Assert.Equal(300, PlayerPrefs.GetInt("AdventRoboCount2"));
+			Assert.Equal(10, PlayerPrefs.GetInt("Coin"));
+			Assert.NotNull(GameObject.Find("ClearBoardPanel(Clone)"));
 		}
 	}
 }
