@@ -16,6 +16,9 @@ namespace BakuRobo.Host
 		static readonly Dictionary<string, string> carries = new Dictionary<string, string>
 		{
 			["noticeBoardObjectPrefab"] = "NoticeContainer",
+			["PrivacyPolicy.yesButtonPrefab"] = "YesButton PrivacyPolicyButton",	// the policy's consent button messages its board
+			["goodsBomb5Prefab"] = "GoodsBomb5 ShopButton",	// the shop's list entries: their buttons message the shop
+			["goodsLaserSightPrefab"] = "GoodsLaserSight ShopButton",
 			["newGameBoardPrefab"] = "NewGameBoard2",	// the board with the name input, the one that saves UserName
 			["passCodeBoardPrefab"] = "DispPassCodeBoard",
 			["bomb1Prefab"] = "Bomb",	// the catapult's first bomb

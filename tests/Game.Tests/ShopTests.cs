@@ -38,6 +38,16 @@ namespace BakuRobo.Tests
 		}
 
 		[Fact]
+		public void TrialOnTheListTriesTheGoodsLastSelected()
+		{
+			ToStageSelect(("Coin", 0));
+			Launch.Lines("send MessageController DispShop 1", "send " + Shop + " OnButtonBomb5", "send " + Exchange + " OnNoExchangeButton",
+				"send GoodsBomb5(Clone) OnTrialBomb5");
+			Assert.Equal(1, PlayerPrefs.GetInt("TrialBomb5"));
+			Assert.Equal("1", StaticVar.unlockBombData[4]);
+		}
+
+		[Fact]
 		public void TooFewCoinsBuyNothing()
 		{
 			ToStageSelect(("Coin", 4));

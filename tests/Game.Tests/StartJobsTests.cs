@@ -47,7 +47,7 @@ namespace BakuRobo.Tests
 			Assert.NotNull(GameObject.Find("InheritingButton(Clone)"));
 			Launch.Lines("send TitleController OnNewGameButton",
 				"send NewGameBoard2(Clone) OnPrivacyPolicyButton",	// read the policy, agree, back on the board
-				"send PrivacyPolicy(Clone) OnYesButton");
+				"send \"UI Root/Camera/Panel/PrivacyPolicy(Clone)/YesButton(Clone)\" OnConsentButton");
 			Type("UI Root/Camera/Panel/NewGameBoard2(Clone)/UserNameBoard(Clone)/NameInput", "ロボ太");
 			Launch.Lines("send \"UI Root/Camera/Panel/NewGameBoard2(Clone)\" OnGameStartButton",
 				"send \"UI Root/Camera/Panel/RecordedDescription(Clone)\" OnYesButton",
