@@ -36,6 +36,7 @@ namespace BakuRobo.Tests
 				"send TutorialController OnReturnButton", "send TutorialController OnReturnYes", "wait 2",
 				"send \"UI Root/Camera/Panel/TopInfo/ShareCamera\" OnShareCameraButton", "wait 3");
 			Assert.Contains("SocialConnector.Share text=\"「爆・ロボ」連鎖爆発で爽快ロボ退治！", play);
+			Assert.Contains("Everyplay.StartRecording", play);	// RecOn: the stage is recorded
 
 			// given up: the fail board offers sharing (ShareCount 0) and a review (world 1 cleared)
 			Launch.Lines("send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuRetire(Clone)\" MenuRetireOn",
