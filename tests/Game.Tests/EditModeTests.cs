@@ -11,7 +11,10 @@ namespace BakuRobo.Tests
 		public void EditorPlacesRemovesSavesAndPlaysTheStage()
 		{
 			Launch.Fresh(("UserKey", "abc"), ("UserKeyStatus", 1));
-			Launch.Lines("send TitleController OnDebugButton", "wait 1", "send World1Object(Clone) OnWorldButton",
+			Launch.Lines("send TitleController OnStartButton", "wait 1");
+			StaticVar.debugOn = true;	// the debug build's switches: its pause menu has the stage editor, on stage group P
+			StaticVar.debugStageGroup = "P";
+			Launch.Lines("send World1Object(Clone) OnWorldButton",
 				"send \"UI Root/Camera/Panel/Page0Object(Clone)/Stage1\" SelectStageOn", "wait 1",
 				"send MenuButtonWidget OnMenuButton", "send SelectMenu(Clone) MenuEditOn", "wait 1");
 			Assert.Equal("EditMode", Application.loadedLevelName);

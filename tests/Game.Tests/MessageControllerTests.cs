@@ -12,7 +12,7 @@ namespace BakuRobo.Tests
 		[Fact]
 		public void EachPartOfMessageControllerAnswersInTitleAndGamePlay()
 		{
-			Launch.Fresh(("UserKey", "abc"), ("UserKeyStatus", 1), ("VersionNo", 212), ("Coin", 10), ("Language", "ENG"));
+			Launch.Fresh(("UserKey", "abc"), ("UserKeyStatus", 1), ("VersionNo", 212), ("Coin", 10), ("Language", "ENG"), ("HelpTips", "2222222222"), ("ClearWorld", "1000000000"));
 
 			// Plugins part: DispNewGameBoard
 			Launch.Lines("send TitleController OnNewGameButton");
@@ -25,13 +25,13 @@ namespace BakuRobo.Tests
 			Launch.Lines("send InputPassCodeBoard(Clone) OnNoMark");
 			Assert.Equal("Title", StaticVar.playStatus);
 
-			Launch.Lines("send TitleController OnDebugButton", "wait 1", "send World1Object(Clone) OnWorldButton",
+			Launch.Lines("send TitleController OnStartButton", "wait 1", "send World1Object(Clone) OnWorldButton",
 				"send \"UI Root/Camera/Panel/Page0Object(Clone)/Stage1\" SelectStageOn", "wait 2");
 			Assert.Equal("GamePlay", Application.loadedLevelName);
 			Assert.NotNull(GameObject.Find("ItemBanner(Clone)"));	// Assets/Scripts part: DispItemBanner
 
 			// src/MessageController.cs: DispRetireConfi
-			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send SelectMenu(Clone) MenuRetireOn");
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuRetireOn");
 			Assert.Equal("Retire", StaticVar.playStatus);
 			Assert.NotNull(GameObject.Find("UI Root/Camera/Panel/RetireConfiBoard(Clone)"));
 			// src/Scripts part: GameOverProc and DispGameOverMessageProc; Game_GL_SP part: DispMessageButton on the fail board
@@ -47,7 +47,7 @@ namespace BakuRobo.Tests
 			Assert.Equal("Play", StaticVar.playStatus);
 
 			// Game_GL_SP part: DispSetting
-			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send SelectMenu(Clone) MenuSettingOn");
+			Launch.Lines("send MenuButtonWidget OnMenuButton", "wait 1", "send MenuButtonWidget MenuSettingOn");
 			Assert.Equal("Setting", StaticVar.playStatus);
 			Assert.NotNull(GameObject.Find("UI Root/Camera/Panel1/SettingContainer(Clone)"));
 		}
