@@ -35,5 +35,19 @@ namespace BakuRobo.Tests
 		{
 			foreach (string l in lines) GameHost.Line(l);
 		}
+
+		/// <summary>Runs the lines and gives back what the program printed meanwhile.</summary>
+		public static string Logged(params string[] lines)
+		{
+			var log = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(log);
+			try { Lines(lines); }
+			finally { Console.SetOut(console); }
+			return log.ToString();
+		}
+
+		/// <summary>The text the label at the path shows.</summary>
+		public static string Label(string path) => ((UILabel)GameObject.Find(path).GetComponent(typeof(UILabel))).text;
 	}
 }

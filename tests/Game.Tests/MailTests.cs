@@ -9,7 +9,6 @@ namespace BakuRobo.Tests
 	{
 		const string Menu = "\"UI Root/Camera/Panel/MenuButtonWidget";
 		const string Board = "UI Root/Camera/Panel1/NoticeContainer(Clone)";
-		static string Label(string path) => ((UILabel)GameObject.Find(path).GetComponent(typeof(UILabel))).text;
 
 		[Fact]
 		public void ServerNoticesListedOnTheMailBoardAndMarkedRead()
@@ -24,11 +23,11 @@ namespace BakuRobo.Tests
 			Launch.Lines("send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuMail(Clone)\" MenuMailOn", "wait 1");
 			GameObject board = GameObject.Find(Board);
 			Assert.Equal(2, board.GetComponentsInChildren(typeof(NoticeItem)).Length);
-			Assert.Equal("お知らせ", Label(Board + "/NoticeItem(Clone)/TitleLabel"));
+			Assert.Equal("お知らせ", Launch.Label(Board + "/NoticeItem(Clone)/TitleLabel"));
 
 			// the first line, the notice to every player: read up to its date
 			Launch.Lines("send \"" + Board + "/NoticeItem(Clone)\" OnCheckButton");
-			Assert.Equal("新しいワールド", Label(Board + "/NoticeMessage(Clone)/MessageLabel"));
+			Assert.Equal("新しいワールド", Launch.Label(Board + "/NoticeMessage(Clone)/MessageLabel"));
 			Assert.Equal("202601011200", PlayerPrefs.GetString("AllNoticeDate"));
 			Assert.NotNull(GameObject.Find("LargeMailNoticeMarker(Clone)"));	// the player's own notice is still unread
 			Launch.Lines("send \"" + Board + "/NoticeMessage(Clone)\" OnCheckButton");
@@ -38,9 +37,9 @@ namespace BakuRobo.Tests
 			Launch.Restart();
 			Launch.Lines("send TitleController OnStartButton", "wait 1", "send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuMail(Clone)\" MenuMailOn", "wait 1");
 			Assert.Single(GameObject.Find(Board).GetComponentsInChildren(typeof(NoticeItem)));
-			Assert.Equal("プレゼント", Label(Board + "/NoticeItem(Clone)/TitleLabel"));
+			Assert.Equal("プレゼント", Launch.Label(Board + "/NoticeItem(Clone)/TitleLabel"));
 			Launch.Lines("send \"" + Board + "/NoticeItem(Clone)\" OnCheckButton");
-			Assert.Equal("コインをどうぞ", Label(Board + "/NoticeMessage(Clone)/MessageLabel"));
+			Assert.Equal("コインをどうぞ", Launch.Label(Board + "/NoticeMessage(Clone)/MessageLabel"));
 			Assert.Null(GameObject.Find("LargeMailNoticeMarker(Clone)"));
 			Launch.Lines("send \"" + Board + "\" OnCloseButton", "send " + Menu + "/MenuReturn(Clone)\" MenuReturnOn", "wait 1");
 			Assert.Equal("Play", StaticVar.playStatus);

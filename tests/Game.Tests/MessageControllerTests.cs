@@ -6,7 +6,6 @@ namespace BakuRobo.Tests
 {
 	public class MessageControllerTests
 	{
-		static string Text(string path) => GameObject.Find(path).GetComponent<UILabel>().text;
 
 		/// <summary>MessageController is one class in several files: Title and GamePlay reach a method of each readable part.</summary>
 		[Fact]
@@ -17,7 +16,7 @@ namespace BakuRobo.Tests
 			// Plugins part: DispNewGameBoard
 			Launch.Lines("send TitleController OnNewGameButton");
 			Assert.Equal("NewGame", StaticVar.playStatus);
-			Assert.Equal("Privacy Policy", Text("UI Root/Camera/Panel/NewGameBoard2(Clone)/PrivacyPolicyButton/LabelENG"));
+			Assert.Equal("Privacy Policy", Launch.Label("UI Root/Camera/Panel/NewGameBoard2(Clone)/PrivacyPolicyButton/LabelENG"));
 			Launch.Lines("send NewGameBoard2(Clone) OnNoMark");
 			// Assets/Scripts part: DispInputPassCodeBoard
 			Launch.Lines("send TitleController OnInheritingButton");
@@ -37,9 +36,9 @@ namespace BakuRobo.Tests
 			// src/Scripts part: GameOverProc and DispGameOverMessageProc; Game_GL_SP part: DispMessageButton on the fail board
 			Launch.Lines("send RetireConfiBoard(Clone) OnYesButton", "wait 3");
 			Assert.Equal("Over", StaticVar.playStatus);
-			Assert.Equal("Fail stage clear", Text("UI Root/Camera/Panel/FailBoardPanel(Clone)/TopPanelFailed/LabelENG"));
-			Assert.Equal("--.--", Text("UI Root/Camera/Panel/FailBoardPanel(Clone)/BestTime"));
-			Assert.Equal("Let's Cheer and review!", Text("UI Root/Camera/Panel/FailBoardPanel(Clone)/ReviewButton(Clone)/LabelENG"));
+			Assert.Equal("Fail stage clear", Launch.Label("UI Root/Camera/Panel/FailBoardPanel(Clone)/TopPanelFailed/LabelENG"));
+			Assert.Equal("--.--", Launch.Label("UI Root/Camera/Panel/FailBoardPanel(Clone)/BestTime"));
+			Assert.Equal("Let's Cheer and review!", Launch.Label("UI Root/Camera/Panel/FailBoardPanel(Clone)/ReviewButton(Clone)/LabelENG"));
 
 			// New/Controller part: OnTryAgainButton, TryAgainProc
 			Launch.Lines("send MessageController OnTryAgainButton", "wait 1");

@@ -89,14 +89,10 @@ namespace BakuRobo.Tests
 			string dir = AppContext.BaseDirectory;
 			while (!File.Exists(Path.Combine(dir, "host", "example.txt"))) dir = Path.GetDirectoryName(dir);
 			Launch.Fresh(("UserKey", "J2USERKEY"), ("GoldRobo1", 1));
-			TextWriter stdout = Console.Out;
-			var log = new StringWriter();
-			Console.SetOut(log);
-			try { foreach (string line in File.ReadAllLines(Path.Combine(dir, "host", "example.txt"))) GameHost.Line(line); }
-			finally { Console.SetOut(stdout); }
-			Assert.Contains("[scene] StageSelect loaded", log.ToString());
-			Assert.Contains("[scene] GamePlay loaded", log.ToString());
-			Assert.Contains("[dump] UI Root/Camera/Panel/TopInfo/Score: 100", log.ToString());
+			string log = Launch.Logged(File.ReadAllLines(Path.Combine(dir, "host", "example.txt")));
+			Assert.Contains("[scene] StageSelect loaded", log);
+			Assert.Contains("[scene] GamePlay loaded", log);
+			Assert.Contains("[dump] UI Root/Camera/Panel/TopInfo/Score: 100", log);
 		}
 	}
 }

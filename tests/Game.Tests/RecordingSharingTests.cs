@@ -13,16 +13,6 @@ namespace BakuRobo.Tests
 		// the player leaves for the share sheet or the store and comes back: the device pauses and resumes the game
 		const string Leave = "send ApplicationController OnApplicationPause true", Back = "send ApplicationController OnApplicationPause false";
 
-		static string Logged(params string[] lines)
-		{
-			var log = new StringWriter();
-			TextWriter console = Console.Out;
-			Console.SetOut(log);
-			try { Launch.Lines(lines); }
-			finally { Console.SetOut(console); }
-			return log.ToString();
-		}
-
 		[Fact]
 		public void RecSwitchShareAndReviewPayTenCoinsOnce()
 		{
@@ -32,7 +22,7 @@ namespace BakuRobo.Tests
 			Assert.Equal(1, PlayerPrefs.GetInt("RecOn"));
 
 			// stage 1 (the tutorial left at once): the camera button shares a screenshot
-			string play = Logged("send " + Menu + "/MenuReturn(Clone)\" MenuReturnOn", "send StageController SelectTutorial", "wait 2",
+			string play = Launch.Logged("send " + Menu + "/MenuReturn(Clone)\" MenuReturnOn", "send StageController SelectTutorial", "wait 2",
 				"send TutorialController OnReturnButton", "send TutorialController OnReturnYes", "wait 2",
 				"send \"UI Root/Camera/Panel/TopInfo/ShareCamera\" OnShareCameraButton", "wait 3");
 			Assert.Contains("SocialConnector.Share text=\"「爆・ロボ」連鎖爆発で爽快ロボ退治！", play);
@@ -41,7 +31,7 @@ namespace BakuRobo.Tests
 			// given up: the fail board offers sharing (ShareCount 0) and a review (world 1 cleared)
 			Launch.Lines("send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuRetire(Clone)\" MenuRetireOn",
 				"send \"RetireConfiBoard(Clone)\" OnYesButton", "wait 5");
-			string share = Logged("send " + FailBoard + "/ShareButton(Clone)\" OnShareButton", Leave);
+			string share = Launch.Logged("send " + FailBoard + "/ShareButton(Clone)\" OnShareButton", Leave);
 			Assert.Contains("SocialConnector.Share", share);
 			Launch.Lines(Back, "wait 3");
 			Assert.Equal(15, StaticVar.coinCount);

@@ -24,15 +24,11 @@ namespace BakuRobo.Tests
 			Assert.Equal(0f, GameObject.Find("BGMController").GetComponent<AudioSource>().volume);
 			Assert.Equal(0.35f, GameObject.Find("SoundEffectController").GetComponent<AudioSource>().volume);
 
-			var log = new StringWriter();
-			TextWriter console = Console.Out;
-			Console.SetOut(log);
-			try { Launch.Lines("send " + Board + " OnContactUs", "send " + Board + " OnCredit", "send " + Board + " OnRestore"); }
-			finally { Console.SetOut(console); }
+			string log = Launch.Logged("send " + Board + " OnContactUs", "send " + Board + " OnCredit", "send " + Board + " OnRestore");
 			Assert.StartsWith("mailto:support@game-studio.example?subject=", Application.openedURLs[0]);
 			Assert.Contains("123-456-789-ab", Uri.UnescapeDataString(Application.openedURLs[0]));
 			Assert.Equal("http://dev-team.example/credit/", Application.openedURLs[1]);
-			Assert.Contains("GoogleIAB.queryInventory", log.ToString());
+			Assert.Contains("GoogleIAB.queryInventory", log);
 
 			Launch.Lines("send " + Board + " OnLanguage", "send \"UI Root/Camera/Panel1/LanguageContainer(Clone)\" OnEnglish",
 				"send \"UI Root/Camera/Panel1/LanguageContainer(Clone)\" OnCloseButton");

@@ -5,7 +5,6 @@ namespace BakuRobo.Tests
 {
 	public class StageEndTests
 	{
-		static string Label(string path) => ((UILabel)GameObject.Find(path).GetComponent(typeof(UILabel))).text;
 
 		[Fact]
 		public void AllRobotsDestroyedSavesRecordsAndTheClearBoardGoesOn()
@@ -23,7 +22,7 @@ namespace BakuRobo.Tests
 			Assert.Equal(StaticVar.clearTime, PlayerPrefs.GetInt("BestTime1"));
 			Assert.True(StaticVar.gameScore > 200);	// the two robots and the clear bonus
 			Assert.Equal(2, PlayerPrefs.GetInt("AchievRobo"));	// the achievement counter saved with the stage
-			Assert.Equal("" + StaticVar.gameScore, Label("UI Root/Camera/Panel/ClearBoardPanel(Clone)/Score"));
+			Assert.Equal("" + StaticVar.gameScore, Launch.Label("UI Root/Camera/Panel/ClearBoardPanel(Clone)/Score"));
 
 			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/ReplayButton(Clone)\" ReplayGame", "wait 1");
 			Assert.Equal(1, StaticVar.stageNo);
@@ -37,7 +36,7 @@ namespace BakuRobo.Tests
 			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/NextStageButton(Clone)\" NextStage", "wait 1");
 			Assert.Equal(2, StaticVar.stageNo);
 			Assert.Equal("Play", StaticVar.playStatus);
-			Assert.Equal("1-2", Label("UI Root/Camera/Panel/TopInfo/Stage"));
+			Assert.Equal("1-2", Launch.Label("UI Root/Camera/Panel/TopInfo/Stage"));
 		}
 
 		[Fact]

@@ -58,12 +58,8 @@ namespace BakuRobo.Tests
 			Assert.NotNull(GameObject.Find("BuyWorldLowCoin(Clone)"));
 			Assert.Null(GameObject.Find("BuyWorldConfiCoin(Clone)"));
 
-			TextWriter stdout = Console.Out;
-			var log = new StringWriter();
-			Console.SetOut(log);
-			try { Launch.Lines("send BuyWorldLowCoin(Clone) OnYesButton", "send BuyWorldButton(Clone) OnBuyWorldButton", "wait 0.5"); }
-			finally { Console.SetOut(stdout); }
-			Assert.Contains("GoogleIAB.purchaseProduct bakurobo.allworld", log.ToString());
+			string log = Launch.Logged("send BuyWorldLowCoin(Clone) OnYesButton", "send BuyWorldButton(Clone) OnBuyWorldButton", "wait 0.5");
+			Assert.Contains("GoogleIAB.purchaseProduct bakurobo.allworld", log);
 			Assert.Equal("bakurobo.allworld", StaticVar.googleProductId);
 			Assert.Equal("1100000000", PlayerPrefs.GetString("OpenWorld"));
 			Assert.Equal(99, StaticCoin.TotalCoin());

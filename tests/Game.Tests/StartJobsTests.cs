@@ -14,7 +14,6 @@ namespace BakuRobo.Tests
 		/// <summary>The player types into an NGUI input: the text lands in the input's label, which the boards read.</summary>
 		static void Type(string inputPath, string text) => GameObject.Find(inputPath + "/Label").GetComponent<UILabel>().text = text;
 
-		static string Label(string path) => GameObject.Find(path).GetComponent<UILabel>().text;
 
 		[Fact]
 		public void BootLoadsSavedDataAndPauseWritesItBack()
@@ -88,9 +87,9 @@ namespace BakuRobo.Tests
 			Assert.Matches("^[a-hkmnprstw]{3}[0-9]{3}$", pass);
 			Assert.Equal(1, PlayerPrefs.GetInt("InheritingOn"));
 			Assert.Equal(pass, CloudTables.GetTicket(key).passCode);
-			string shownKey = Label("UI Root/Camera/Panel2/DispPassCodeBoard(Clone)/UserCodeLabel");
+			string shownKey = Launch.Label("UI Root/Camera/Panel2/DispPassCodeBoard(Clone)/UserCodeLabel");
 			Assert.Equal(key.Substring(0, 3) + "-" + key.Substring(3, 3) + "-" + key.Substring(6, 3) + "-" + key.Substring(9), shownKey);
-			Assert.Equal(pass, Label("UI Root/Camera/Panel2/DispPassCodeBoard(Clone)/PassCodeLabel"));
+			Assert.Equal(pass, Launch.Label("UI Root/Camera/Panel2/DispPassCodeBoard(Clone)/PassCodeLabel"));
 
 			// second device: a first launch takes the data over
 			Launch.Fresh(("Language", "ENG"));
@@ -98,18 +97,18 @@ namespace BakuRobo.Tests
 			const string board = "UI Root/Camera/Panel/InputPassCodeBoard(Clone)";
 			Type(board + "/InputPassCode", pass);
 			Launch.Lines("send \"" + board + "\" OnYesButton");
-			Assert.Equal("Enter your userID.", Label(board + "/MessageLabelENG"));
+			Assert.Equal("Enter your userID.", Launch.Label(board + "/MessageLabelENG"));
 
 			Type(board + "/InputUserCode", shownKey);
 			Type(board + "/InputPassCode", pass == "aaa000" ? "bbb000" : "aaa000");
 			Launch.Lines("send \"" + board + "\" OnYesButton", "wait 0.5");
-			Assert.Equal("Incorrect passcode.", Label(board + "/MessageLabelENG"));
+			Assert.Equal("Incorrect passcode.", Launch.Label(board + "/MessageLabelENG"));
 			Assert.Equal(0, StaticVar.coinCount);
 
 			Type(board + "/InputPassCode", pass);
 			Launch.Lines("send \"" + board + "\" OnYesButton", "wait 0.5");
 			Assert.Equal("JPN", StaticVar.language);	// the language moves with the data: the board answers in it
-			Assert.Equal("データの引継ぎが完了しました", Label(board + "/MessageLabel"));
+			Assert.Equal("データの引継ぎが完了しました", Launch.Label(board + "/MessageLabel"));
 			Assert.Equal(77, StaticVar.coinCount);
 			Assert.Equal(12, PlayerPrefs.GetInt("ClearStage1"));
 			Assert.Equal(3, StaticVar.starData[1]);
@@ -136,7 +135,7 @@ namespace BakuRobo.Tests
 				"send SettingContainer(Clone) OnInheriting");
 			CloudTables.down = true;
 			Launch.Lines("send InheritingBoard(Clone) OnMakeDataButton", "wait 0.5");
-			Assert.Equal("引継ぎデータが作成できませんでした", Label("UI Root/Camera/Panel2/InheritingErrBoard(Clone)/TitleLabel"));
+			Assert.Equal("引継ぎデータが作成できませんでした", Launch.Label("UI Root/Camera/Panel2/InheritingErrBoard(Clone)/TitleLabel"));
 			Assert.False(PlayerPrefs.HasKey("PassCode"));
 			Assert.False(PlayerPrefs.HasKey("InheritingOn"));
 
@@ -146,7 +145,7 @@ namespace BakuRobo.Tests
 			Type(board + "/InputUserCode", "261-231-234-001002");
 			Type(board + "/InputPassCode", "abc123");
 			Launch.Lines("send \"" + board + "\" OnYesButton", "wait 0.5");
-			Assert.Equal("データの引継ぎができませんでした。しばらく経ってから、もう一度お試しください", Label(board + "/MessageLabel"));
+			Assert.Equal("データの引継ぎができませんでした。しばらく経ってから、もう一度お試しください", Launch.Label(board + "/MessageLabel"));
 			Assert.False(PlayerPrefs.HasKey("UserKey"));
 			CloudTables.Clear();
 		}
