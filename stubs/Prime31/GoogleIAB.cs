@@ -11,8 +11,8 @@ namespace Prime31
 {
 	public static class GoogleIAB
 	{
-		/// <summary>The response code Google Play gives when billing is unavailable.</summary>
-		const int BillingUnavailable = 3;
+		/// <summary>The response code Google Play gives when the purchase is not paid (the buyer cancelled).</summary>
+		const int UserCanceled = 1;
 
 		public static void init(string publicKey)
 		{
@@ -22,14 +22,14 @@ namespace Prime31
 
 		public static void queryInventory(string[] skus)
 		{
-			Debug.Log("GoogleIAB.queryInventory " + string.Join(", ", skus ?? new string[0]) + " (stand-in, no billing service)");
-			GoogleIABManager.RaiseQueryInventoryFailed("Billing service unavailable on device (stand-in)");
+			Debug.Log("GoogleIAB.queryInventory " + string.Join(", ", skus ?? new string[0]) + " (stand-in: no prices, no past purchases)");
+			GoogleIABManager.RaiseQueryInventoryFailed("no inventory (stand-in)");
 		}
 
 		public static void purchaseProduct(string sku)
 		{
-			Debug.Log("GoogleIAB.purchaseProduct " + sku + " (stand-in, no billing service: not bought)");
-			GoogleIABManager.RaisePurchaseFailed("Billing service unavailable on device (stand-in): " + sku, BillingUnavailable);
+			Debug.Log("GoogleIAB.purchaseProduct " + sku + " (stand-in: not paid, not bought)");
+			GoogleIABManager.RaisePurchaseFailed("not paid (stand-in): " + sku, UserCanceled);
 		}
 
 		/// <summary>For tests only: a purchase of the sku succeeds, as Google Play would report it.</summary>
