@@ -80,6 +80,7 @@ namespace BakuRobo.Host
 			["checkButtonPrefab"] = "ICBCheckButton",	// the item board's check buttons, numbered by the board
 			["achievMessagePrefab"] = "AchievCompMessage",	// the achievement popup that pays its reward
 			["failStageSelectButtonPrefab"] = "StageSelectButton",	// the fail board's stage select: StageSelectButton serves "Clear" and "Over"
+			["blockdPrefab"] = "DiceBlock",	// the dice block of the stage strings ("d")
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>
@@ -112,6 +113,7 @@ namespace BakuRobo.Host
 			["robo3Prefab"] = "Robo3",
 			["robo4Prefab"] = "Robo4",
 			["pinPointBombPrefab"] = "PinPointBomb",	// the turn waits while one falls
+			["blockdPrefab"] = "DiceBlock",	// the catapult counts each shot down on the dice by it; the bombs test it on contact
 		};
 
 		/// <summary>Prefab content that is data, not art: the numbers set on prefabs in the editor.</summary>
@@ -144,6 +146,13 @@ namespace BakuRobo.Host
 			["block1Prefab"] = go => { go.GetComponent<Block1>().scorePoint = 10; go.AddComponent<Collider>(); },
 			["robo3Prefab"] = go => go.AddComponent<Collider>(),
 			["robo4Prefab"] = go => go.AddComponent<Collider>(),
+			["blockdPrefab"] = go => go.AddComponent<Collider>(),	// the blasts find the dice by it (DiceBlock answers BlastDamage)
+			// the bonus jewels, each flying to its place in the row (JewelMoveEnd saves the row)
+			["jewel1Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 1,
+			["jewel2Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 2,
+			["jewel3Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 3,
+			["jewel4Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 4,
+			["jewel5Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 5,
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{

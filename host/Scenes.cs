@@ -69,6 +69,7 @@ namespace BakuRobo.Host
 			Make("UI Root/Camera", typeof(Camera), typeof(AspectCamera));
 			Make("UI Root/Camera/Panel/VersionLabel");
 			Make("Directional light", typeof(Light));	// MessageController.InitProc reads it on every load
+			Make("StaticVar", typeof(StaticVar));	// its Awake sets the launch's odds (jewel 10%, energy 5%) and the stars' scores
 			Make("TitleController", typeof(TitleController));
 		}
 

@@ -63,5 +63,38 @@ namespace BakuRobo.Tests
 			Assert.Equal(robots - 1, GameObject.FindGameObjectsWithTag("Robo4").Length);
 			Assert.Equal(1, StaticVar.achievRoboDestroyCount);
 		}
+
+		[Fact]
+		public void DiceBlockCountsShotsDownThenItsBlastChainsBlocksWhoseBonusRollCompletesTheJewels()
+		{
+			// stage 5: the dice (row 5, column 7) has five normal blocks around it; four jewels of the row of five saved
+			Play.Stage(1, 5, ("ClearStage1", 4), ("GoldRobo5", 1), ("Jewel", "12340"));
+			int blocks = GameObject.FindGameObjectsWithTag("Block").Length;
+
+			// the dice seeds the random numbers as the stage is built, so each roll repeats: hit after this moment, it shows 5
+			Launch.Lines("wait 1.125");
+			Play.Fire();
+			Play.Hit("DiceBlock(Clone)", 4);
+			for (int shot = 1; shot <= 4; shot++)
+			{
+				Play.Fire();
+				Launch.Lines("wait 4");
+				Assert.NotNull(GameObject.Find("DiceBlock(Clone)"));	// each shot counts it down
+			}
+			Play.Fire();	// the fifth shot sets it off: its blast breaks the blocks around it, one chain
+			Launch.Lines("wait 4");
+			Assert.Null(GameObject.Find("DiceBlock(Clone)"));
+			Assert.Equal(blocks - 5, GameObject.FindGameObjectsWithTag("Block").Length);
+			Assert.Equal(5, StaticVar.chainCount);
+			Assert.Equal("4 CHAIN", Launch.Label("UI Root/Camera/Panel/ChainBonusMessage(Clone)/ChainValue"));
+			Assert.Equal(5 * 10 + 4 * 3000, StaticVar.gameScore);
+
+			// a broken block's bonus roll gave jewel 5: the row is complete, paid 3 coins and begun anew
+			Launch.Lines("wait 4");
+			Assert.Equal(3, StaticVar.coinCount);
+			Assert.Equal(3, PlayerPrefs.GetInt("Coin"));
+			Assert.Equal("00000", PlayerPrefs.GetString("Jewel"));
+			Assert.Equal(1, PlayerPrefs.GetInt("AchievJewel"));
+		}
 	}
 }
