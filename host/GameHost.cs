@@ -15,15 +15,15 @@ namespace BakuRobo.Host
 	{
 		static List<(FieldInfo field, object value)> statics;
 
-		/// <summary>Starts the program as a fresh launch: engine, game statics and placeholders anew, then Title.</summary>
-		public static void Start()
+		/// <summary>Starts the program as a fresh launch: engine, game statics and placeholders anew, then the first scene (Title, as the game's build starts).</summary>
+		public static void Start(string scene = "Title")
 		{
 			RestoreStatics();
 			Engine.Reset();
 			Placeholders.Reset();
 			Scenes.Register();
 			Engine.sceneLoaded = name => Console.WriteLine("[scene] " + name + " loaded");
-			Application.LoadLevel("Title");
+			Application.LoadLevel(scene);
 			Engine.LoadNow();
 			Frames(2);
 		}
@@ -59,7 +59,7 @@ namespace BakuRobo.Host
 			for (int i = 0; i < n; i++) Engine.Frame();
 		}
 
-		/// <summary>Runs one input line (see README): send, touch, move, release, collide, wait, dump.</summary>
+		/// <summary>Runs one input line (see README): send, touch, move, release, collide, type, wait, dump.</summary>
 		public static void Line(string line)
 		{
 			List<string> w = Split(line);
@@ -81,7 +81,12 @@ namespace BakuRobo.Host
 				case "release": Input.Release(); Frames(1); break;
 				case "collide":
 					GameObject a = Resolve(w[1]), b = Resolve(w[2]);
-					if (a != null && b != null) Collide(a, b);
+					if (a != null && b != null) Collide(a, b, w.Count > 5 ? new Vector3(Float(w[3]), Float(w[4]), Float(w[5])) : Vector3.zero);
+					Frames(1);
+					break;
+				case "type":	// the player types into an NGUI input: the text lands in the input's label, where the scripts read it
+					GameObject label = Resolve(w[1] + "/Label");
+					if (label != null) label.GetComponent<UILabel>().text = w.Count > 2 ? w[2] : "";
 					Frames(1);
 					break;
 				case "wait": Frames(Mathf.CeilToInt(Float(w[1]) / Engine.frameTime)); break;
@@ -90,12 +95,13 @@ namespace BakuRobo.Host
 			}
 		}
 
-		/// <summary>The contact as the physics engine reports it: both sides hear of it.</summary>
-		public static void Collide(GameObject a, GameObject b)
+		/// <summary>The contact as the physics engine reports it where the two meet (the first at the other's position plus the offset): both sides hear of it.</summary>
+		public static void Collide(GameObject a, GameObject b, Vector3 offset)
 		{
 			foreach (GameObject g in new[] { a, b }) if (g.GetComponent(typeof(Collider)) == null) g.AddComponent<Collider>();	// a contact is between two colliders
+			a.transform.position = b.transform.position + offset;
 			Contact(a, b);
-			if (a.activeInHierarchy && b.activeInHierarchy) Contact(b, a);
+			Contact(b, a);	// reported at once: the second hears it even when the first put itself away
 		}
 		static void Contact(GameObject self, GameObject other)
 		{
@@ -106,20 +112,26 @@ namespace BakuRobo.Host
 				self.SendMessage("OnCollisionEnter", new Collision(other), SendMessageOptions.DontRequireReceiver);
 		}
 
-		/// <summary>Prints the text of the labels under the object, as the screen would show them.</summary>
+		/// <summary>Prints the text of the labels under the object (NGUI's and OnGUI's), as the screen would show them.</summary>
 		public static void Dump(string path)
 		{
 			GameObject go = Resolve(path);
 			if (go == null) return;
 			foreach (Component c in go.GetComponentsInChildren(typeof(UILabel)))
 				if (c.gameObject.activeInHierarchy) Console.WriteLine("[dump] " + PathOf(c.transform) + ": " + ((UILabel)c).text);
+			foreach (var (by, text) in GUI.drawn)	// and what its scripts' OnGUI draws
+				if (by == go || PathOf(by.transform).StartsWith(PathOf(go.transform) + "/")) Console.WriteLine("[dump] " + PathOf(by.transform) + ": " + text);
 		}
 
 		public static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
+		/// <summary>The object at the path; "path#n" is the n-th live object of that path or name (from 0), for clones of one name.</summary>
 		public static GameObject Resolve(string path)
 		{
-			GameObject go = GameObject.Find(path);
+			int hash = path.LastIndexOf('#');
+			GameObject go = hash > 0 && int.TryParse(path.Substring(hash + 1), out int n)
+				? Engine.AllObjects().Where(g => g.activeInHierarchy && ("/" + PathOf(g.transform)).EndsWith("/" + path.Substring(0, hash))).ElementAtOrDefault(n)
+				: GameObject.Find(path);
 			if (go == null) Console.WriteLine("[host] no object " + path);
 			return go;
 		}

@@ -81,6 +81,7 @@ namespace BakuRobo.Host
 			["achievMessagePrefab"] = "AchievCompMessage",	// the achievement popup that pays its reward
 			["failStageSelectButtonPrefab"] = "StageSelectButton",	// the fail board's stage select: StageSelectButton serves "Clear" and "Over"
 			["blockdPrefab"] = "DiceBlock",	// the dice block of the stage strings ("d")
+			["bombSwitchButtonPrefab"] = "BombSwitchButton BombSwitch",	// bomb 4's switch: its tap (OnBombSwitch) sets the bomb off
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>

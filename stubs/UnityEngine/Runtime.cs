@@ -316,7 +316,8 @@ namespace UnityEngine.Hosting
 			}
 			coroutines.RemoveAll(c => c.done);
 			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) Messages.Call(mb, "LateUpdate");
-			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) Messages.Call(mb, "OnGUI");
+			GUI.drawn.Clear();
+			foreach (MonoBehaviour mb in all) if (Live(mb) && mb.started) { GUI.drawing = mb.gameObject; Messages.Call(mb, "OnGUI"); }
 			EndOfFrame();
 		}
 

@@ -203,6 +203,9 @@ namespace UnityEngine
 			float y = Screen.height - p.y;
 			return p.x >= r.x && p.x < r.x + r.width && y >= r.y && y < r.y + r.height;
 		}
-		public static void Label(Rect r, string text) { }
+		/// <summary>The labels the last OnGUI calls drew, with the object whose script drew each (the host's dump prints them); a text drawn again over itself (an outline) shows once.</summary>
+		public static readonly List<(GameObject by, string text)> drawn = new List<(GameObject, string)>();
+		internal static GameObject drawing;
+		public static void Label(Rect r, string text) { if (!drawn.Contains((drawing, text))) drawn.Add((drawing, text)); }
 	}
 }
