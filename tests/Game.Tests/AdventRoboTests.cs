@@ -71,42 +71,42 @@ namespace BakuRobo.Tests
 		}
 
 		/// <summary>Waits until the mole stands out of its hole (its body is put at y 1 only then).</summary>
-		static GameObject MoleOut(string mole)
+		static void MoleOut(string mole)
 		{
 			for (int i = 0; i < 200 && GameObject.Find(mole).transform.position.y != 1; i++) Launch.Lines("wait 0.125");
-			return GameObject.Find(mole);
 		}
 
-		/// <summary>Fires and lets the bomb touch the target where the physics engine would have carried it.</summary>
-		static void ShotAt(string bomb, Vector3 at, string target)
+		/// <summary>Fires; the bomb flies past the border and meets the target where the physics engine would have carried it (its position plus the offset).</summary>
+		static void ShotAt(string bomb, string target, string offset = "0 0 0")
 		{
-			Launch.Lines("touch Catapalt 100 300", "move 100 200", "release");
-			GameObject.Find(bomb).transform.position = at;	// the physics engine's part: where the flying bomb is when it touches the target
-			Launch.Lines("collide \"" + target + "\" \"" + bomb + "\"");
+			Launch.Lines("touch Catapalt 100 300", "move 100 200", "release", "wait 0.1", "collide \"" + bomb + "\" \"" + target + "\" " + offset);
 		}
 
 		[Fact]
-		public void DebugMolesBeatenOneByOnePayTheReward()
+		public void MolesBeatenOneByOnePayTheReward()
 		{
-			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1));
-			Launch.Lines(FirstStage);
-			StaticVar.debugOn = true;	// the debug build's switches (AdventRoboTestButton)
-			StaticVar.debugAdvent = 2;
-			Launch.Lines(ClearFirstStage);
+			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("Bomb", "1100000"), ("AdventRoboCount1", 0));	// the moles come once bomb 2 is open
+			FirstStageCleared();
 			Launch.Lines("wait 6");
-			Assert.Equal(0, StaticVar.debugAdvent);
 			const string Bomb = "BombPool/Bomb(Clone)";
 
-			// mole 1 falls to a bomb past its shield line
-			ShotAt(Bomb, MoleOut("RoboMogu1(Clone)").transform.position + new Vector3(0, 0, 1), "RoboMogu1(Clone)");
+			// mole 1 shields a bomb from the front and falls to one from behind its shield line
+			MoleOut("RoboMogu1(Clone)");
+			ShotAt(Bomb, "RoboMogu1(Clone)");
+			Launch.Lines("wait 3");
+			Assert.NotNull(GameObject.Find("RoboMogu1(Clone)"));
+			MoleOut("RoboMogu1(Clone)");
+			ShotAt(Bomb, "RoboMogu1(Clone)", "0 0 1");
 			Launch.Lines("wait 3");
 			Assert.Null(GameObject.Find("RoboMogu1(Clone)"));
 			// mole 2 jumps away from a bomb and crushes the one still under it as it lands
-			ShotAt(Bomb, MoleOut("RoboMogu2(Clone)").transform.position, "RoboMogu2(Clone)");
+			MoleOut("RoboMogu2(Clone)");
+			ShotAt(Bomb, "RoboMogu2(Clone)");
 			Launch.Lines("wait 3");
 			Assert.Null(GameObject.Find("RoboMogu2(Clone)"));
 			Assert.Equal(0, StaticVar.coinCount);
-			ShotAt(Bomb, MoleOut("RoboMogu3(Clone)").transform.position, "RoboMogu3(Clone)");
+			MoleOut("RoboMogu3(Clone)");
+			ShotAt(Bomb, "RoboMogu3(Clone)");
 			Launch.Lines("wait 8");
 
 			Assert.Null(GameObject.Find("RoboMoguController(Clone)"));
@@ -128,19 +128,16 @@ namespace BakuRobo.Tests
 		{
 			string bomb = "BombPool/" + (bombNo == 1 ? "Bomb" : "Bomb" + bombNo) + "(Clone)";
 			if (StaticVar.bombType != bombNo) Launch.Lines("send BombMenu OnBombButton " + bombNo, "wait 2");
-			ShotAt(bomb, GameObject.Find(tanuki).transform.position, tanuki);
-			if (bombNo == 4) Launch.Lines("wait 0.5", "send Catapalt OnBombSwitch");	// bomb 4 sticks; the switch blasts it
+			ShotAt(bomb, tanuki);
+			if (bombNo == 4) Launch.Lines("wait 0.5", "send \"UI Root/Camera/Panel/BombSwitchButton(Clone)\" OnBombSwitch");	// bomb 4 sticks; its switch blasts it
 			Launch.Lines("wait 3");
 		}
 
 		[Fact]
-		public void DebugTanukiBeatenThroughItsFormsPaysTheReward()
+		public void TanukiBeatenThroughItsFormsPaysTheReward()
 		{
-			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("Bomb", "1111111"));
-			Launch.Lines(FirstStage);
-			StaticVar.debugOn = true;	// the debug build's switches (AdventRoboTestButton)
-			StaticVar.debugAdvent = 3;
-			Launch.Lines(ClearFirstStage);
+			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("Bomb", "1111111"), ("AdventRoboCount2", 0));	// the tanuki comes once bombs 2 and 4 are open
+			FirstStageCleared();
 			Launch.Lines("wait 6");
 
 			TanukiShot(4, "Robo1Tanuki(Clone)");

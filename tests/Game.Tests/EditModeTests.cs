@@ -20,18 +20,17 @@ namespace BakuRobo.Tests
 			Assert.Equal("EditMode", Application.loadedLevelName);
 			Assert.Equal("1-1", GameObject.Find("UI Root/Camera/Panel/Stage").GetComponent<UILabel>().text);
 
-			Launch.Lines("touch SelectMark(Clone) 100 500", "release");	// Block1, chosen by the palette's start
-			Assert.Equal(1, StaticVar.blockStageData[0]);
-			Assert.NotNull(GameObject.Find("Block1(Clone)"));
-			Launch.Lines("touch SelectMark(Clone) 100 500", "release");	// the mark over a placed block removes it
+			Launch.Lines("touch \"SelectMark(Clone)#0\" 100 500", "release", "touch \"SelectMark(Clone)#12\" 100 500", "release");	// Block1, chosen by the palette's start
+			Assert.Equal(new[] { 1, 1 }, new[] { StaticVar.blockStageData[0], StaticVar.blockStageData[12] });	// the marks stand in rows of 9: #12 is row 1, column 3
+			Launch.Lines("touch \"SelectMark(Clone)#0\" 100 500", "release");	// the mark over a placed block removes it
 			Assert.Equal(0, StaticVar.blockStageData[0]);
-			Assert.Null(GameObject.Find("Block1(Clone)"));
 
 			Launch.Lines("send EditSelectButton OnEditSelect", "send EditRoboContainer(Clone) OnRobo4", "touch SelectMark(Clone) 100 500", "release");
 			Assert.Equal(new[] { 4, 5, 6, 7 }, new[] { StaticVar.roboStageData[0], StaticVar.roboStageData[1], StaticVar.roboStageData[9], StaticVar.roboStageData[10] });
 
 			Launch.Lines("send EditMenuButton OnEditMenu", "send EditMenuContainer(Clone) OnStageSelectButton", "send StageSelectContainer(Clone) OnStage2");
 			Assert.Equal(7, PlayerPrefs.GetInt("Robo1P10"));	// stage 1 saved on leaving it
+			Assert.Equal(1, PlayerPrefs.GetInt("Block1P12"));
 			Assert.Equal("1-2", GameObject.Find("UI Root/Camera/Panel/Stage").GetComponent<UILabel>().text);
 			Assert.Equal(0, StaticVar.roboStageData[0]);
 

@@ -10,13 +10,11 @@ namespace BakuRobo.Tests
 		[Fact]
 		public void GalleryTurnsToTheNextModelAndSwitchesScenes()
 		{
-			Launch.Fresh();
-			Application.LoadLevel("gallery");
-			Launch.Lines("wait 0.5");
-			Assert.Equal("gallery", Application.loadedLevelName);
+			Launch.At("gallery");
+			Assert.Contains("[dump] Gallery: Item 1", Launch.Logged("wait 0.5", "dump Gallery"));
 			Assert.Equal(2f, GameObject.Find("Item2(Clone)").transform.position.x, 3);
 
-			Launch.Lines("touch Gallery 150 1110", "release", "wait 1");	// "Next", at the top of the screen
+			Assert.Contains("[dump] Gallery: Item 2", Launch.Logged("touch Gallery 150 1110", "release", "wait 1", "dump Gallery"));	// "Next", at the top of the screen
 			Assert.Equal(0f, GameObject.Find("Item2(Clone)").transform.position.x, 3);
 			Assert.Equal(-2f, GameObject.Find("Item1(Clone)").transform.position.x, 3);
 

@@ -14,14 +14,17 @@ namespace BakuRobo.Tests
 		public static string Prefs;
 
 		/// <summary>A first launch, or one on save data with these keys (int or string values).</summary>
-		public static void Fresh(params (string key, object value)[] saved)
+		public static void Fresh(params (string key, object value)[] saved) => At("Title", saved);
+
+		/// <summary>A launch that starts at the scene (the host's --scene), as a build starts at its first scene.</summary>
+		public static void At(string scene, params (string key, object value)[] saved)
 		{
 			Prefs = Path.Combine(Path.GetTempPath(), "bakurobo-test-" + Guid.NewGuid().ToString("N") + ".json");
 			Environment.SetEnvironmentVariable("BAKUROBO_PREFS", Prefs);
 			var data = new System.Collections.Generic.Dictionary<string, object>();
 			foreach (var (key, value) in saved) data[key] = value;
 			File.WriteAllText(Prefs, System.Text.Json.JsonSerializer.Serialize(data));
-			GameHost.Start();
+			GameHost.Start(scene);
 		}
 
 		/// <summary>Quits and launches again on the same save file.</summary>

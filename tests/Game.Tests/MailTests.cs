@@ -32,6 +32,10 @@ namespace BakuRobo.Tests
 			Assert.NotNull(GameObject.Find("LargeMailNoticeMarker(Clone)"));	// the player's own notice is still unread
 			Launch.Lines("send \"" + Board + "/NoticeMessage(Clone)\" OnCheckButton");
 			Assert.Null(GameObject.Find("NoticeMessage(Clone)"));
+			// the second line, the player's own notice
+			Launch.Lines("send \"" + Board + "/NoticeItem(Clone)#1\" OnCheckButton");
+			Assert.Equal("コインをどうぞ", Launch.Label(Board + "/NoticeMessage(Clone)/MessageLabel"));
+			Launch.Lines("send \"" + Board + "/NoticeMessage(Clone)\" OnCheckButton");
 
 			// next launch: only the player's own notice is new
 			Launch.Restart();

@@ -33,8 +33,7 @@ namespace BakuRobo.Tests
 
 			// Bob renames himself on the board
 			Launch.Lines("send " + Board + "\" OnChangeNameButton", "wait 0.5");
-			((UILabel)GameObject.Find("UI Root/Camera/Panel/LeaderBoard(Clone)/ChangeNameBoard(Clone)/ChangeNameInput(Clone)/Label").GetComponent(typeof(UILabel))).text = "Robert";
-			Launch.Lines("send " + Board + "/ChangeNameBoard(Clone)\" OnChangeName", "wait 0.5");
+			Launch.Lines("type " + Board + "/ChangeNameBoard(Clone)/ChangeNameInput(Clone)\" Robert", "send " + Board + "/ChangeNameBoard(Clone)\" OnChangeName", "wait 0.5");
 			Assert.Equal(Name("Robert"), PlayerPrefs.GetString("UserName"));
 			Assert.Equal("Robert", Label("LeaderBoard(Clone)/HighScore/ScoreName2"));
 			Assert.Equal("Ranking", StaticVar.playStatus);

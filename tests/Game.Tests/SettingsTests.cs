@@ -43,13 +43,10 @@ namespace BakuRobo.Tests
 				"send \"UI Root/Camera/Panel1/UserdataContainer(Clone)\" ChangeNameOn");
 			const string nameBoard = "UI Root/Camera/Panel1/UserdataContainer(Clone)/UserdataChangeNameBoard(Clone)";
 			Assert.Equal("123-456-789-ab", Label("UI Root/Camera/Panel1/UserdataContainer(Clone)/UserkeyLabel").text);
-			UILabel typed = Label(nameBoard + "/ChangeNameInputENG(Clone)/Label");
-			typed.text = "";	// the player empties the name
-			Launch.Lines("send \"" + nameBoard + "\" OnChangeName");
+			Launch.Lines("type \"" + nameBoard + "/ChangeNameInputENG(Clone)\" \"\"", "send \"" + nameBoard + "\" OnChangeName");	// the player empties the name
 			Assert.Equal("Player", StaticVar.userName);
 			Assert.NotNull(GameObject.Find(nameBoard));
-			typed.text = "Robo Fan";
-			Launch.Lines("send \"" + nameBoard + "\" OnChangeName");
+			Launch.Lines("type \"" + nameBoard + "/ChangeNameInputENG(Clone)\" \"Robo Fan\"", "send \"" + nameBoard + "\" OnChangeName");
 			Assert.Equal("Robo Fan", Label("UI Root/Camera/Panel1/UserdataContainer(Clone)/UsernameLabel").text);
 			Assert.Equal("Robo Fan", System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(PlayerPrefs.GetString("UserName"))));
 			Assert.Null(GameObject.Find("UserdataChangeNameBoard(Clone)"));

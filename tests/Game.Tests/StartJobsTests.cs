@@ -11,8 +11,8 @@ namespace BakuRobo.Tests
 	{
 		static string Base64(string name) => Convert.ToBase64String(Encoding.Unicode.GetBytes(name));
 
-		/// <summary>The player types into an NGUI input: the text lands in the input's label, which the boards read.</summary>
-		static void Type(string inputPath, string text) => GameObject.Find(inputPath + "/Label").GetComponent<UILabel>().text = text;
+		/// <summary>The player types into an NGUI input (the host's type line).</summary>
+		static void Type(string inputPath, string text) => Launch.Lines("type \"" + inputPath + "\" \"" + text + "\"");
 
 
 		[Fact]
