@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text;
 using GameServer;
 using UnityEngine;
@@ -122,6 +123,42 @@ namespace BakuRobo.Tests
 			Assert.Equal(0, StaticVar.coinCount);
 			Assert.False(PlayerPrefs.HasKey("UserKey"));
 			Assert.Equal("Title", Application.loadedLevelName);
+		}
+
+		[Fact]
+		public void ServerFileCarriesATransferFromOneRunToTheNext()
+		{
+			string server = Path.Combine(Path.GetTempPath(), "bakurobo-server-" + Guid.NewGuid().ToString("N") + ".json");
+			Environment.SetEnvironmentVariable("BAKUROBO_SERVER", server);
+			try
+			{
+				// run 1, device A: the pass code made in the settings
+				Launch.Fresh(("UserKey", "261231234001002"), ("UserKeyStatus", 1), ("Coin", 77), ("VersionNo", 212));
+				Launch.Lines("send TitleController OnStartButton", "wait 1",
+					"send \"UI Root/Camera/Panel/MenuButtonWidget\" OnMenuButton",
+					"send \"UI Root/Camera/Panel/MenuButtonWidget\" MenuSettingOn",
+					"send SettingContainer(Clone) OnInheriting",
+					"send InheritingBoard(Clone) OnMakeDataButton", "wait 0.5");
+				string pass = PlayerPrefs.GetString("PassCode");
+				CloudTables.Clear();	// the run ends: the server keeps only what is in its file
+
+				// run 2, device B: a first launch takes the data over with the codes typed
+				Launch.Fresh();
+				const string board = "\"UI Root/Camera/Panel/InputPassCodeBoard(Clone)";
+				Launch.Lines("send TitleController OnStartButton", "send TitleController OnInheritingButton",
+					"type " + board + "/InputUserCode\" 261-231-234-001002",
+					"type " + board + "/InputPassCode\" " + pass,
+					"send " + board + "\" OnYesButton", "wait 0.5");
+				Assert.Equal("データの引継ぎが完了しました", Launch.Label("UI Root/Camera/Panel/InputPassCodeBoard(Clone)/MessageLabel"));
+				Assert.Equal(77, StaticVar.coinCount);
+				Assert.Equal("261231234001002", PlayerPrefs.GetString("UserKey"));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("BAKUROBO_SERVER", null);
+				File.Delete(server);
+				CloudTables.Clear();
+			}
 		}
 
 		[Fact]
