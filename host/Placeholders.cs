@@ -81,6 +81,17 @@ namespace BakuRobo.Host
 			["achievMessagePrefab"] = "AchievCompMessage",	// the achievement popup that pays its reward
 			["failStageSelectButtonPrefab"] = "StageSelectButton",	// the fail board's stage select: StageSelectButton serves "Clear" and "Over"
 			["blockdPrefab"] = "DiceBlock",	// the dice block of the stage strings ("d")
+			// stage prefabs whose field is not named after their class (../shared/TAGS.md): the gold robots, Block5's finds, RoboB's three parts (split in the picture book's order, RoboInfo11-13)
+			["robo1GoldPrefab"] = "RoboGold",
+			["roboigoldPrefab"] = "RoboiGold",
+			["Block5.blockPrefab"] = "Block",	// a block of no class of its own
+			["Block5.roboPrefab"] = "Robo",
+			["splitRobo1Prefab"] = "RoboBtop",
+			["splitRobo2Prefab"] = "RoboBmiddle",
+			["splitRobo3Prefab"] = "RoboBbottom",
+			["robobTopPrefab"] = "RoboBtop",
+			["robobMiddlePrefab"] = "RoboBmiddle",
+			["robobBottomPrefab"] = "RoboBbottom",
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>
@@ -89,6 +100,13 @@ namespace BakuRobo.Host
 			["robo1Prefab"] = "Robo",
 			["TutorialController.robo1Prefab"] = "Robo",
 			["missionRobo1Prefab"] = "Robo",
+			// the mission robots: DeleteDispRobo (MissionController.js.cs:1879-1899) removes them by these; MissionRobo9 and MissionRoboA count themselves as "Robo"
+			["missionRobo2Prefab"] = "Robo2",
+			["missionRobo3Prefab"] = "Robo3",
+			["missionRobo4Prefab"] = "Robo4",
+			["missionRobo8Prefab"] = "Robo8",
+			["missionRobo9Prefab"] = "Robo",
+			["missionRoboAPrefab"] = "Robo",
 			["roboSheepPrefab"] = "Robo",
 			["roboMogu1Prefab"] = "Robo",	// the moles and the tanuki's forms: the bombs hit "Robo", and the shot's end counts it
 			["roboMogu2Prefab"] = "Robo",
@@ -102,6 +120,12 @@ namespace BakuRobo.Host
 			["bomb1Prefab"] = "Bomb1",	// the tutorial and the missions count the first bomb by this tag
 			["bomb2Prefab"] = "Bomb2",	// what the tanukis and the other bombs test on contact
 			["bomb4Prefab"] = "Bomb4",
+			// the other bombs of the menu: the turn waits while anything tagged Bomb, Bomb1, Bomb4 or Bomb6 is out (PlayModeController.cs:550-554)
+			["bomb3Prefab"] = "Bomb",
+			["miniBomPrefab"] = "Bomb",	// bomb 3's pieces, which outlive it (Bomb3.cs:67-91)
+			["bomb5Prefab"] = "Bomb",
+			["bomb6Prefab"] = "Bomb6",	// the bubbles tell it apart (SorpBubble.cs:105)
+			["bomb7Prefab"] = "Bomb",	// its shadows (bomb7ShadowPrefab) are found by no tag
 			["generalBombPrefab"] = "Bomb",
 			["dummyObjectPrefab"] = "Dummy",
 			["roboSheepMofuInsidePrefab"] = "Block",
@@ -109,9 +133,57 @@ namespace BakuRobo.Host
 			["sorpBubblePrefab"] = "Bubble",
 			["blowSorpBubblePrefab"] = "Block",
 			["achievObjectPrefab"] = "List",	// a line of the achievement board: the board finds its lines by it to clear them
-			["block1Prefab"] = "Block",
+			// the stage's blocks: the tags Bomb.cs:75-80 acts on and StageClear (StageMakeController.cs:615-666) removes; one that no tag names is a "Block"
+			["block1Prefab"] = "Block1",	// RoboE.cs:79-81 and RoboBmiddle.cs:164 look for it
+			["block2Prefab"] = "Block",
+			["block3Prefab"] = "Block3",
+			["block4Prefab"] = "Block",
+			["block5Prefab"] = "Block5",
+			["block6Prefab"] = "Block",
+			["block7Prefab"] = "Block",
+			["block8Prefab"] = "Block",
+			["block9Prefab"] = "Block9",	// Block_9_script.cs:36-47 re-tags it
+			["blockaPrefab"] = "Blocka",	// ConsolidatedBlockProc (StageMakeController.cs:706-743) replaces them with the joined ones
+			["blockaT2Prefab"] = "Blocka",
+			["blockaT3Prefab"] = "Blocka",
+			["blockaT4Prefab"] = "Blocka",
+			["blockaT5Prefab"] = "Blocka",
+			["blockaT7Prefab"] = "Blocka",
+			["blockaY2Prefab"] = "Blocka",
+			["blockaY3Prefab"] = "Blocka",
+			["blockaY5Prefab"] = "Blocka",
+			["blockbPrefab"] = "Block",
+			["blockcPrefab"] = "Block",
+			["blockePrefab"] = "Block",
+			["blockfPrefab"] = "Block",
+			["eggBlockPrefab"] = "Block",
+			// the stage's robots: the tags PlayModeController.CheckRoboCount (PlayModeController.cs:693-703) counts; one whose name is none of them is a "Robo"
+			["robo2Prefab"] = "Robo2",
 			["robo3Prefab"] = "Robo3",
 			["robo4Prefab"] = "Robo4",
+			["robo8Prefab"] = "Robo8",
+			["robo9Prefab"] = "Robo",
+			["roboAPrefab"] = "Robo",
+			["roboBPrefab"] = "Robo",
+			["roboDPrefab"] = "RoboD",
+			["roboEPrefab"] = "Robo",
+			["roboGPrefab"] = "RoboG",
+			["roboHPrefab"] = "RoboH",
+			["roboiPrefab"] = "Robo",	// Block5's as well
+			["roboiGoldPrefab"] = "Robo",
+			["robo1GoldPrefab"] = "Robo",
+			// what stage objects build, by the same rules: Block5's finds (Block5.js.cs:13-16), RoboB's and the mission's parts of RoboB, RoboE's block, the egg's robot
+			["Block5.blockPrefab"] = "Block",
+			["Block5.roboPrefab"] = "Robo",
+			["roboigoldPrefab"] = "Robo",
+			["splitRobo1Prefab"] = "RoboBTop",
+			["splitRobo2Prefab"] = "Robo",
+			["splitRobo3Prefab"] = "RoboBBottom",
+			["robobTopPrefab"] = "RoboBTop",
+			["robobMiddlePrefab"] = "Robo",
+			["robobBottomPrefab"] = "RoboBBottom",
+			["roboEBlockPrefab"] = "Robo",
+			["roboFPrefab"] = "Robo",
 			["pinPointBombPrefab"] = "PinPointBomb",	// the turn waits while one falls
 			["blockdPrefab"] = "DiceBlock",	// the catapult counts each shot down on the dice by it; the bombs test it on contact
 		};
@@ -146,6 +218,58 @@ namespace BakuRobo.Host
 			["block1Prefab"] = go => { go.GetComponent<Block1>().scorePoint = 10; go.AddComponent<Collider>(); },
 			["robo3Prefab"] = go => go.AddComponent<Collider>(),
 			["robo4Prefab"] = go => go.AddComponent<Collider>(),
+			// the other blocks and robots of a stage, each with the collider a blast finds it by (Block3's, bomb 7's and Bakubom's OverlapSphere)
+			["block2Prefab"] = go => go.AddComponent<Collider>(),
+			["block3Prefab"] = go => go.AddComponent<Collider>(),
+			["block4Prefab"] = go => go.AddComponent<Collider>(),
+			["block5Prefab"] = go => go.AddComponent<Collider>(),
+			["block6Prefab"] = go => go.AddComponent<Collider>(),
+			["block7Prefab"] = go => go.AddComponent<Collider>(),
+			["block8Prefab"] = go => go.AddComponent<Collider>(),
+			["block9Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaPrefab"] = go => go.AddComponent<Collider>(),
+			["blockaT2Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaT3Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaT4Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaT5Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaT7Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaY2Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaY3Prefab"] = go => go.AddComponent<Collider>(),
+			["blockaY5Prefab"] = go => go.AddComponent<Collider>(),
+			["blockbPrefab"] = go => go.AddComponent<Collider>(),
+			["blockcPrefab"] = go => go.AddComponent<Collider>(),
+			["blockePrefab"] = go => go.AddComponent<Collider>(),
+			["blockfPrefab"] = go => go.AddComponent<Collider>(),
+			["eggBlockPrefab"] = go => go.AddComponent<Collider>(),
+			["robo2Prefab"] = go => go.AddComponent<Collider>(),
+			["robo8Prefab"] = go => go.AddComponent<Collider>(),
+			["robo9Prefab"] = go => go.AddComponent<Collider>(),
+			["roboAPrefab"] = go => go.AddComponent<Collider>(),
+			["roboBPrefab"] = go => go.AddComponent<Collider>(),
+			["roboDPrefab"] = go => go.AddComponent<Collider>(),
+			["roboEPrefab"] = go => go.AddComponent<Collider>(),
+			["roboGPrefab"] = go => go.AddComponent<Collider>(),
+			["roboHPrefab"] = go => go.AddComponent<Collider>(),
+			["roboiPrefab"] = go => go.AddComponent<Collider>(),
+			["roboiGoldPrefab"] = go => go.AddComponent<Collider>(),
+			["robo1GoldPrefab"] = go => go.AddComponent<Collider>(),
+			["Block5.blockPrefab"] = go => go.AddComponent<Collider>(),
+			["Block5.roboPrefab"] = go => go.AddComponent<Collider>(),
+			["roboigoldPrefab"] = go => go.AddComponent<Collider>(),
+			["splitRobo1Prefab"] = go => go.AddComponent<Collider>(),
+			["splitRobo2Prefab"] = go => go.AddComponent<Collider>(),
+			["splitRobo3Prefab"] = go => go.AddComponent<Collider>(),
+			["robobTopPrefab"] = go => go.AddComponent<Collider>(),
+			["robobMiddlePrefab"] = go => go.AddComponent<Collider>(),
+			["robobBottomPrefab"] = go => go.AddComponent<Collider>(),
+			["roboEBlockPrefab"] = go => go.AddComponent<Collider>(),
+			["roboFPrefab"] = go => go.AddComponent<Collider>(),
+			["missionRobo2Prefab"] = go => go.AddComponent<Collider>(),
+			["missionRobo3Prefab"] = go => go.AddComponent<Collider>(),
+			["missionRobo4Prefab"] = go => go.AddComponent<Collider>(),
+			["missionRobo8Prefab"] = go => go.AddComponent<Collider>(),
+			["missionRobo9Prefab"] = go => go.AddComponent<Collider>(),
+			["missionRoboAPrefab"] = go => go.AddComponent<Collider>(),
 			["blockdPrefab"] = go => go.AddComponent<Collider>(),	// the blasts find the dice by it (DiceBlock answers BlastDamage)
 			// the bonus jewels, each flying to its place in the row (JewelMoveEnd saves the row)
 			["jewel1Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 1,

@@ -9,7 +9,7 @@ namespace BakuRobo.Tests
 		public void BakubomForFiftyCoinsBlastsTheWholeField()
 		{
 			Play.Stage(1, 1, ("GoldRobo1", 1), ("Coin", 60));
-			int blocks = GameObject.FindGameObjectsWithTag("Block").Length;
+			int blocks = GameObject.FindGameObjectsWithTag("Block1").Length;
 
 			Launch.Lines("touch Bomb8(Clone) 300 100", "release");
 			Assert.Equal("Bomb8", StaticVar.playStatus);
@@ -19,7 +19,7 @@ namespace BakuRobo.Tests
 
 			Launch.Lines("wait 6");
 			Assert.Empty(GameObject.FindGameObjectsWithTag("Robo"));
-			Assert.Empty(GameObject.FindGameObjectsWithTag("Block"));
+			Assert.Empty(GameObject.FindGameObjectsWithTag("Block1"));
 			Assert.Equal(2, StaticVar.achievRoboDestroyCount);
 			Assert.True(StaticVar.achievBlockDestroyCount >= blocks);
 			Assert.Equal("Clear", StaticVar.playStatus);

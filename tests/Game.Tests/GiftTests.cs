@@ -27,15 +27,16 @@ namespace BakuRobo.Tests
 			Assert.Equal("Clear", StaticVar.playStatus);
 		}
 
-		/// <summary>Shots from the catapult, each bomb hitting a robot, until the stage is cleared.</summary>
+		/// <summary>Shots from the catapult, each bomb hitting a robot (any the stage's end counts as "Robo" or "Robo8"), until the stage is cleared.</summary>
 		internal static void ShootAllRobots()
 		{
-			for (int shot = 0; shot < 10 && StaticVar.playStatus == "Play" && GameObject.Find("Robo(Clone)") != null; shot++)
+			GameObject robo;
+			for (int shot = 0; shot < 10 && StaticVar.playStatus == "Play" && (robo = GameObject.FindWithTag("Robo") ?? GameObject.FindWithTag("Robo8")) != null; shot++)
 			{
 				Launch.Lines("touch Catapalt 100 100", "move 100 80", "release");
 				Transform pool = GameObject.Find("BombPool").transform;
 				Transform bomb = Enumerable.Range(0, pool.childCount).Select(pool.GetChild).First(t => t.gameObject.activeInHierarchy);
-				Launch.Lines("collide \"BombPool/" + bomb.name + "\" \"Robo(Clone)\"", "wait 3");
+				Launch.Lines("collide \"BombPool/" + bomb.name + "\" \"" + robo.name + "\"", "wait 3");
 			}
 			Launch.Lines("wait 10");
 		}

@@ -9,11 +9,11 @@ namespace BakuRobo.Tests
 		public void BombsBreakBlocksAndRobotsForScoreChainAndCounters()
 		{
 			Play.Stage(1, 1, ("GoldRobo1", 1));
-			int blocks = GameObject.FindGameObjectsWithTag("Block").Length;
+			int blocks = GameObject.FindGameObjectsWithTag("Block1").Length;
 
 			Play.Fire();
 			Play.Hit("Block1(Clone)");
-			Assert.Equal(blocks - 1, GameObject.FindGameObjectsWithTag("Block").Length);
+			Assert.Equal(blocks - 1, GameObject.FindGameObjectsWithTag("Block1").Length);
 			Assert.Equal(1, StaticVar.achievBlockDestroyCount);
 			Assert.Equal(59, StaticVar.adventRoboCount[0]);
 			Assert.Equal(1, StaticVar.chainCount);
@@ -69,7 +69,7 @@ namespace BakuRobo.Tests
 		{
 			// stage 5: the dice (row 5, column 7) has five normal blocks around it; four jewels of the row of five saved
 			Play.Stage(1, 5, ("ClearStage1", 4), ("GoldRobo5", 1), ("Jewel", "12340"));
-			int blocks = GameObject.FindGameObjectsWithTag("Block").Length;
+			int blocks = GameObject.FindGameObjectsWithTag("Block1").Length;
 
 			// the dice seeds the random numbers as the stage is built, so each roll repeats: hit after this moment, it shows 5
 			Launch.Lines("wait 1.125");
@@ -84,7 +84,7 @@ namespace BakuRobo.Tests
 			Play.Fire();	// the fifth shot sets it off: its blast breaks the blocks around it, one chain
 			Launch.Lines("wait 4");
 			Assert.Null(GameObject.Find("DiceBlock(Clone)"));
-			Assert.Equal(blocks - 5, GameObject.FindGameObjectsWithTag("Block").Length);
+			Assert.Equal(blocks - 5, GameObject.FindGameObjectsWithTag("Block1").Length);
 			Assert.Equal(5, StaticVar.chainCount);
 			Assert.Equal("4 CHAIN", Launch.Label("UI Root/Camera/Panel/ChainBonusMessage(Clone)/ChainValue"));
 			Assert.Equal(5 * 10 + 4 * 3000, StaticVar.gameScore);
