@@ -8,8 +8,9 @@ namespace BakuRobo.Tests
 		[Fact]
 		public void BombsBreakBlocksAndRobotsForScoreChainAndCounters()
 		{
-			Play.Stage(1, 1, ("GoldRobo1", 1));
-			int blocks = GameObject.FindGameObjectsWithTag("Block1").Length;
+			// stage 2-3: normal, slanting ("i") and ice ("m") robots; normal, two-hit ("2") and explosive ("3") blocks
+			Play.Stage(2, 3, ("OpenWorld", "1100000000"), ("ClearStage1", 10), ("ClearStage2", 2), ("GoldRobo13", 1));
+			int blocks = GameObject.FindGameObjectsWithTag("Block1").Length, robots = GameObject.FindGameObjectsWithTag("Robo").Length;
 
 			Play.Fire();
 			Play.Hit("Block1(Clone)");
@@ -20,13 +21,38 @@ namespace BakuRobo.Tests
 
 			Play.Fire();
 			Play.Hit("Robo(Clone)");
-			Assert.Single(GameObject.FindGameObjectsWithTag("Robo"));
+			Assert.Equal(robots - 1, GameObject.FindGameObjectsWithTag("Robo").Length);
 			Assert.Equal(1, StaticVar.achievRoboDestroyCount);
 			Assert.Equal(1, StaticVar.chainCount);	// counted afresh for each shot
 			Assert.Equal(10 + 100, StaticVar.gameScore);
 			Assert.Equal("110", ((UILabel)GameObject.Find("UI Root/Camera/Panel/TopInfo/Score").GetComponent(typeof(UILabel))).text);
-			Assert.Equal("Play", StaticVar.playStatus);	// one robot left: the catapult is ready again
+			Assert.Equal("Play", StaticVar.playStatus);	// robots left: the catapult is ready again
 			Assert.True(StaticVar.catapaltShotOn);
+
+			// the slanting and the ice robot fall to a bomb each and count as robots (their points are prefab data, not here)
+			Play.Fire();
+			Play.Hit("Robo2(Clone)");
+			Play.Fire();
+			Play.Hit("Robo9(Clone)");
+			Assert.Empty(GameObject.FindGameObjectsWithTag("Robo2"));
+			Assert.Equal(robots - 2, GameObject.FindGameObjectsWithTag("Robo").Length);
+			Assert.Equal(3, StaticVar.achievRoboDestroyCount);
+
+			// the two-hit block holds on the first bomb and breaks on the second
+			int walls = GameObject.FindGameObjectsWithTag("Block").Length;
+			Play.Fire();
+			Play.Hit("Block2(Clone)");
+			Assert.Equal((walls, 1), (GameObject.FindGameObjectsWithTag("Block").Length, StaticVar.achievBlockDestroyCount));
+			Play.Fire();
+			Play.Hit("Block2(Clone)");
+			Assert.Equal((walls - 1, 2), (GameObject.FindGameObjectsWithTag("Block").Length, StaticVar.achievBlockDestroyCount));
+
+			// the explosive block's blast breaks blocks around it too
+			int explosive = GameObject.FindGameObjectsWithTag("Block3").Length;
+			Play.Fire();
+			Play.Hit("Block3(Clone)");
+			Assert.Equal(explosive - 1, GameObject.FindGameObjectsWithTag("Block3").Length);
+			Assert.True(StaticVar.achievBlockDestroyCount > 3);
 		}
 
 		[Fact]

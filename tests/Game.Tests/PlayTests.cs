@@ -45,7 +45,7 @@ namespace BakuRobo.Tests
 		[Fact]
 		public void DragSetsTheVelocityAndTheChosenBombSpendsItsEnergy()
 		{
-			PlayStage(1, "1000100");	// bomb 5 unlocked
+			PlayStage(1, "1000001");	// bomb 7 unlocked
 			Lines("touch Catapalt 100 200|move 110 180");
 			Assert.Equal(20, StaticVar.initialVelocity);	// pulled back 20 pixels
 			Lines("release");
@@ -53,16 +53,24 @@ namespace BakuRobo.Tests
 			Assert.Equal(24f, ((Rigidbody)bomb.GetComponent(typeof(Rigidbody))).velocity.magnitude, 3);
 			Assert.Equal((9, 1, 1), (StaticVar.energy, StaticVar.shotCount, StaticVar.achievBombFireCount));
 
-			// the bomb explodes on a robot; the menu opens from bomb 1 and bomb 5 (cost 5) is chosen and fired
+			// the bomb explodes on a robot; the menu opens from bomb 1 and bomb 7 (cost 5) is chosen and fired
 			Lines("collide \"BombPool/Bomb(Clone)\" \"Robo(Clone)\"|wait 0.5|send \"BombMenu/Bomb1MenuButton(Clone)\" OnBombMenuButton|wait 0.5");
-			Lines("send \"BombMenu/Bomb5MenuButton(Clone)\" OnBombMenuButton|wait 1");
-			Assert.Equal((5, 5), (StaticVar.bombType, StaticVar.bombEnergy));
+			Lines("send \"BombMenu/Bomb7MenuButton(Clone)\" OnBombMenuButton|wait 1");
+			Assert.Equal((7, 5), (StaticVar.bombType, StaticVar.bombEnergy));
 			Lines(Fire);
-			Assert.True(GameObject.Find("BombPool/Bomb5(Clone)").activeSelf);
+			GameObject bomb7 = GameObject.Find("BombPool/Bomb7(Clone)");
+			Assert.True(bomb7.activeSelf);
 			Assert.Equal(4, StaticVar.energy);
 
-			// when bomb 5 is done, 4 energy is short of it: back to bomb 1
-			Lines("wait 4");
+			// the catapult waits while bomb 7 flies (it blasts after 3 seconds): a pull meanwhile fires nothing
+			Lines("wait 1|" + Fire);
+			Assert.True(bomb7.activeSelf);
+			Assert.False(StaticVar.catapaltShotOn);
+			Assert.Equal((4, 2), (StaticVar.energy, StaticVar.shotCount));
+
+			// when bomb 7 is done, 4 energy is short of it: back to bomb 1
+			Lines("wait 3");
+			Assert.False(bomb7.activeSelf);
 			Assert.Equal(("Play", 1, 1), (StaticVar.playStatus, StaticVar.bombType, StaticVar.bombEnergy));
 			Assert.NotNull(GameObject.Find("LowEnergyMessage(Clone)"));
 		}

@@ -9,34 +9,41 @@ namespace BakuRobo.Tests
 		[Fact]
 		public void AllRobotsDestroyedSavesRecordsAndTheClearBoardGoesOn()
 		{
-			Play.Stage(1, 1, ("GoldRobo1", 1));
+			// stage 1-3: two normal robots and an ice robot
+			Play.Stage(1, 3, ("ClearStage1", 2), ("GoldRobo3", 1));
 			Play.Fire();
 			Play.Hit("Robo(Clone)");
 			Play.Fire();
 			Play.Hit("Robo(Clone)", 8);
+			Assert.Equal("Play", StaticVar.playStatus);	// the ice robot still stands
+			Assert.Null(GameObject.Find("ClearBoardPanel(Clone)"));
+			Play.Fire();
+			Play.Hit("Robo9(Clone)", 8);
 
 			Assert.Equal("Clear", StaticVar.playStatus);
-			Assert.Equal(1, PlayerPrefs.GetInt("ClearStage1"));
-			Assert.True(PlayerPrefs.GetInt("Star1") > 0);
-			Assert.Equal(StaticVar.gameScore, PlayerPrefs.GetInt("HighScore1"));
-			Assert.Equal(StaticVar.clearTime, PlayerPrefs.GetInt("BestTime1"));
-			Assert.True(StaticVar.gameScore > 200);	// the two robots and the clear bonus
-			Assert.Equal(2, PlayerPrefs.GetInt("AchievRobo"));	// the achievement counter saved with the stage
+			Assert.Equal(3, PlayerPrefs.GetInt("ClearStage1"));
+			Assert.True(PlayerPrefs.GetInt("Star3") > 0);
+			Assert.Equal(StaticVar.gameScore, PlayerPrefs.GetInt("HighScore3"));
+			Assert.Equal(StaticVar.clearTime, PlayerPrefs.GetInt("BestTime3"));
+			Assert.True(StaticVar.gameScore > 200);	// the two normal robots and the clear bonus
+			Assert.Equal(3, PlayerPrefs.GetInt("AchievRobo"));	// the achievement counter saved with the stage
 			Assert.Equal("" + StaticVar.gameScore, Launch.Label("UI Root/Camera/Panel/ClearBoardPanel(Clone)/Score"));
 
 			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/ReplayButton(Clone)\" ReplayGame", "wait 1");
-			Assert.Equal(1, StaticVar.stageNo);
-			Assert.Equal(2, GameObject.FindGameObjectsWithTag("Robo").Length);
+			Assert.Equal(3, StaticVar.stageNo);
+			Assert.Equal(3, GameObject.FindGameObjectsWithTag("Robo").Length);
 			Assert.Null(GameObject.Find("ClearBoardPanel(Clone)"));
 
 			Play.Fire();
 			Play.Hit("Robo(Clone)");
 			Play.Fire();
-			Play.Hit("Robo(Clone)", 8);
+			Play.Hit("Robo(Clone)");
+			Play.Fire();
+			Play.Hit("Robo9(Clone)", 8);
 			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/NextStageButton(Clone)\" NextStage", "wait 1");
-			Assert.Equal(2, StaticVar.stageNo);
+			Assert.Equal(4, StaticVar.stageNo);
 			Assert.Equal("Play", StaticVar.playStatus);
-			Assert.Equal("1-2", Launch.Label("UI Root/Camera/Panel/TopInfo/Stage"));
+			Assert.Equal("1-4", Launch.Label("UI Root/Camera/Panel/TopInfo/Stage"));
 		}
 
 		[Fact]
