@@ -81,6 +81,10 @@ namespace BakuRobo.Host
 			["achievMessagePrefab"] = "AchievCompMessage",	// the achievement popup that pays its reward
 			["failStageSelectButtonPrefab"] = "StageSelectButton",	// the fail board's stage select: StageSelectButton serves "Clear" and "Over"
 			["blockdPrefab"] = "DiceBlock",	// the dice block of the stage strings ("d")
+			// the buttons and messages of the stage select, the shop, the recording and the achievements
+			["OpenWorldContainer.noMarkPrefab"] = "ButtonNoMark",	// the world board's X: it sends OnNoMark to the board (NoMark is the play scene's)
+			["tutorialButtonPrefab"] = "TutorialButton WorldButton",	// WorldButton sends SelectTutorial
+			["lastBossButtonPrefab"] = "LastBossButton StageSelectMissionButton",	// it forwards OnLastBossButton
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>

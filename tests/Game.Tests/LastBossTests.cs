@@ -16,7 +16,7 @@ namespace BakuRobo.Tests
 		[Fact]
 		public void AllWorldsClearedNextStageBossFallsToTheGeneralBombEndingOpensWorld6()
 		{
-			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("AdventRoboCount0", 999), ("ClearWorld", "1111100000"), ("Bomb", "1111111"));
+			Launch.Fresh(("UserKey", "k1"), ("UserKeyStatus", 1), ("AdventRoboCount0", 999), ("ClearWorld", "1111100000"), ("OpenWorld", "1111100000"), ("Bomb", "1111111"));
 			AdventRoboTests.FirstStageCleared();
 			Launch.Lines("send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/NextStageButton(Clone)\" NextStage", "wait 4");
 			Assert.Equal(1, PlayerPrefs.GetInt("LastBoss"));
@@ -52,6 +52,12 @@ namespace BakuRobo.Tests
 			Assert.Equal("1", PlayerPrefs.GetString("OpenWorld").Substring(5, 1));
 			Launch.Lines("touch \"UI Root\" 10 10", "release", "wait 2");
 			Assert.Equal("Title", Application.loadedLevelName);
+
+			// the stage select's boss button, shown in world 5, starts the fight again
+			Launch.Lines("send TitleController OnStartButton", "wait 1", "send \"UI Root/Camera/Panel/World5Object(Clone)\" OnWorldButton", "wait 1",
+				"send \"UI Root/Camera/Panel/LastBossButton(Clone)\" OnLastBossButton", "wait 4");
+			Assert.Equal("GoLastBoss", StaticVar.callType);
+			Assert.NotNull(GameObject.Find(Boss));
 		}
 	}
 }

@@ -41,8 +41,10 @@ namespace BakuRobo.Tests
 			Launch.Lines("send TitleController OnStartButton", "wait 1",
 				"send " + Panel + "World3Object(Clone)\" OnWorldButton", "wait 0.5");
 			Assert.NotNull(GameObject.Find("OpenWorldContainer(Clone)"));
+			Launch.Lines("send ButtonNoMark(Clone) OnNoMark", "wait 0.5");	// the board's X closes it
+			Assert.Null(GameObject.Find("OpenWorldContainer(Clone)"));
 
-			Launch.Lines("send OpenWorldContainer(Clone) OnUseCoinWorldButton", "send BuyWorldConfiCoin(Clone) OnYesButton", "wait 0.5");
+			Launch.Lines("send " + Panel + "World3Object(Clone)\" OnWorldButton", "wait 0.5", "send OpenWorldContainer(Clone) OnUseCoinWorldButton", "send BuyWorldConfiCoin(Clone) OnYesButton", "wait 0.5");
 			Assert.Equal("1110000000", PlayerPrefs.GetString("OpenWorld"));
 			Assert.Equal(30, PlayerPrefs.GetInt("Coin"));
 			Assert.Null(GameObject.Find("OpenWorldContainer(Clone)"));

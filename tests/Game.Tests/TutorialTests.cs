@@ -13,7 +13,7 @@ namespace BakuRobo.Tests
 		static void StartTutorial(params (string, object)[] saved)
 		{
 			Launch.Fresh(saved);
-			Launch.Lines("send TitleController OnStartButton", "wait 1", "send StageController SelectTutorial", "wait 2");
+			Launch.Lines("send TitleController OnStartButton", "wait 1", "send \"" + Panel + "TutorialButton(Clone)\" OnTutorialButton", "wait 2");
 			Assert.Equal("TPlay", StaticVar.playStatus);
 		}
 		static readonly (string, object)[] Player = { ("UserKey", "tutorial"), ("UserKeyStatus", 1) };
