@@ -83,6 +83,7 @@ namespace BakuRobo.Host
 			["blockdPrefab"] = "DiceBlock",	// the dice block of the stage strings ("d")
 			// the buttons and messages of the stage select, the shop, the recording and the achievements
 			["OpenWorldContainer.noMarkPrefab"] = "ButtonNoMark",	// the world board's X: it sends OnNoMark to the board (NoMark is the play scene's)
+			["missionStartMessagePrefab"] = "MissionLineMessage",	// MessageController sends it CheckCoinProc: the mission starts once the coins are in
 			["tutorialButtonPrefab"] = "TutorialButton WorldButton",	// WorldButton sends SelectTutorial
 			["lastBossButtonPrefab"] = "LastBossButton StageSelectMissionButton",	// it forwards OnLastBossButton
 		};

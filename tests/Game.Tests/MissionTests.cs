@@ -1,5 +1,7 @@
+using System.Linq;
 using BakuRobo.Host;
 using UnityEngine;
+using UnityEngine.Hosting;
 using Xunit;
 
 namespace BakuRobo.Tests
@@ -18,11 +20,9 @@ namespace BakuRobo.Tests
 			Assert.Equal("MPlay", StaticVar.playStatus);
 		}
 
-		[Fact]
-		public void Mission1RobotsDestroyedInTimeUnlockTheBomb()
+		/// <summary>Rapid fire: each robot that drops in is hit by a bomb of its own; the mission is cleared and its bomb unlocked.</summary>
+		static void WinMission1()
 		{
-			StartMission1(0);
-			// rapid fire: each robot that drops in is hit by a bomb of its own
 			for (int t = 0; t < 42; t++)
 			{
 				Launch.Lines("wait 0.5");
@@ -33,7 +33,40 @@ namespace BakuRobo.Tests
 			Assert.Equal("MClear", StaticVar.playStatus);
 			Assert.Equal("2000", PlayerPrefs.GetString("Mission"));
 			Assert.Equal("1001000", PlayerPrefs.GetString("Bomb"));
+		}
+
+		[Fact]
+		public void Mission1RobotsDestroyedInTimeUnlockTheBomb()
+		{
+			StartMission1(0);
+			WinMission1();
 			Assert.Equal("bomb4_icon_v2", ((UISprite)GameObject.Find("UI Root/Camera/Panel2/GetBombMessage(Clone)/BombSprite").GetComponent("UISprite")).spriteName);
+		}
+
+		/// <summary>The tags PlayModeController.CheckRoboCount counts: a stage is cleared when none is left.</summary>
+		static readonly string[] Counted = { "Robo", "Robo2", "Robo3", "Robo4", "Robo8", "RoboBTop", "RoboBBottom", "RoboC", "RoboD", "RoboG", "RoboH" };
+
+		[Fact]
+		public void ClearingStage20StartsMission1OnceAndItsClearGoesOnToStage21()
+		{
+			Play.Stage(2, 10, ("OpenWorld", "1100000000"), ("ClearStage1", 10), ("ClearStage2", 9), ("GoldRobo20", 1));
+			for (int shot = 0; shot < 10 && StaticVar.playStatus == "Play"; shot++)
+			{
+				GameObject robo = Engine.AllObjects().FirstOrDefault(g => Counted.Contains(g.tag) && g.activeInHierarchy);
+				if (robo == null) break;
+				Play.Fire();
+				Play.Hit("\"" + robo.name + "\"", 3);
+			}
+			Launch.Lines("wait 8", "send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/NextStageButton(Clone)\" NextStage", "wait 6");
+			Assert.Equal("1000", PlayerPrefs.GetString("Mission"));
+			Assert.Equal(("MStart", 1), (StaticVar.playStatus, StaticVar.missionNo));
+			Assert.Single(Engine.AllObjects(), g => g.name == "MissionBoard(Clone)");
+
+			Launch.Lines("send MissionController OnHajimeruButton", "wait 1");
+			Assert.Equal("MPlay", StaticVar.playStatus);	// started once: no second board
+			WinMission1();
+			Launch.Lines("send MissionController OnReturnGameButton", "wait 2");
+			Assert.Equal((21, "Play"), (StaticVar.stageNo, StaticVar.playStatus));
 		}
 
 		[Fact]
