@@ -86,6 +86,25 @@ namespace BakuRobo.Host
 			["missionStartMessagePrefab"] = "MissionLineMessage",	// MessageController sends it CheckCoinProc: the mission starts once the coins are in
 			["tutorialButtonPrefab"] = "TutorialButton WorldButton",	// WorldButton sends SelectTutorial
 			["lastBossButtonPrefab"] = "LastBossButton StageSelectMissionButton",	// it forwards OnLastBossButton
+			["goodsJewelUpPrefab"] = "GoodsJewelUp ShopButton",
+			["goodsEnergyUpPrefab"] = "GoodsEnergyUp ShopButton",
+			["goodsInfiniteEnergyPrefab"] = "GoodsInfiniteEnergy ShopButton",
+			["goodsRapidFireBombPrefab"] = "GoodsRapidFireBomb ShopButton",
+			["goodsPinPointBombPrefab"] = "GoodsPinPointBomb ShopButton",
+			["goodsCoin100Prefab"] = "GoodsCoin100 ShopButton",
+			["goodsCoin550Prefab"] = "GoodsCoin550 ShopButton",
+			["goodsCoin1400Prefab"] = "GoodsCoin1400 ShopButton",
+			["goodsBomb5ENGPrefab"] = "GoodsBomb5ENG ShopButton",
+			["goodsLaserSightENGPrefab"] = "GoodsLaserSightENG ShopButton",
+			["goodsJewelUpENGPrefab"] = "GoodsJewelUpENG ShopButton",
+			["goodsEnergyUpENGPrefab"] = "GoodsEnergyUpENG ShopButton",
+			["goodsInfiniteEnergyENGPrefab"] = "GoodsInfiniteEnergyENG ShopButton",
+			["goodsRapidFireBombENGPrefab"] = "GoodsRapidFireBombENG ShopButton",
+			["goodsPinPointBombENGPrefab"] = "GoodsPinPointBombENG ShopButton",
+			["goodsCoin100ENGPrefab"] = "GoodsCoin100ENG ShopButton",
+			["goodsCoin550ENGPrefab"] = "GoodsCoin550ENG ShopButton",
+			["goodsCoin1400ENGPrefab"] = "GoodsCoin1400ENG ShopButton",
+			["buyCoinButtonPrefab"] = "BuyCoinButton ShopBuyCoinButton",	// the shop's Coins tab
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>

@@ -30,8 +30,8 @@ namespace BakuRobo.Tests
 			Assert.Equal(50, PlayerPrefs.GetInt("Coin"));
 			Assert.Equal(2, PlayerPrefs.GetInt("LaserSight"));
 
-			// an item on the confirmation board: its first check button buys one jewel-up for 5 coins
-			Launch.Lines("send " + Shop + " OnButtonJewelUp", "send \"UI Root/Camera/Panel2/ItemConfirmationBoard(Clone)/ICBCheckButton(Clone)\" OnCheckButton", "wait 0.5");
+			// an item's entry on the list opens the confirmation board: its first check button buys one jewel-up for 5 coins
+			Launch.Lines("send GoodsJewelUp(Clone) OnButtonJewelUp", "send \"UI Root/Camera/Panel2/ItemConfirmationBoard(Clone)/ICBCheckButton(Clone)\" OnCheckButton", "wait 0.5");
 			Assert.Equal(45, PlayerPrefs.GetInt("Coin"));
 			Assert.Equal(2, PlayerPrefs.GetInt("ItemJewelUp"));
 			Assert.Equal("45", ((UILabel)GameObject.Find("UI Root/Camera/Panel1/CoinWidget/CoinLabel").GetComponent(typeof(UILabel))).text);
@@ -97,7 +97,8 @@ namespace BakuRobo.Tests
 		public void CoinPackGoesToBillingWhichPaysOnlyWhenThePurchaseCompletes()
 		{
 			ToStageSelect(("Coin", 10));
-			Launch.Lines("send MessageController DispShop 2", "send " + Shop + " OnButtonCoin100", "wait 0.5");
+			Launch.Lines("send MessageController DispShop 1", "send BuyCoinButton(Clone) BuyCoinButtonOn", "send GoodsCoin100(Clone) OnButtonCoin100", "wait 0.5");
+			Assert.Equal("bakurobo.coin100a", StaticVar.googleProductId);	// the Coins tab lists the packs
 			Assert.Equal(10, StaticCoin.TotalCoin());
 
 			Prime31.GoogleIAB.CompletePurchaseForTest("bakurobo.coin100a");
