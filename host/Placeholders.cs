@@ -105,6 +105,8 @@ namespace BakuRobo.Host
 			["goodsCoin550ENGPrefab"] = "GoodsCoin550ENG ShopButton",
 			["goodsCoin1400ENGPrefab"] = "GoodsCoin1400ENG ShopButton",
 			["buyCoinButtonPrefab"] = "BuyCoinButton ShopBuyCoinButton",	// the shop's Coins tab
+			["menuWatchReplaysButtonPrefab"] = "MenuWatchReplaysButton WatchReplaysButton",
+			["everyplayRecommendPrefab"] = "EveryplayRecommend EveryPlayRecommend",	// the fail board's recording switch
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>

@@ -20,6 +20,7 @@ namespace BakuRobo.Tests
 				("ClearWorld", "1000000000"), ("RecOn", 0));
 			Launch.Lines("send TitleController OnStartButton", "wait 1", "send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuRec(Clone)\" OnRec");
 			Assert.Equal(1, PlayerPrefs.GetInt("RecOn"));
+			Assert.Contains("Everyplay.Show", Launch.Logged("send " + Menu + "/MenuWatchReplaysButton(Clone)\" OnWatchReplaysButton"));
 
 			// stage 1 (the tutorial left at once): the camera button shares a screenshot
 			string play = Launch.Logged("send " + Menu + "/MenuReturn(Clone)\" MenuReturnOn", "send StageController SelectTutorial", "wait 2",
@@ -28,9 +29,12 @@ namespace BakuRobo.Tests
 			Assert.Contains("SocialConnector.Share text=\"「爆・ロボ」連鎖爆発で爽快ロボ退治！", play);
 			Assert.Contains("Everyplay.StartRecording", play);	// RecOn: the stage is recorded
 
-			// given up: the fail board offers sharing (ShareCount 0) and a review (world 1 cleared)
-			Launch.Lines("send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuRetire(Clone)\" MenuRetireOn",
+			// recording switched off, then given up: the fail board offers recording, sharing (ShareCount 0) and a review (world 1 cleared)
+			Launch.Lines("send " + Menu + "\" OnMenuButton", "send " + Menu + "/MenuRec(Clone)\" OnRec", "send " + Menu + "/MenuRetire(Clone)\" MenuRetireOn",
 				"send \"RetireConfiBoard(Clone)\" OnYesButton", "wait 5");
+			Assert.Equal(0, PlayerPrefs.GetInt("RecOn"));
+			Launch.Lines("send " + FailBoard + "/EveryplayRecommend(Clone)\" OnRecordButton");
+			Assert.Equal(1, PlayerPrefs.GetInt("RecOn"));
 			string share = Launch.Logged("send " + FailBoard + "/ShareButton(Clone)\" OnShareButton", Leave);
 			Assert.Contains("SocialConnector.Share", share);
 			Launch.Lines(Back, "wait 3");
