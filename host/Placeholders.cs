@@ -107,6 +107,8 @@ namespace BakuRobo.Host
 			["buyCoinButtonPrefab"] = "BuyCoinButton ShopBuyCoinButton",	// the shop's Coins tab
 			["menuWatchReplaysButtonPrefab"] = "MenuWatchReplaysButton WatchReplaysButton",
 			["everyplayRecommendPrefab"] = "EveryplayRecommend EveryPlayRecommend",	// the fail board's recording switch
+			["achievDarumaMessagePrefab"] = "AchievDarumaMessage AchievDarumaCompMessage",	// the daruma achievement's popup pays like achievMessagePrefab's
+			["achievDarumaMessageENGPrefab"] = "AchievDarumaMessageENG AchievDarumaCompMessage",
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>
@@ -179,6 +181,10 @@ namespace BakuRobo.Host
 			["jewel3Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 3,
 			["jewel4Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 4,
 			["jewel5Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 5,
+			// the achievement popups: their clip plays from the start and its animation event calls FinishMessage at its end, which pays the reward
+			["achievMessagePrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
+			["achievDarumaMessagePrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
+			["achievDarumaMessageENGPrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{
@@ -240,5 +246,13 @@ namespace BakuRobo.Host
 			asset.name = field;
 			return made[(field, type)] = asset;
 		}
+	}
+
+	/// <summary>A popup's clip with an animation event at its end: the clip plays when the popup appears, then the event calls the function.</summary>
+	public class ClipEndEvent : MonoBehaviour
+	{
+		public string function;
+		// the clip's length is art that is not here: 3 s stands for it, past the stamp and its effect that AchievController.DispAchievMessage puts on the popup
+		System.Collections.IEnumerator Start() { yield return new WaitForSeconds(3); SendMessage(function); }
 	}
 }

@@ -13,18 +13,21 @@ namespace BakuRobo.Tests
 				.Select(l => ((UILabel)l).text).ToList();
 
 		[Fact]
-		public void HundredthStarRaisesTheRankAndItsMessagePaysThreeCoins()
+		public void HundredthStarRaisesTheRankAndItsPopupPaysThreeCoinsWhenItsClipEnds()
 		{
 			// 33 stages with 3 stars each: stage 1 cleared brings the 100th star
 			var saved = Enumerable.Range(2, 33).Select(i => ("Star" + i, (object)3)).Append(("Coin", (object)20)).ToArray();
-			GiftTests.ClearStage1(saved);
-			Launch.Lines("wait 3");
+			Play.Stage(1, 1, saved);
+			Play.Fire();
+			Play.Hit("Robo(Clone)");
+			Play.Fire();
+			Play.Hit("Robo(Clone)", 8);
 			Assert.Equal("00010000000", PlayerPrefs.GetString("AchievRank"));
 			Assert.Equal(1, StaticVar.achievRankDataTbl[3]);
 			GameObject message = GameObject.Find("UI Root/Camera/Panel2/AchievCompMessage(Clone)");
 			Assert.Equal("かけだしスター", ((UILabel)message.transform.Find("Title").GetComponent(typeof(UILabel))).text);
 
-			Launch.Lines("send \"UI Root/Camera/Panel2/AchievCompMessage(Clone)\" FinishMessage", "wait 3");
+			Launch.Lines("wait 3");	// no tap: the popup's clip ends and pays
 			Assert.Equal(23, StaticVar.coinCount);
 			Assert.Null(GameObject.Find("UI Root/Camera/Panel2/AchievCompMessage(Clone)"));
 

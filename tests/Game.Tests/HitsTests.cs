@@ -89,10 +89,10 @@ namespace BakuRobo.Tests
 			Assert.Equal("4 CHAIN", Launch.Label("UI Root/Camera/Panel/ChainBonusMessage(Clone)/ChainValue"));
 			Assert.Equal(5 * 10 + 4 * 3000, StaticVar.gameScore);
 
-			// a broken block's bonus roll gave jewel 5: the row is complete, paid 3 coins and begun anew
+			// a broken block's bonus roll gave jewel 5: the row is complete, paid 3 coins and begun anew; the first row's achievement popup pays 3 more
 			Launch.Lines("wait 4");
-			Assert.Equal(3, StaticVar.coinCount);
-			Assert.Equal(3, PlayerPrefs.GetInt("Coin"));
+			Assert.Equal(6, StaticVar.coinCount);
+			Assert.Equal(6, PlayerPrefs.GetInt("Coin"));
 			Assert.Equal("00000", PlayerPrefs.GetString("Jewel"));
 			Assert.Equal(1, PlayerPrefs.GetInt("AchievJewel"));
 		}
