@@ -1,5 +1,6 @@
 using BakuRobo.Host;
 using UnityEngine;
+using UnityEngine.Hosting;
 using Xunit;
 
 namespace BakuRobo.Tests
@@ -27,6 +28,9 @@ namespace BakuRobo.Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("RoboInfo1"));
 			Assert.Equal("エメラルドR型", Label(book, "DetailPage(Clone)/DetailRoboName"));
 
+			// back to the list and the second robot's details: one detail page stands
+			Launch.Lines("send \"UI Root/Camera/Panel1/RoboPictureBook(Clone)\" OnDetailPage", "send \"UI Root/Camera/Panel1/RoboPictureBook(Clone)\" OnRoboPanelButton2");
+			Assert.Single(Engine.AllObjects(), g => g.name == "DetailPage(Clone)");
 			Launch.Lines("send \"UI Root/Camera/Panel1/RoboPictureBook(Clone)\" OnDetailPage",
 				"send \"UI Root/Camera/Panel1/RoboPictureBook(Clone)\" OnRightButton");
 			Assert.Equal("2/6", Label(book, "Page"));

@@ -682,6 +682,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 		UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
 	}
 	public virtual void OnDetailPage() {
+		if ((UnityEngine.Object)detailPage != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)detailPage);
 		DispRobo();
 		if (pageNo >= pageNoMax) {
 			((UnityEngine.Collider)(object)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
