@@ -93,6 +93,34 @@ namespace BakuRobo.Host
 			["robobTopPrefab"] = "RoboBtop",
 			["robobMiddlePrefab"] = "RoboBmiddle",
 			["robobBottomPrefab"] = "RoboBbottom",
+			// the buttons and messages of the stage select, the shop, the recording and the achievements
+			["OpenWorldContainer.noMarkPrefab"] = "ButtonNoMark",	// the world board's X: it sends OnNoMark to the board (NoMark is the play scene's)
+			["missionStartMessagePrefab"] = "MissionLineMessage",	// MessageController sends it CheckCoinProc: the mission starts once the coins are in
+			["tutorialButtonPrefab"] = "TutorialButton WorldButton",	// WorldButton sends SelectTutorial
+			["lastBossButtonPrefab"] = "LastBossButton StageSelectMissionButton",	// it forwards OnLastBossButton
+			["goodsJewelUpPrefab"] = "GoodsJewelUp ShopButton",
+			["goodsEnergyUpPrefab"] = "GoodsEnergyUp ShopButton",
+			["goodsInfiniteEnergyPrefab"] = "GoodsInfiniteEnergy ShopButton",
+			["goodsRapidFireBombPrefab"] = "GoodsRapidFireBomb ShopButton",
+			["goodsPinPointBombPrefab"] = "GoodsPinPointBomb ShopButton",
+			["goodsCoin100Prefab"] = "GoodsCoin100 ShopButton",
+			["goodsCoin550Prefab"] = "GoodsCoin550 ShopButton",
+			["goodsCoin1400Prefab"] = "GoodsCoin1400 ShopButton",
+			["goodsBomb5ENGPrefab"] = "GoodsBomb5ENG ShopButton",
+			["goodsLaserSightENGPrefab"] = "GoodsLaserSightENG ShopButton",
+			["goodsJewelUpENGPrefab"] = "GoodsJewelUpENG ShopButton",
+			["goodsEnergyUpENGPrefab"] = "GoodsEnergyUpENG ShopButton",
+			["goodsInfiniteEnergyENGPrefab"] = "GoodsInfiniteEnergyENG ShopButton",
+			["goodsRapidFireBombENGPrefab"] = "GoodsRapidFireBombENG ShopButton",
+			["goodsPinPointBombENGPrefab"] = "GoodsPinPointBombENG ShopButton",
+			["goodsCoin100ENGPrefab"] = "GoodsCoin100ENG ShopButton",
+			["goodsCoin550ENGPrefab"] = "GoodsCoin550ENG ShopButton",
+			["goodsCoin1400ENGPrefab"] = "GoodsCoin1400ENG ShopButton",
+			["buyCoinButtonPrefab"] = "BuyCoinButton ShopBuyCoinButton",	// the shop's Coins tab
+			["menuWatchReplaysButtonPrefab"] = "MenuWatchReplaysButton WatchReplaysButton",
+			["everyplayRecommendPrefab"] = "EveryplayRecommend EveryPlayRecommend",	// the fail board's recording switch
+			["achievDarumaMessagePrefab"] = "AchievDarumaMessage AchievDarumaCompMessage",	// the daruma achievement's popup pays like achievMessagePrefab's
+			["achievDarumaMessageENGPrefab"] = "AchievDarumaMessageENG AchievDarumaCompMessage",
 		};
 
 		/// <summary>The tags prefabs are saved with: what the scripts search for and test on contact.</summary>
@@ -278,6 +306,10 @@ namespace BakuRobo.Host
 			["jewel3Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 3,
 			["jewel4Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 4,
 			["jewel5Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 5,
+			// the achievement popups: their clip plays from the start and its animation event calls FinishMessage at its end, which pays the reward
+			["achievMessagePrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
+			["achievDarumaMessagePrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
+			["achievDarumaMessageENGPrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
 		};
 		static void BombButton(GameObject button, int bombNo)
 		{
@@ -339,5 +371,13 @@ namespace BakuRobo.Host
 			asset.name = field;
 			return made[(field, type)] = asset;
 		}
+	}
+
+	/// <summary>A popup's clip with an animation event at its end: the clip plays when the popup appears, then the event calls the function.</summary>
+	public class ClipEndEvent : MonoBehaviour
+	{
+		public string function;
+		// the clip's length is art that is not here: 3 s stands for it, past the stamp and its effect that AchievController.DispAchievMessage puts on the popup
+		System.Collections.IEnumerator Start() { yield return new WaitForSeconds(3); SendMessage(function); }
 	}
 }
