@@ -2,6 +2,7 @@
 // art is not here, so each null serialized reference gets a blank object named after its field.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
@@ -245,61 +246,6 @@ namespace BakuRobo.Host
 			["robo1Prefab"] = go => { if (go.GetComponent<Robo>() != null) go.GetComponent<Robo>().scorePoint = 100; go.AddComponent<Collider>(); },
 			// the block's points (10 stands for the prefab's), and the colliders Bakubom's blast finds the blocks and robots by
 			["block1Prefab"] = go => { go.GetComponent<Block1>().scorePoint = 10; go.AddComponent<Collider>(); },
-			["robo3Prefab"] = go => go.AddComponent<Collider>(),
-			["robo4Prefab"] = go => go.AddComponent<Collider>(),
-			// the other blocks and robots of a stage, each with the collider a blast finds it by (Block3's, bomb 7's and Bakubom's OverlapSphere)
-			["block2Prefab"] = go => go.AddComponent<Collider>(),
-			["block3Prefab"] = go => go.AddComponent<Collider>(),
-			["block4Prefab"] = go => go.AddComponent<Collider>(),
-			["block5Prefab"] = go => go.AddComponent<Collider>(),
-			["block6Prefab"] = go => go.AddComponent<Collider>(),
-			["block7Prefab"] = go => go.AddComponent<Collider>(),
-			["block8Prefab"] = go => go.AddComponent<Collider>(),
-			["block9Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaPrefab"] = go => go.AddComponent<Collider>(),
-			["blockaT2Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaT3Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaT4Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaT5Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaT7Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaY2Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaY3Prefab"] = go => go.AddComponent<Collider>(),
-			["blockaY5Prefab"] = go => go.AddComponent<Collider>(),
-			["blockbPrefab"] = go => go.AddComponent<Collider>(),
-			["blockcPrefab"] = go => go.AddComponent<Collider>(),
-			["blockePrefab"] = go => go.AddComponent<Collider>(),
-			["blockfPrefab"] = go => go.AddComponent<Collider>(),
-			["eggBlockPrefab"] = go => go.AddComponent<Collider>(),
-			["robo2Prefab"] = go => go.AddComponent<Collider>(),
-			["robo8Prefab"] = go => go.AddComponent<Collider>(),
-			["robo9Prefab"] = go => go.AddComponent<Collider>(),
-			["roboAPrefab"] = go => go.AddComponent<Collider>(),
-			["roboBPrefab"] = go => go.AddComponent<Collider>(),
-			["roboDPrefab"] = go => go.AddComponent<Collider>(),
-			["roboEPrefab"] = go => go.AddComponent<Collider>(),
-			["roboGPrefab"] = go => go.AddComponent<Collider>(),
-			["roboHPrefab"] = go => go.AddComponent<Collider>(),
-			["roboiPrefab"] = go => go.AddComponent<Collider>(),
-			["roboiGoldPrefab"] = go => go.AddComponent<Collider>(),
-			["robo1GoldPrefab"] = go => go.AddComponent<Collider>(),
-			["Block5.blockPrefab"] = go => go.AddComponent<Collider>(),
-			["Block5.roboPrefab"] = go => go.AddComponent<Collider>(),
-			["roboigoldPrefab"] = go => go.AddComponent<Collider>(),
-			["splitRobo1Prefab"] = go => go.AddComponent<Collider>(),
-			["splitRobo2Prefab"] = go => go.AddComponent<Collider>(),
-			["splitRobo3Prefab"] = go => go.AddComponent<Collider>(),
-			["robobTopPrefab"] = go => go.AddComponent<Collider>(),
-			["robobMiddlePrefab"] = go => go.AddComponent<Collider>(),
-			["robobBottomPrefab"] = go => go.AddComponent<Collider>(),
-			["roboEBlockPrefab"] = go => go.AddComponent<Collider>(),
-			["roboFPrefab"] = go => go.AddComponent<Collider>(),
-			["missionRobo2Prefab"] = go => go.AddComponent<Collider>(),
-			["missionRobo3Prefab"] = go => go.AddComponent<Collider>(),
-			["missionRobo4Prefab"] = go => go.AddComponent<Collider>(),
-			["missionRobo8Prefab"] = go => go.AddComponent<Collider>(),
-			["missionRobo9Prefab"] = go => go.AddComponent<Collider>(),
-			["missionRoboAPrefab"] = go => go.AddComponent<Collider>(),
-			["blockdPrefab"] = go => go.AddComponent<Collider>(),	// the blasts find the dice by it (DiceBlock answers BlastDamage)
 			// the bonus jewels, each flying to its place in the row (JewelMoveEnd saves the row)
 			["jewel1Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 1,
 			["jewel2Prefab"] = go => go.AddComponent<Jewel>().jewelNo = 2,
@@ -311,6 +257,14 @@ namespace BakuRobo.Host
 			["achievDarumaMessagePrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
 			["achievDarumaMessageENGPrefab"] = go => go.AddComponent<ClipEndEvent>().function = "FinishMessage",
 		};
+
+		/// <summary>The blocks and robots of a stage (and the dice), each with the collider a blast finds it by (Bakubom's, Block3's and bomb 7's OverlapSphere; DiceBlock answers BlastDamage): block1's and robo1's come with their points above.</summary>
+		static readonly HashSet<string> solid = new HashSet<string>((
+			"block2 block3 block4 block5 block6 block7 block8 block9 blocka blockaT2 blockaT3 blockaT4 blockaT5 blockaT7 blockaY2 blockaY3 blockaY5 blockb blockc blocke blockf eggBlock blockd " +
+			"robo3 robo4 robo2 robo8 robo9 roboA roboB roboD roboE roboG roboH roboi roboiGold robo1Gold " +
+			"Block5.block Block5.robo roboigold splitRobo1 splitRobo2 splitRobo3 robobTop robobMiddle robobBottom roboEBlock roboF " +
+			"missionRobo2 missionRobo3 missionRobo4 missionRobo8 missionRobo9 missionRoboA").Split(' ').Select(f => f + "Prefab"));
+
 		static void BombButton(GameObject button, int bombNo)
 		{
 			button.tag = "BombMenuButton";
@@ -357,6 +311,7 @@ namespace BakuRobo.Host
 					Type carried = Engine.TypeByName(each);
 					if (carried != null && carried.Assembly != typeof(Object).Assembly && !carried.IsAbstract) Fill(go.AddComponent(carried));
 				}
+				if (solid.Contains(field)) go.AddComponent<Collider>();
 				if (content.TryGetValue(field, out Action<GameObject> fill)) fill(go);
 				if (typeof(Component).IsAssignableFrom(type))
 				{
