@@ -16,10 +16,10 @@ namespace BakuRobo.Tests
 		/// <summary>A first launch, or one on save data with these keys (int or string values).</summary>
 		public static void Fresh(params (string key, object value)[] saved) => At("Title", saved);
 
-		/// <summary>A launch that starts at the scene (the host's --scene), as a build starts at its first scene.</summary>
+		/// <summary>A launch that starts at the scene (the host's --scene), as a build starts at its first scene; each launch rewrites the run's one save file.</summary>
 		public static void At(string scene, params (string key, object value)[] saved)
 		{
-			Prefs = Path.Combine(Path.GetTempPath(), "bakurobo-test-" + Guid.NewGuid().ToString("N") + ".json");
+			Prefs = Path.Combine(Path.GetTempPath(), "bakurobo-test-" + Environment.ProcessId + ".json");
 			Environment.SetEnvironmentVariable("BAKUROBO_PREFS", Prefs);
 			var data = new System.Collections.Generic.Dictionary<string, object>();
 			foreach (var (key, value) in saved) data[key] = value;
