@@ -163,6 +163,27 @@ namespace BakuRobo.Host
 			["sorpBubblePrefab"] = "Bubble",
 			["blowSorpBubblePrefab"] = "Block",
 			["achievObjectPrefab"] = "List",	// a line of the achievement board: the board finds its lines by it to clear them
+			// the shop's goods: a tab change clears the other tab's entries by this tag (ShopContainer.InitMenuProc, ShopContainer.cs:183-188)
+			["goodsBomb5Prefab"] = "List",
+			["goodsBomb5ENGPrefab"] = "List",
+			["goodsLaserSightPrefab"] = "List",
+			["goodsLaserSightENGPrefab"] = "List",
+			["goodsJewelUpPrefab"] = "List",
+			["goodsJewelUpENGPrefab"] = "List",
+			["goodsEnergyUpPrefab"] = "List",
+			["goodsEnergyUpENGPrefab"] = "List",
+			["goodsInfiniteEnergyPrefab"] = "List",
+			["goodsInfiniteEnergyENGPrefab"] = "List",
+			["goodsRapidFireBombPrefab"] = "List",
+			["goodsRapidFireBombENGPrefab"] = "List",
+			["goodsPinPointBombPrefab"] = "List",
+			["goodsPinPointBombENGPrefab"] = "List",
+			["goodsCoin100Prefab"] = "List",
+			["goodsCoin100ENGPrefab"] = "List",
+			["goodsCoin550Prefab"] = "List",
+			["goodsCoin550ENGPrefab"] = "List",
+			["goodsCoin1400Prefab"] = "List",
+			["goodsCoin1400ENGPrefab"] = "List",
 			// the stage's blocks: the tags Bomb.cs:75-80 acts on and StageClear (StageMakeController.cs:615-666) removes; one that no tag names is a "Block"
 			["block1Prefab"] = "Block1",	// RoboE.cs:79-81 and RoboBmiddle.cs:164 look for it
 			["block2Prefab"] = "Block",

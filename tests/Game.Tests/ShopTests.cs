@@ -99,6 +99,7 @@ namespace BakuRobo.Tests
 			ToStageSelect(("Coin", 10));
 			Launch.Lines("send MessageController DispShop 1", "send BuyCoinButton(Clone) BuyCoinButtonOn", "send GoodsCoin100(Clone) OnButtonCoin100", "wait 0.5");
 			Assert.Equal("bakurobo.coin100a", StaticVar.googleProductId);	// the Coins tab lists the packs
+			Assert.Null(GameObject.Find("GoodsJewelUp(Clone)"));	// and clears the items' entries
 			Assert.Equal(10, StaticCoin.TotalCoin());
 
 			Prime31.GoogleIAB.CompletePurchaseForTest("bakurobo.coin100a");
@@ -106,6 +107,10 @@ namespace BakuRobo.Tests
 			Assert.Equal(110, StaticCoin.TotalCoin());
 			Assert.Equal(100, PlayerPrefs.GetInt("BuyCoin"));
 			Assert.Equal("110", ((UILabel)GameObject.Find("UI Root/Camera/Panel1/CoinWidget/CoinLabel").GetComponent(typeof(UILabel))).text);
+
+			Launch.Lines("send " + Shop + " BuyItemButtonOn", "wait 0.5");
+			Assert.Null(GameObject.Find("GoodsCoin100(Clone)"));
+			Assert.NotNull(GameObject.Find("GoodsJewelUp(Clone)"));
 		}
 	}
 }
