@@ -52,7 +52,7 @@ namespace BakuRobo.Host
 			}
 			foreach (var (f, v) in statics) f.SetValue(null, Copy(v));
 		}
-		static object Copy(object v) => v is Array a ? a.Clone() : v;
+		static object Copy(object v) => v is Array a ? a.Clone() : v is System.Collections.IList || v is System.Collections.IDictionary ? Activator.CreateInstance(v.GetType(), v) : v;
 
 		public static void Frames(int n)
 		{
