@@ -284,7 +284,7 @@ namespace BakuRobo.Host
 			"block2 block3 block4 block5 block6 block7 block8 block9 blocka blockaT2 blockaT3 blockaT4 blockaT5 blockaT7 blockaY2 blockaY3 blockaY5 blockb blockc blocke blockf eggBlock blockd " +
 			"robo3 robo4 robo2 robo8 robo9 roboA roboB roboD roboE roboG roboH roboi roboiGold robo1Gold " +
 			"Block5.block Block5.robo roboigold splitRobo1 splitRobo2 splitRobo3 robobTop robobMiddle robobBottom roboEBlock roboF " +
-			"missionRobo2 missionRobo3 missionRobo4 missionRobo8 missionRobo9 missionRoboA").Split(' ').Select(f => f + "Prefab"));
+			"missionRobo1 missionRobo2 missionRobo3 missionRobo4 missionRobo8 missionRobo9 missionRoboA").Split(' ').Select(f => f + "Prefab"));
 
 		static void BombButton(GameObject button, int bombNo)
 		{
