@@ -1448,14 +1448,14 @@ public class MissionControllerOld : MonoBehaviour
                 timer = 0;
                 randomTimer = UnityEngine.Random.Range(3, 8);
                 roboCount = 0;
-                for (i = 0; i < 5; i++)
+                for (i = 0; i < 6; i++)
                 {
                     if (roboTbl[i] == 1)
                     {
                         roboCount++;
                     }
                 }
-                shuffleOn = true;
+                shuffleOn = roboCount > 0;
                 while (shuffleOn)
                 {
                     starRoboNoOld = starRoboNo;
@@ -1475,7 +1475,7 @@ public class MissionControllerOld : MonoBehaviour
                         }
                     }
                 }
-                switch (starRoboNo)
+                switch (roboCount > 0 ? starRoboNo : -1)
                 {
                     case 0:
                     {
