@@ -63,6 +63,19 @@ namespace BakuRobo.Tests
 		}
 
 		[Fact]
+		public void RobotHitBeforeTurningTheCatapultCountsTowardsTheTwo()
+		{
+			StartTutorial(Player);
+			Tap(); Launch.Lines("wait 2");
+			Tap();
+			Shoot("move 320 270"); Hit(); Launch.Lines("wait 1.5");
+			Tap(); Launch.Lines("wait 2.5");		// two robots
+			Shoot("move 320 270"); Hit(); Launch.Lines("wait 1.5");	// power set, shot before turning: one is down
+			Launch.Lines("touch Catapalt 320 300", "move 320 270", "move 360 270", "release"); Hit(); Launch.Lines("wait 1.5");
+			Assert.Contains("上出来だ", Message);	// the second is the last one
+		}
+
+		[Fact]
 		public void ReturnButtonAsksThenStartsTheFirstStageOrGoesToStageSelect()
 		{
 			StartTutorial(Player);

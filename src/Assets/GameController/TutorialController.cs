@@ -168,6 +168,8 @@ public class TutorialController : MonoBehaviour
 
 	private bool resumOn;
 
+	private string playStatusBK;
+
 	private float touchHeight;
 
 	private float touchHeightTop;
@@ -771,7 +773,10 @@ public class TutorialController : MonoBehaviour
 				Transform transform43 = handMark.transform;
 				Vector3 vector44 = new Vector3(24, -290, 0);
 				transform43.localPosition = vector44;
-				roboDestroyCount = 0;
+				if (shotCount == shotCountBK)
+				{
+					roboDestroyCount = 0;
+				}
 				timer = 0;
 				phase3AnimeOn = true;
 				break;
@@ -1406,7 +1411,17 @@ public class TutorialController : MonoBehaviour
 				waitOn = true;
 				break;
 			case 105:
-				phaseNo = 108;
+				if (roboDestroyCount < 2)
+				{
+					phaseNo = 108;
+				}
+				else
+				{
+					phaseNo = 110;
+					timer = 0;
+					waitTime = 1f;
+					waitOn = true;
+				}
 				break;
 			case 108:
 				phaseNo = 110;
@@ -1447,6 +1462,7 @@ public class TutorialController : MonoBehaviour
 
 	public virtual void OnReturnButton()
 	{
+		playStatusBK = StaticVar.playStatus;
 		StaticVar.playStatus = "TConfi";
 		returnConfi = UnityEngine.Object.Instantiate(returnConfiPrefab) as GameObject;
 		returnConfi.transform.parent = panel.transform;
@@ -1587,7 +1603,7 @@ public class TutorialController : MonoBehaviour
 
 	public virtual void OnReturnNo()
 	{
-		StaticVar.playStatus = "TPlay";
+		StaticVar.playStatus = playStatusBK;
 		returnButton.SendMessage("CancelReturn", SendMessageOptions.DontRequireReceiver);
 		UnityEngine.Object.Destroy(returnConfi);
 	}
