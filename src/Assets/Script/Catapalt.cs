@@ -425,6 +425,7 @@ public class Catapalt : MonoBehaviour {
 								else
 								{
 									StaticVar.playStatus = "Play";
+									touchCatapaltOn = false;
 									GameObject.FindWithTag("BombMenu").SendMessage("DispBombMenu", SendMessageOptions.DontRequireReceiver);
 								}
 							}
@@ -1231,6 +1232,7 @@ public class Catapalt : MonoBehaviour {
 							else
 							{
 								StaticVar.playStatus = "TPlay";
+								touchCatapaltOn = false;
 								GameObject.Find("TutorialController").gameObject.SendMessage("ReleaseCatapalt", SendMessageOptions.DontRequireReceiver);
 							}
 						}
@@ -1484,6 +1486,7 @@ public class Catapalt : MonoBehaviour {
 						else
 						{
 							StaticVar.playStatus = "MPlay";
+							touchCatapaltOn = false;
 							if(bombMenuUseOn)
 							{
 								GameObject.FindWithTag("BombMenu").SendMessage("DispBombMenu", SendMessageOptions.DontRequireReceiver);

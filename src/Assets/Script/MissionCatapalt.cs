@@ -275,6 +275,7 @@ public class MissionCatapalt : MonoBehaviour {
 							}
 						}else{
 							StaticVar.playStatus = "Play";
+							touchCatapaltOn = false;
 							
 							if(bombMenuUseOn == true){
 								GameObject.FindWithTag("BombMenu").SendMessage("DispBombMenu", SendMessageOptions.DontRequireReceiver);
