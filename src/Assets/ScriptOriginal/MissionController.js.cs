@@ -1406,7 +1406,7 @@ public class MissionController : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(missionStatus, 2))
 		{
 			timer += Time.deltaTime;
-			if (!(timer <= randomTimer))
+			if (!(timer <= randomTimer) && Array.IndexOf(roboTbl, 1) >= 0)
 			{
 				timer = 0;
 				randomTimer = UnityEngine.Random.Range(3, 8);
