@@ -109,7 +109,7 @@ public class RoboSheep : MonoBehaviour
 			timer += Time.deltaTime * 0.5f;
 			
 			this.transform.position = Vector3.Lerp
-				(new Vector3(36,3,-36), new Vector3(36,3,-6), timer);
+				(new Vector3(36,3,-36), new Vector3(6,3,-6), timer);
 			this.transform.localScale = Vector3.Lerp
 				(new Vector3(15,15,15), new Vector3(1,1,1), timer);
 
