@@ -211,7 +211,8 @@ public class MissionRobo4 : MonoBehaviour {
 		if (!roboDestroyOn)
 		{
 			yield return new WaitForSeconds(0.2f);
-			RoboDamage();
+			if (!roboDestroyOn)
+				RoboDamage();
 		}
 	}
 	

@@ -180,7 +180,8 @@ public class Robo4 : MonoBehaviour {
 	public virtual IEnumerator BlastDamage() {
 		if (!roboDestroyOn) {
 			yield return new WaitForSeconds(0.2f);
-			RoboDamage();
+			if (!roboDestroyOn)
+				RoboDamage();
 		}
 	}
 
