@@ -151,7 +151,7 @@ public class RankingButton3 : MonoBehaviour {
 				}
 				else {
 					for (j=0; j<5; j++) {
-						if (StaticVar.rankingScore[j]==0) {
+						if (j==playerIdx) {
 							StaticVar.rankingScoreName[j] = AWSController.topScoreRankers[i].userName;
 							StaticVar.rankingScore[j] = AWSController.topScoreRankers[i].highScore;
 							break;
@@ -245,7 +245,7 @@ public class RankingButton3 : MonoBehaviour {
 				}
 				else {
 					for (j=0; j<5; j++) {
-						if (StaticVar.rankingBestTime[j]==0) {
+						if (j==playerIdx) {
 							StaticVar.rankingBestTimeName[j] = AWSController.topBestTimeRankers[i].bestTimeUserName;
 							StaticVar.rankingBestTime[j] = AWSController.topBestTimeRankers[i].bestTime;
 							break;

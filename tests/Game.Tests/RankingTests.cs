@@ -67,6 +67,8 @@ namespace BakuRobo.Tests
 			Launch.Lines("wait 3", "send \"UI Root/Camera/Panel/ClearBoardPanel(Clone)/" + button + "(Clone)\" OnRankingButton", "wait 1");
 			Assert.Equal("Stage " + world + "-1", Label("LeaderBoard(Clone)/TopPanelClear/Stage"));
 			Assert.Equal(new[] { "1", "Carol", "" + StaticVar.highScore[stage] }, new[] { Label("LeaderBoard(Clone)/HighScore/ScoreRank1"), Label("LeaderBoard(Clone)/HighScore/ScoreName1"), Label("LeaderBoard(Clone)/HighScore/Score1") });
+			// her own entry in the server's lists stands once, in her row
+			Assert.Equal(new[] { "Carol", "", "Carol", "" }, new[] { Label("LeaderBoard(Clone)/HighScore/ScoreName1"), Label("LeaderBoard(Clone)/HighScore/ScoreName2"), Label("LeaderBoard(Clone)/BestTime/TimeName1"), Label("LeaderBoard(Clone)/BestTime/TimeName2") });
 			Assert.Single(CloudTables.QueryRanking("s" + stage));
 		}
 	}
