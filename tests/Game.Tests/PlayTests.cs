@@ -76,6 +76,17 @@ namespace BakuRobo.Tests
 		}
 
 		[Fact]
+		public void BombTableRefreshedDuringTheStageKeepsTheChosenBombInTheMenu()
+		{
+			PlayStage(1, "1000001");
+			Lines("send \"BombMenu/Bomb1MenuButton(Clone)\" OnBombMenuButton|wait 0.5|send \"BombMenu/Bomb7MenuButton(Clone)\" OnBombMenuButton|wait 1");
+			// what an achievement that unlocks a bomb sends while the stage runs (AchievController.SaveBombData)
+			Lines("send BombMenu UpdateBombTbl|wait 0.5");
+			Assert.NotNull(GameObject.Find("BombMenu/Bomb7MenuButton(Clone)"));
+			Assert.Equal(7, StaticVar.bombPosTbl[4]);
+		}
+
+		[Fact]
 		public void BombDespawnedByItsExplosionIsReusedByTheNextShot()
 		{
 			PlayStage(1);

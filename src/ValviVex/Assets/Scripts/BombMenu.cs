@@ -590,8 +590,14 @@ public class BombMenu : MonoBehaviour {
 			
 			speedValue = 3 * moveTime;
 	
-			SetMoveBombButtonPos();
-			setPosOn = true;
+			if (moveTime > 0) {
+				SetMoveBombButtonPos();
+				setPosOn = true;
+			}
+			else {
+				if (!helpBombMenuOn) StaticVar.catapaltShotOn = true;
+				closeTimerOn = true;
+			}
 			moveCount = 0;
 		}
 	}
@@ -944,6 +950,13 @@ public class BombMenu : MonoBehaviour {
 		}
 		
 		NoDispBombMenu();
+		if (bomb1MenuButton != null) { Destroy(bomb1MenuButton); bomb1MenuButton = null; }
+		if (bomb2MenuButton != null) { Destroy(bomb2MenuButton); bomb2MenuButton = null; }
+		if (bomb3MenuButton != null) { Destroy(bomb3MenuButton); bomb3MenuButton = null; }
+		if (bomb4MenuButton != null) { Destroy(bomb4MenuButton); bomb4MenuButton = null; }
+		if (bomb5MenuButton != null) { Destroy(bomb5MenuButton); bomb5MenuButton = null; }
+		if (bomb6MenuButton != null) { Destroy(bomb6MenuButton); bomb6MenuButton = null; }
+		if (bomb7MenuButton != null) { Destroy(bomb7MenuButton); bomb7MenuButton = null; }
 		DispBombMenu();
 		
 		updateBombTblOn = false;
