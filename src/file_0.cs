@@ -71,6 +71,7 @@ public class PBRoboMogu : MonoBehaviour
 			animationState.time = Time.realtimeSinceStartup % (float)animationState.length;
 			UnityRuntimeServices.Update(enumerator, animationState);
 		}
+		Main();
 	}
 
 	public virtual void Main()
