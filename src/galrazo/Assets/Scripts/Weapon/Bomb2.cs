@@ -75,7 +75,7 @@ public class Bomb2 : MonoBehaviour {
 				if (eatOn) {
 					roboDObject.SendMessage("EatBomb2");
 					activeOn = false;
-					StartCoroutine(BombShotEndProc());
+					playController.StartCoroutine(BombShotEndProc());
 					DeleteBombSwitch();
 					DespawnBomb();
 				}
