@@ -1,646 +1,663 @@
-using System;
 using UnityEngine;
-using System.Collections;
-using System.Collections.Generic;
 
+[System.Serializable]
 public partial class MessageController : MonoBehaviour
 {
-    public virtual IEnumerator LastBossBattleStartProc()
-    {
-        GameObject lastBossFangL = null;
-        GameObject lastBossFangR = null;
+	public GameObject	failBoardPanelPrefab;
+	public GameObject	stageSelectButtonPrefab;
+	public GameObject	tryAgainButtonPrefab;
+	public GameObject	failStageSelectButtonPrefab;
+	public GameObject	worldClearMessagePrefab;
+	public GameObject	bonusPanelPrefab;
+	public GameObject	blockbBonusPrefab;
+	public GameObject	clearBoardPanelPrefab;
+	public GameObject	nextStageButtonPrefab;
+	public GameObject	failNextStageButtonPrefab;
+	public GameObject	replayButtonPrefab;
+	public GameObject	rankingButtonPrefab;
+	public GameObject	rankingButton2Prefab;
+	public GameObject	rankingButton3Prefab;
+	public GameObject	giftScratchButtonPrefab;
+	public GameObject	giftMovieButtonPrefab;
+	public GameObject	giftMiniGameButtonPrefab;
+	public GameObject	giftButtonPrefab;
+	public GameObject	reviewButtonPrefab;
+	public GameObject	shareButtonPrefab;
+	public GameObject	achievementObjectPrefab;
+	public GameObject	settingObjectPrefab;
+	public GameObject	languageBoardPrefab;
+	public GameObject	shopObjectPrefab;
+	public GameObject	pictureBookObjectPrefab;
+	public GameObject	noticeBoardObjectPrefab;
+	public GameObject	userdataBoardObjectPrefab;
+	public GameObject	catapaltBoardObjectPrefab;
+	public GameObject	missionStartMessagePrefab;
+	public GameObject	missionStartMessageLinePrefab;
+	public GameObject	getBombMessagePrefab;
+	public GameObject	chainBonusMessagePrefab;
+	public GameObject	helpSelectBombMessagePrefab;
+	public GameObject	helpDarumaMessagePrefab;
+	public GameObject	helpGoldDarumaMessagePrefab;
+	public GameObject	helpItemMessagePrefab;
+	public GameObject	helpMissionMessagePrefab;
+	public GameObject	helpLaserSightMessagePrefab;
+	public GameObject	helpLaserSightStartMessagePrefab;
+	public GameObject	arrowBakuBomPrefab;
+	public GameObject	tapHandPrefab;
+	public GameObject	helpItemOutlinePrefab;
+	public GameObject	helpGeneralBombPrefab;
+	public GameObject	newRecordPrefab;
+	public GameObject	retireConfiBoardPrefab;
+	public GameObject	moveStageConfiBoardPrefab;
+	public GameObject	continueBoardPrefab;
+	public GameObject	generalBombPrefab;
+	public GameObject	lastBossMessagePrefab;
+	public GameObject	lastBossFangLeftPrefab;
+	public GameObject	lastBossFangRightPrefab;
+	public GameObject	lastBossBannerPrefab;
+	public GameObject	lastBossClearBoardPanelPrefab;
+	public GameObject	lastBossNextStageButtonPrefab;
+	public GameObject	lastBossReplayButtonPrefab;
+	public GameObject	lastBossStageSelectPrefab;
+	public GameObject	lastBossCyaMessagePrefab;
+	public GameObject	cyaGeneralBombPrefab;
+	public GameObject	leaderBoardPrefab;
+	public GameObject	rankingErrorMessagePrefab;
+	public GameObject	getRankingMessagePrefab;
+	public GameObject	itemTimerBoardPrefab;
+	public GameObject	pinPointBombButtonPrefab;
+	public GameObject	pinPointBombNumberPrefab;
+	public GameObject	scratchBoardPrefab;
+	public GameObject	miniGameBoardPrefab;
+	public GameObject	messageBannerPrefab;
+	public GameObject	moveCoinMessagePrefab;
+	public GameObject	moveEnergyUpPrefab;
+	public GameObject	moveJewelUpPrefab;
+	public GameObject	moveInfiniteEnergyPrefab;
+	public GameObject	movePinPointBombPrefab;
+	public GameObject	moveRapidFireBombPrefab;
+	public GameObject	useItemConfiBoardPrefab;
+	public GameObject	usePPBConfiBoardPrefab;
+	public GameObject	warningMessageStartLinePrefab;
+	public GameObject	warningMessagePrefab;
+	public GameObject	mistakeMessagePrefab;
+	public GameObject	mistakeMessageENGPrefab;
+	public GameObject	adventRoboMessagePrefab;
+	public GameObject	adventRoboClearMessagePrefab;
+	public GameObject	inheritingBoardPrefab;
+	public GameObject	inheritingErrBoardPrefab;
+	public GameObject	passCodeBoardPrefab;
+	public GameObject	inputPassCodeBoardPrefab;
+	public GameObject	everyplayThumbnailPrefab;
+	public GameObject	roboLastBossEventPrefab;
+	public GameObject	earthPlanePrefab;
+	public GameObject	releaseExpertWorldMessagePrefab;
+	public GameObject	newGameBoardPrefab;
+	public GameObject	privacyPolicyPrefab;
+	public GameObject	recordedDescriptionPrefab;
+	public GameObject	networkErrorMessagePrefab;
+	public GameObject	everyplayRecommendPrefab;
+	public GameObject	handMarkPrefab;
+	public GameObject	bomb8SleepCoinMessagePrefab;
+	public GameObject	noItemConfiBoardPrefab;
+	public GameObject	creditEndRollPrefab;
+	public GameObject	creditEndRollENGPrefab;
+	public GameObject	tapObjectPrefab;
+	public GameObject	itemBannerPrefab;
+	public GameObject	stageSelectFukidasiPrefab;
+	public GameObject	replayFukidasiPrefab;
+
+	private Camera						mCam;
+	private Camera						mUICam;
+	private GameObject					clearMessage;
+	private UILabel						clearMessageLabel;
+	private GameObject					failBoardPanel;
+	private GameObject					stageSelectButton;
+	private GameObject					tryAgainButton;
+	private GameObject					failStageSelectButton;
+	private GameObject					worldClearMessage;
+	private int							dispStageNo;
+	private UILabel						clearScoreLabel;
+	private UILabel						clearHighScoreLabel;
+	private UILabel						clearTimeLabel;
+	private UILabel						bestTimeLabel;
+	private UILabel						bestTimeSecLabel;
+	private UISprite					scoreOutline;
+	private UISprite					highScoreOutline;
+	private UISprite					bestTimeOutline;
+	private bool						worldClearMessageOn;
+	private bool						worldAllClearOn;
+	private UILabel						scoreTitleLabel;
+	private UILabel						highScoreTitleLabel;
+	private UILabel						bestTimeTitleLabel;
+	private GameObject					lastBossBanner;
+	private GameObject					bonusPanel;
+	private UILabel						bonusLabel;
+	private UILabel						bonusScoreLabel;
+	private int							bonusScore;
+	private int							bonusScoreValue			= 5000;
+	private UILabel						scoreLabel;
+	private GameObject					clearBoardPanel;
+	private GameObject					nextStageButton;
+	private GameObject					failNextStageButton;
+	private GameObject					replayButton;
+	private GameObject					rankingButton;
+	private GameObject					rankingButton2;
+	private GameObject					rankingButton3;
+	private GameObject					giftScratchButton;
+	private GameObject					giftMovieButton;
+	private GameObject					giftMiniGameButton;
+	private GameObject					giftButton;
+	private GameObject					reviewButton;
+	private GameObject					shareButton;
+	private int[]						dispMessageButtonTbl	= new int[3];
+	private int							dispMessageButtonIdx;
+	private int							reviewButtonPos;
+	private GameObject					moveCoinMessage;					// コインもらいました演出
+	private GameObject					moveItemMessage;					// カレンダーギフトをもらいました演出
+	private UILabel						clearStageLabel;					// クリアステージ番号表示
+	private GameObject					newRecord;							// ニューレコード
+	private GameObject					continueBoard;						// つづけるボード
+	private GameObject					getBombMessage;						// 追加爆弾をもらったメッセージ
+	private GameObject					everyplayThumbnail;
+	private GameObject					everyplayRecommend;
+	private int							randomValue;
+	private GameObject					tapObject;
+	private bool						reviewSkipOn;
+	private int							starMaxScore;
+	private int							starMinScore;
+	private int							starCount;
+	private UISprite					star1Image;
+	private UISprite					star2Image;
+	private UISprite					star3Image;
+	private UILabel						playTimerLabel;						// プレイタイマー：ラベル
+	private GameObject					missionStartMessage;
+	private GameObject					missionStartMessageLine;
+	private float						clearTime;
+	private float						bestTime;
+	private bool						continueTimerOn;
+	private UILabel						continueTimerLabel;
+	private float						continueTimer;
+	private bool						checkShowOn;						// カウントダウンメッセージ表示中かどうか
+	private int							starDataBK;
+	private int							highScoreBK;
+	private int							bestTimeBK;
+	private GameObject					helpMessage;
+	private GameObject					helpGeneralBomb;
+	private UISprite					helpGeneralBombSprite;
+	private bool						dispHelpOn;
+	private int[]						dispHelpMessageTbl		= new int[10];
+	private int[]						oldDispHelpMessageTbl	= new int[10];
+	private GameObject					arrowBakuBom;						// 追加爆弾チュートリアル用爆弾
+	private GameObject					helpItemOutline;					// アイテム操作説明用アウトライン
+	private GameObject					tapHand;							// ヘルプタップ用の手
+	private bool						helpLaserSightWaitOn;
+	private GameObject					inheritingBoard;					// 引継ぎロード完了Board
+	private GameObject					inheritingErrBoard;					// 引継ぎエラーBoard
+	private GameObject					passCodeBoard;						// パスコード（自動発行）Board
+	private GameObject					inputPassCodeBoard;					// パスコード（手動入力）Board
+	private GameObject					panel;
+	private GameObject					panel1;
+	private GameObject					panel2;
+	private GameObject					panel5;
+	private Vector3						panelPos;
+	private GameObject					scoreGui;
+	private Light						lightObject;						// ライト
+	private GameObject					shopObject;							// ショップ画面
+	private GameObject					achievementObject;					// 実績画面
+	private GameObject					settingObject;						// 設定画面
+	private GameObject					languageBoard;						// 言語選択画面
+	private GameObject					pictureBookObject;					// 図鑑画面
+	private GameObject					noticeBoardObject;					// おしらせ画面
+	private GameObject					userdataBoardObject;
+	private GameObject					catapaltBoardObject;
+	private GameObject					generalBomb;
+	private GameObject					lastBossMessage;					// ラストボスステージメッセージ
+	private float						lastBossTimer;
+	private bool						lastBossAnime1On;
+	private bool						lastBossWaitOn;
+	private bool						lastBossProcOn;
+	private bool						lastBossClearOn;
+	private GameObject					lastBossClearBoardPanel;			// レスキュー結果ボード
+	private GameObject					lastBossNextStageButton;
+	private GameObject					lastBossReplayButton;
+	private GameObject					lastBossStageSelect;				// ステージセレクトボタン
+	private GameObject					lastBossCyaMessage;
+	private GameObject					cyaGeneralBomb;
+	private bool						cyaWaitOn;
+	private bool						cyaWaitOn2;
+	private bool						cyaWaitOn3;
+	private int							lastBossCyaCallType;
+	private GameObject					earthPlane;
+	private UILabel						lastBossCyaMessageLabel;
+	private UILabel						lastBossCyaMessageLabelENG;
+	private UILabel						lastBossMessageLabel;
+	private UILabel						lastBossMessageLabelENG;
+	private UILabel						releaseExpertWorldMessageLabel;
+	private UILabel						releaseExpertWorldMessageLabelENG;
+	private GameObject					creditEndRoll;
+	private bool						endRollOn;
+	private bool						endRollWaitOn;
+	private float						endRollTimer;
+	private GameObject					leaderBoard;
+	private GameObject					rankingErrorMessage;
+	private GameObject					getRankingMessage;
+	private string						saveClass;							// 武器情報保存用
+	private GameObject					itemTimerBoard;
+	private UILabel						itemTimerBoardLabel;
+	private bool						infiniteEnergyStartOn;
+	private bool						infiniteEnergyOn;
+	private float						infiniteEnergyTimer;
+	private bool						rapidFireBombStartOn;
+	private bool						rapidFireBombOn;
+	private float						rapidFireBombTimer;
+	private float						rapidFireAnimeTimer;
+	private GameObject					handMark;
+	private GameObject					handMarkShadow;
+	private UISprite					handMarkShadowSprite;
+	private bool						rapidFireAnimeOn;
+	private GameObject					pinPointBombButton;
+	private GameObject					pinPointBombNumber;
+	private UILabel						pinPointBombNumberLabel;
+	private GameObject					scratchBoard;						// スクラッチカード
+	private GameObject					miniGameBoard;						// ルーレットボード
+	private GameObject					messageBanner;
+	private UILabel						messageBannerLabel;
+	private UILabel						messageBannerLabelENG;
+	private GameObject					itemBanner;
+	private GameObject					useItemConfiBoard;					// アイテム使用確認Board
+	private GameObject					usePPBConfiBoard;
+	private GameObject					noItemConfiBoard;
+	private GameObject					warningMessageStartLine;				// 警告メッセージ：左右にスライド
+	private GameObject					warningMessage;					// 警告メッセージ
+	private GameObject					mistakeMessage;						// 操作誤りメッセージ
+	private int							gameScoreBackup;
+	private int							clearTimeBackUp;
+	private GameObject					adventRoboMessage;					// アドベントロボ再会メッセージ
+	private UILabel						adventRoboMessageLabel;				// アドベントロボ再会メッセージ
+	private UILabel						adventRoboMessageLabelENG;			// アドベントロボ再会メッセージ
+	private GameObject					adventRoboClearMessage;				// アドベントロボ達成メッセージ
+	private bool						clearAdventOn;
+	private GameObject					releaseExpertWorldMessage;
+	private GameObject					networkErrorMessage;
+	private GameObject					bomb8SleepCoinMessage;
+	private GameObject					newGameBoard;
+	private GameObject					privacyPolicy;
+	private GameObject					recordedDescription;
+	private bool						adBannerOn;
+
+	// 一時変数
+	private int							i;
+	private string						key;
+	private PlayModeController			playController;						// プレイモードコントローラー
+	private BGMController				bgmController;						// BGMコントローラー
+	private EffectController			effectController;					// エフェクトコントローラー
+	private SoundEffectController		soundEffectController;				// SEコントローラー
+
+	// メッセージコントローラーインスタンスへの参照
+	[System.NonSerialized]
+	private static MessageController instance;
+
+	public static MessageController GetInstance()
+	{
+		return instance;
+	}
+	
+	public virtual void Awake()
+	{
+		if (instance != null && instance != this)
+			Destroy(gameObject);
+		else
+			instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+	
+	public virtual void OnLevelWasLoaded()
+	{
+		InitProc();
+	}
+	
+	public virtual void Start()
+	{
+		InitProc();
+	}
+	
+	public virtual void InitProc()
+	{
+		mCam = Camera.main;
+		mUICam = (Camera)GameObject.Find("UI Root/Camera").GetComponent(typeof(Camera));
+		panel = GameObject.Find("Panel");
+		panel1 = GameObject.Find("Panel1");
+		panel2 = GameObject.Find("Panel2");
+		panel5 = GameObject.Find("UI Root/Camera2/Panel5");
+		scoreGui = GameObject.Find("Score");
+		if (scoreGui != null)
+			scoreLabel = (UILabel)scoreGui.GetComponent("UILabel");
+		lightObject = (Light)GameObject.Find("Directional light").GetComponent("Light");
+		if (Application.loadedLevelName == "GamePlay")
+			playController = (PlayModeController)GameObject.Find("GameController").GetComponent(typeof(PlayModeController));
+		effectController = (EffectController)GameObject.Find("EffectController").GetComponent(typeof(EffectController));
+		bgmController = (BGMController)GameObject.Find("BGMController").GetComponent(typeof(BGMController));
+		soundEffectController = (SoundEffectController)GameObject.Find("SoundEffectController").GetComponent(typeof(SoundEffectController));
+		for (i = 0; i < 10; i++)
+		{
+			dispHelpMessageTbl[i]	= 0;
+			oldDispHelpMessageTbl[i]	= 0;
+		}
+		checkShowOn = false;
+		dispHelpOn = false;
+		continueTimerOn = false;
+		lastBossProcOn = false;
+		lastBossAnime1On = false;
+		lastBossWaitOn = false;
+		lastBossClearOn = false;
+		cyaWaitOn = false;
+		cyaWaitOn2 = false;
+		cyaWaitOn3 = false;
+		infiniteEnergyStartOn = false;
+		infiniteEnergyOn = false;
+		rapidFireBombStartOn = false;
+		rapidFireBombOn = false;
+		clearAdventOn = false;
+		rapidFireAnimeOn = false;
+		endRollWaitOn = false;
+		endRollOn = false;
+		helpLaserSightWaitOn = false;
+	}
+	
+	public virtual void Update()
+	{
+		if (dispHelpOn)
+		{
+			dispHelpOn = false;
+			if (dispHelpMessageTbl[1] == 1)
+			{
+				StartCoroutine(DispHelpSelectBombMessage());
+			}
+			else if (dispHelpMessageTbl[3] == 1)
+			{
+				StartCoroutine(DispHelpDarumaMessage());
+			}
+			else if (dispHelpMessageTbl[4] == 1)
+			{
+				StartCoroutine(DispHelpGoldDarumaMessage());
+			}
+			else if (dispHelpMessageTbl[5] == 1)
+			{
+				StartCoroutine(DispHelpItemMessage());
+			}
+			else if (dispHelpMessageTbl[6] == 1)
+			{
+				StartCoroutine(DispHelpMissionMessage());
+			}
+			else if (dispHelpMessageTbl[7] == 1)
+			{
+				StartCoroutine(DispHelpLaserSightStartMessage());
+			}
+		}
+
+		// つづけるタイマー
+		if (continueTimerOn)
+		{
+			continueTimer += Time.deltaTime;
+			continueTimerLabel.text = "" + (10 - Mathf.RoundToInt(continueTimer));
+			if (continueTimer > 10)
+			{
+				continueTimerOn = false;
+				Destroy(continueBoard);
+				StartCoroutine(DispGameOverMessageProc());
+			}
+		}
+
+		// ラストボスステージ開始演出１
+		if (lastBossProcOn)
+		{
+			if (lastBossAnime1On)
+			{
+				lastBossTimer += Time.deltaTime * 2;
+				generalBomb.transform.localPosition = Vector3.Lerp(new Vector3(260, -183, 0), new Vector3(118, -183, 0), lastBossTimer);
+				failBoardPanel.transform.localPosition = Vector3.Lerp(new Vector3(0, 0, 0), new Vector3(-400, 0, 0), lastBossTimer);
+				if (lastBossTimer > 1)
+				{
+					lastBossAnime1On = false;
+					Destroy(failBoardPanel);
+					lastBossMessage						= Instantiate(lastBossMessagePrefab) as GameObject;
+					lastBossMessage.transform.parent		= panel.transform;
+					lastBossMessage.transform.localScale	= new Vector3(1, 1, 1);
+					lastBossMessage.transform.localPosition	= new Vector3(58, -164, 0);
+					if (StaticVar.language == "ENG")
+					{
+						lastBossMessageLabel		= (UILabel)lastBossMessage.transform.FindChild("Label").GetComponent("UILabel");
+						lastBossMessageLabelENG		= (UILabel)lastBossMessage.transform.FindChild("LabelENG").GetComponent("UILabel");
+						lastBossMessageLabel.text	= "";
+						lastBossMessageLabelENG.text	= "You've done great so far!\nThis time, I'm going in! The rest is up to you!";
+					}
+					tapObject						= Instantiate(tapObjectPrefab) as GameObject;
+					tapObject.transform.parent			= panel.transform;
+					tapObject.transform.localScale		= new Vector3(1, 1, 1);
+					tapObject.transform.localPosition	= new Vector3(88, -138, 0);
+					bgmController.SetVolume();
+					lastBossWaitOn = true;
+				}
+			}
+			if (lastBossWaitOn)
+			if (Input.GetMouseButtonUp(0))
+			{
+				lastBossWaitOn = false;
+				Destroy(generalBomb);
+				Destroy(tapObject);
+				Destroy(lastBossMessage);
+				playController.SendMessage("LastBossFainalProc", SendMessageOptions.DontRequireReceiver);
+			}
+		}
+
+		// クレジットエンドロール演出
+		if (endRollOn)
+		{
+			creditEndRoll.transform.localPosition = Vector3.Lerp(new Vector3(0, -500, 0), new Vector3(0, -85, 0), endRollTimer);
+			endRollTimer	+= Time.deltaTime * 0.5f;
+			if (endRollTimer > 1.0f)
+			{
+				endRollOn		= false;
+				endRollWaitOn	= true;
+			}
+		}
+		if (endRollWaitOn)
+		if (Input.GetMouseButtonUp(0))
+		{
+			endRollWaitOn	= false;
+			Destroy(creditEndRoll);
+			StartCoroutine(LastBossCyaMessageProc());
+		}
+
+		// ラストボスクリア
+		if (lastBossClearOn)
+		if (Input.GetMouseButtonUp(0))
+		{
+			lastBossClearOn = false;
+			Destroy(tapObject);
+			Destroy(lastBossCyaMessage);
+			Instantiate(roboLastBossEventPrefab, new Vector3(26, 0, -20), Quaternion.Euler(270, 180, 0));
+		}
+
+		// キャエメッセージクリック待ち
+		if (cyaWaitOn)
+		if (Input.GetMouseButtonUp(0))
+		{
+			cyaWaitOn = false;
+			Destroy(cyaGeneralBomb);
+			Destroy(tapObject);
+			Destroy(lastBossCyaMessage);
+			effectController.ConfettiBurstEffect();
+			soundEffectController.PlaySoundEffect(33);
+			releaseExpertWorldMessage						= Instantiate(releaseExpertWorldMessagePrefab) as GameObject;
+			releaseExpertWorldMessage.transform.parent		= panel5.transform;
+			releaseExpertWorldMessage.transform.localScale	= new Vector3(1, 1, 1);
+			releaseExpertWorldMessage.transform.localPosition = new Vector3(0, 0, 0);
+			if (StaticVar.language == "ENG")
+			{
+				releaseExpertWorldMessageLabel				= (UILabel)releaseExpertWorldMessage.transform.FindChild("Label").GetComponent("UILabel");
+				releaseExpertWorldMessageLabelENG			= (UILabel)releaseExpertWorldMessage.transform.FindChild("LabelENG").GetComponent("UILabel");
+				releaseExpertWorldMessageLabel.text			= "";
+				releaseExpertWorldMessageLabelENG.text		= "EXPERT WORLD\nhas been unlocked!";
+			}
+			StaticVar.openWorld[6] = "1";
+			GameObject.Find("ApplicationController").gameObject.SendMessage("SaveOpenWorld", SendMessageOptions.DontRequireReceiver);
+			cyaWaitOn2 = true;
+		}
+		if (cyaWaitOn2)
+		if (Input.GetMouseButtonDown(0))
+		{
+			cyaWaitOn2 = false;
+			cyaWaitOn3 = true;
+		}
+		if (cyaWaitOn3)
+		if (Input.GetMouseButtonUp(0))
+		{
+			cyaWaitOn3 = false;
+			Destroy(releaseExpertWorldMessage);
+			StaticVar.lastBossStageOn	= false;
+			StaticVar.lastBossAttackOn	= false;
+			StaticVar.lastBossOn	= false;
+			bgmController.StopBGM();
+			Application.LoadLevel("Title");
+		}
+
+		// 無限エネルギータイマー処理
+		if (infiniteEnergyStartOn)
+		{
+			infiniteEnergyTimer += Time.deltaTime;
+			if (infiniteEnergyTimer > 2)
+			{
+				if (itemTimerBoard == null)
+				{
+					itemTimerBoard					= Instantiate(itemTimerBoardPrefab) as GameObject;
+					itemTimerBoard.transform.parent		= panel.transform;
+					itemTimerBoard.transform.localScale	= new Vector3(1, 1, 1);
+					itemTimerBoard.transform.localPosition = new Vector3(0, -120, 0);
+					itemTimerBoardLabel					= (UILabel)itemTimerBoard.transform.FindChild("Label").GetComponent("UILabel");
+				}
+				infiniteEnergyTimer = 0;
+				infiniteEnergyStartOn = false;
+				infiniteEnergyOn = true;
+			}
+		}
+		if (infiniteEnergyOn)
+		{
+			if (StaticVar.playStatus == "Play" || StaticVar.playStatus == "Fire")
+				infiniteEnergyTimer += Time.deltaTime;
+			itemTimerBoardLabel.text = "" + (11 - Mathf.CeilToInt(infiniteEnergyTimer));
+			if (infiniteEnergyTimer > 10)
+			{
+				StaticVar.useItemInfiniteEnergy = false;
+				DeleteInfiniteEnergyTimer();
+			}
+		}
+
+		// ラピッドファイアボム処理
+		if (rapidFireBombStartOn)
+		if (Input.GetMouseButtonDown(0))
+		{
+			rapidFireBombStartOn = false;
+			rapidFireAnimeOn = false;
+			if (handMark != null) Destroy(handMark);
+			if (handMarkShadow != null) Destroy(handMarkShadow);
+			if (itemTimerBoard == null)
+			{
+				itemTimerBoard							= Instantiate(itemTimerBoardPrefab) as GameObject;
+				itemTimerBoard.transform.parent			= panel.transform;
+				itemTimerBoard.transform.localScale		= new Vector3(1,1,1);
+				itemTimerBoard.transform.localPosition	= new Vector3(0,-120,0);
+				itemTimerBoardLabel						= (UILabel)itemTimerBoard.transform.FindChild("Label").GetComponent("UILabel");
+			}
+			rapidFireBombTimer	= 0;
+			rapidFireBombOn		= true;
+		}
+		if (rapidFireBombOn)
+		{
+			if (StaticVar.playStatus == "Play" || StaticVar.playStatus == "Fire")
+				rapidFireBombTimer += Time.deltaTime;
+			itemTimerBoardLabel.text = "" + (6 - Mathf.CeilToInt(rapidFireBombTimer));
+			if (rapidFireBombTimer > 5)
+			{
+				StaticVar.useItemRapidFireBomb = false;
+				DeleteRapidFireBombTimer();
+				GameObject.Find("Catapalt").SendMessage("SetCatapaltShotOn", SendMessageOptions.DontRequireReceiver);
+			}
+		}
+
+		if (rapidFireAnimeOn)
+		{
+			handMark.transform.localPosition = Vector3.Lerp(new Vector3(40,-265,0), new Vector3(24,-300,0), rapidFireAnimeTimer);
+			rapidFireAnimeTimer += Time.deltaTime;
+			if (rapidFireAnimeTimer > 1)
+			{
+				rapidFireAnimeOn = false;
+				handMark.transform.localPosition = new Vector3(24, -300, 0);
+				Destroy(handMarkShadow);
+			}
+		}
+
+		// ヘルプレーザーサイト操作
+		if (helpLaserSightWaitOn)
+		if (Input.GetMouseButtonUp(0))
+		{
+			helpLaserSightWaitOn	= false;
+			Destroy(helpMessage);
+			GameObject.Find("Catapalt").SendMessage("HelpLaserSight", SendMessageOptions.DontRequireReceiver);
+		}
+	}
+	
+	/////////////////////////////////
+	// つづけるボードの補充ボタン処理
+	public virtual void OnRefillButton()
+	{
+		if (StaticCoin.TotalCoin() >= 3)
+		{
+			playController.SendMessage("RefillGame", SendMessageOptions.DontRequireReceiver);
+			continueTimerOn = false;
+			Destroy(continueBoard);
+		}
+	}
+
+	///////////////////////////////////////
+	// つづけるボードのつづけないボタン処理
+	public virtual void OnContinueNomark()
+	{
+		continueTimerOn = false;
+		Destroy(continueBoard);
+		StartCoroutine(DispGameOverMessageProc());
+	}
+	
+	////////////////////////
+	// もう一度あそぶボタン
+	public virtual void OnTryAgainButton()
+	{
+		TryAgainProc();
+	}
+	
+	public virtual void TryAgainProc()
+	{
+		playController.SendMessage("TryAgainGame", SendMessageOptions.DontRequireReceiver);
+		DeleteRankingErrorMessage();
+		Destroy(failBoardPanel);
+		DeleteNendAdBannerProc();
+	}
+	
+	// 広告を消す処理
+	public virtual void DeleteNendAdBannerProc()
+	{
+		if (adBannerOn)
+		{
+			adBannerOn = false;
+			GameObject.Find("ApplicationController").gameObject.SendMessage("DeleteNendAdBanner", SendMessageOptions.DontRequireReceiver);
+			DispItemBanner();
+		}
+	}
+
+	public virtual void DispGameOverMessage()
+	{
+		StartCoroutine(GameOverProc());
+	}
 
-        // サムネ画像アウト
-        OutEveryplayThumbnail();
-        DeleteNendAdBannerProc();
-
-        if ((worldClearMessage != null)) {
-            GameObject.Destroy(worldClearMessage);
-        }
-
-        UpdateItemBanner();
-
-        lastBossFangL = (GameObject)Instantiate(lastBossFangLeftPrefab);
-        lastBossFangL.transform.parent = panel.transform;
-        lastBossFangL.transform.localScale = new Vector3(1, 1, 1);
-        lastBossFangL.transform.localPosition = new Vector3(362, 732, 0);
-
-        lastBossFangR = (GameObject)Instantiate(lastBossFangRightPrefab);
-        lastBossFangR.transform.parent = panel.transform;
-        lastBossFangR.transform.localScale = new Vector3(1, 1, 1);
-        lastBossFangR.transform.localPosition = new Vector3(-370, 732, 0);
-
-
-        yield return new WaitForSeconds(2f);
-        GameObject.Destroy(lastBossFangL);
-        GameObject.Destroy(lastBossFangR);
-        GameObject.Destroy(clearBoardPanel);
-    }
-
-    public virtual void LastBossDestroyMessage()
-    {
-        lastBossClearBoardPanel = (GameObject)Instantiate(lastBossClearBoardPanelPrefab);
-        lastBossClearBoardPanel.transform.parent = panel.transform;
-        lastBossClearBoardPanel.transform.localScale = new Vector3(1, 1, 1);
-        lastBossClearBoardPanel.transform.localPosition = new Vector3(0, -3, 0);
-        // ★次のステージのボタンを出すかどうか
-        if (StaticVar.lastBossClear == 2) {
-            lastBossNextStageButton = (GameObject)Instantiate(lastBossNextStageButtonPrefab);
-            lastBossNextStageButton.transform.parent = lastBossClearBoardPanel.transform;
-            lastBossNextStageButton.transform.localScale = new Vector3(1, 1, 1);
-            lastBossNextStageButton.transform.localPosition = new Vector3(0, 0, 0);
-        }
-
-        lastBossReplayButton = (GameObject)Instantiate(lastBossReplayButtonPrefab);
-        lastBossReplayButton.transform.parent = lastBossClearBoardPanel.transform;
-        lastBossReplayButton.transform.localScale = new Vector3(1, 1, 1);
-        lastBossReplayButton.transform.localPosition = new Vector3(0, 0, 0);
-
-        lastBossStageSelect = (GameObject)Instantiate(lastBossStageSelectPrefab);
-        lastBossStageSelect.transform.parent = lastBossClearBoardPanel.transform;
-        lastBossStageSelect.transform.localScale = new Vector3(1, 1, 1);
-        lastBossStageSelect.transform.localPosition = new Vector3(0, 0, 0);
-    }
-
-    public virtual void LastBossCyaMessage(int callType)
-    {
-        lastBossCyaCallType = callType;
-
-        GameObject.Destroy(lastBossClearBoardPanel);
-
-        earthPlane = (GameObject)Instantiate(earthPlanePrefab, new Vector3( 36.7f, 0.0f, -10.45f ), Quaternion.Euler( 0, -180, 0 ) );
-
-        DispCreditEndRoll();
-
-    }
-
-    public virtual void DispCreditEndRoll()
-    {
-        // エンドロール表示
-        if (StaticVar.language == "JPN") {
-            creditEndRoll = (GameObject)Instantiate(creditEndRollPrefab);
-        } else {
-            creditEndRoll = (GameObject)Instantiate(creditEndRollENGPrefab);
-        }
-        creditEndRoll.transform.parent = panel5.transform;
-        creditEndRoll.transform.localScale = new Vector3(1, 1, 1);
-        creditEndRoll.transform.localPosition = new Vector3(0, -500, 0);
-        endRollTimer = 0;
-        endRollOn = true;
-    }
-
-    public virtual IEnumerator LastBossCyaMessageProc()
-    {
-        cyaGeneralBomb = (GameObject)Instantiate(cyaGeneralBombPrefab);
-        cyaGeneralBomb.transform.parent = panel5.transform;
-        cyaGeneralBomb.transform.localScale = new Vector3(1f, 1f, 1f);
-        cyaGeneralBomb.transform.localPosition = new Vector3(120f, -280f, 0f);
-
-        yield return new WaitForSeconds(0.5f);
-
-        lastBossCyaMessage = (GameObject)Instantiate(lastBossCyaMessagePrefab);
-        lastBossCyaMessage.transform.parent = panel5.transform;
-        lastBossCyaMessage.transform.localScale = new Vector3(1, 1, 1);
-        lastBossCyaMessage.transform.localPosition = new Vector3(64.0f, -267.0f, 0);
-
-        lastBossCyaMessageLabel = (UILabel)lastBossCyaMessage.transform.Find("Label").GetComponent("UILabel");
-        lastBossCyaMessageLabelENG = (UILabel)lastBossCyaMessage.transform.Find("LabelENG").GetComponent("UILabel");
-
-        lastBossCyaMessageLabel.text = string.Empty;
-        lastBossCyaMessageLabelENG.text = string.Empty;
-        if (StaticVar.language == "JPN") {
-            lastBossCyaMessageLabel.text = "キミのおかげで地球の\n危機は去った";
-        } else {
-            lastBossCyaMessageLabelENG.text = "Thanks to you, the world is no longer in danger.";
-        }
-
-        tapObject = (GameObject)Instantiate(tapObjectPrefab);
-        tapObject.transform.parent = panel5.transform;
-        tapObject.transform.localScale = new Vector3(1, 1, 1);
-        tapObject.transform.localPosition = new Vector3(92, -237, 0);
-
-        lastBossClearOn = true;
-    }
-
-    public virtual void LastBossCyaMessage2()
-    {
-        lastBossCyaMessage = (GameObject)Instantiate(lastBossCyaMessagePrefab);
-        lastBossCyaMessage.transform.parent = panel5.transform;
-        lastBossCyaMessage.transform.localScale = new Vector3(1, 1, 1);
-        lastBossCyaMessage.transform.localPosition = new Vector3(64.0f, -267.0f, 0);
-
-        lastBossCyaMessageLabel = (UILabel)lastBossCyaMessage.transform.Find("Label").GetComponent("UILabel");
-        lastBossCyaMessageLabelENG = (UILabel)lastBossCyaMessage.transform.Find("LabelENG").GetComponent("UILabel");
-
-        lastBossCyaMessageLabel.text = string.Empty;
-        lastBossCyaMessageLabelENG.text = string.Empty;
-        if (StaticVar.language == "JPN") {
-            lastBossCyaMessageLabel.text = "また会おう";
-        } else {
-            lastBossCyaMessageLabelENG.text = "Let's meet again someday!";
-        }
-
-        tapObject = (GameObject)Instantiate(tapObjectPrefab);
-        tapObject.transform.parent = panel5.transform;
-        tapObject.transform.localScale = new Vector3(1, 1, 1);
-        tapObject.transform.localPosition = new Vector3(92, -237, 0);
-
-        cyaWaitOn = true;
-    }
-
-    public virtual IEnumerator StartAdventRoboProc()
-    {
-        UpdateItemBanner();
-
-        soundEffectController.PlaySoundEffect(4);
-
-        warningMessageStartLine = (GameObject)Instantiate(warningMessageStartLinePrefab);
-        warningMessageStartLine.transform.parent = panel.transform;
-        warningMessageStartLine.transform.localScale = new Vector3(1, 1, 1);
-        warningMessageStartLine.transform.localPosition = new Vector3(0, 0, 0);
-
-        yield return new WaitForSeconds(0.9f);
-
-        warningMessage = (GameObject)Instantiate(warningMessagePrefab);
-        warningMessage.transform.parent = panel.transform;
-        warningMessage.transform.localScale = new Vector3(1, 1, 1);
-        warningMessage.transform.localPosition = new Vector3(0, 0, 0);
-
-        GameObject.Destroy(warningMessageStartLine);
-        yield return new WaitForSeconds(3f);
-
-        GameObject.Destroy(warningMessage);
-        adventRoboMessage = (GameObject)Instantiate(adventRoboMessagePrefab);
-        adventRoboMessage.transform.parent = panel.transform;
-        adventRoboMessage.transform.localScale = new Vector3(1, 1, 1);
-        adventRoboMessage.transform.localPosition = new Vector3(0, 0, 0);
-
-        adventRoboMessageLabel = (UILabel)adventRoboMessage.transform.FindChild("Label").GetComponent("UILabel");
-        adventRoboMessageLabelENG = (UILabel)adventRoboMessage.transform.FindChild("LabelENG").GetComponent("UILabel");
-
-        adventRoboMessageLabel.text = string.Empty;
-        adventRoboMessageLabelENG.text = string.Empty;
-        if (StaticVar.language == "JPN") {
-            switch (StaticVar.adventRoboNo) {
-                case 0:
-                    adventRoboMessageLabel.text = "ぐるぐるひつじが現れた!";
-                    break;
-                case 1:
-                    adventRoboMessageLabel.text = "もぐら三兄妹が現れた!";
-                    break;
-                default:
-                    adventRoboMessageLabel.text = "たぬきちが現れた!";
-                    break;
-            }
-
-        } else {
-            switch (StaticVar.adventRoboNo) {
-                case 0:
-                    adventRoboMessageLabelENG.text = "GURUGURU Sheep appeared!";
-                    break;
-                case 1:
-                    adventRoboMessageLabelENG.text = "Mole brother and sister appeared!";
-                    break;
-                default:
-                    adventRoboMessageLabelENG.text = "TANUKICHI appeared!";
-                    break;
-            }
-
-        }
-        GameObject.Destroy(adventRoboMessage, 4);
-
-        StartCoroutine(playController.AdventRoboProc());
-    }
-
-    public virtual void DestroyAdventRobo(Vector3 roboPos)
-    {
-        // 大ロボを倒した
-
-        StaticVar.adventRoboStatusTbl[StaticVar.adventRoboNo] = 2;
-
-        switch (StaticVar.adventRoboNo) {
-        case 0:
-            StaticVar.adventRoboCount[0] = 600;
-            break;
-        case 1:
-            StaticVar.adventRoboCount[1] = 150;
-            break;
-        default:
-            StaticVar.adventRoboCount[2] = 300;
-            break;
-        }
-
-        GameObject.Find("ApplicationController").gameObject.SendMessage("AdventRoboDataSaveProc", SendMessageOptions.DontRequireReceiver);
-
-        StartCoroutine(DestroyAdventRoboProc(roboPos));
-    }
-
-    public virtual IEnumerator DestroyAdventRoboProc(Vector3 roboPos)
-    {
-        UILabel adventRoboClearLabel1=null;
-        UILabel adventRoboClearLabel2=null;
-        UILabel adventRoboClearLabel3=null;
-        UILabel adventRoboClearMovieButtonLabel=null;
-        UILabel adventRoboClearCloseButtonLabel=null;
-
-        UILabel adventRoboClearLabel1ENG=null;
-        UILabel adventRoboClearLabel2ENG=null;
-        UILabel adventRoboClearLabel3ENG=null;
-        UILabel adventRoboClearMovieButtonLabelENG=null;
-        UILabel adventRoboClearCloseButtonLabelENG=null;
-
-        adventRoboMessage = (GameObject)Instantiate(adventRoboMessagePrefab);
-        adventRoboMessage.transform.parent = panel.transform;
-        adventRoboMessage.transform.localScale = new Vector3(1, 1, 1);
-        adventRoboMessage.transform.localPosition = new Vector3(0, 0, 0);
-
-        adventRoboMessageLabel = (UILabel)adventRoboMessage.transform.FindChild("Label").GetComponent("UILabel");
-        adventRoboMessageLabelENG = (UILabel)adventRoboMessage.transform.FindChild("LabelENG").GetComponent("UILabel");
-
-        adventRoboMessageLabel.text = string.Empty;
-        adventRoboMessageLabelENG.text = string.Empty;
-        if (StaticVar.language == "JPN") {
-            switch (StaticVar.adventRoboNo) {
-                case 0:
-                    adventRoboMessageLabel.text = "ぐるぐるひつじをやっつけた!";
-                    break;
-                case 1:
-                    adventRoboMessageLabel.text = "もぐら三兄妹をやっつけた!";
-                    break;
-                default:
-                    adventRoboMessageLabel.text = "たぬきちをやっつけた!";
-                    break;
-            }
-
-        } else {
-            switch (StaticVar.adventRoboNo) {
-                case 0:
-                    adventRoboMessageLabelENG.text = "You defeated GURUGURU Sheep!";
-                    break;
-                case 1:
-                    adventRoboMessageLabelENG.text = "You defeated Mole brother and sister!";
-                    break;
-                default:
-                    adventRoboMessageLabelENG.text = "You defeated TANUKICHI!";
-                    break;
-            }
-
-        }
-        GameObject.Destroy(adventRoboMessage, 4);
-
-        yield return new WaitForSeconds(1f);
-
-        UpdateMoveDispCoinProc(roboPos, 10, 0); // コイン10枚を落とす
-
-        yield return new WaitForSeconds(3f);
-
-        if (Application.internetReachability == NetworkReachability.NotReachable) {
-            // インターネットが接続されてない場合
-        }
-        else {
-
-            // ユニティアドを表示
-            checkShowOn = UnityAdsController.checkShow();
-
-            if ((checkShowOn == true) && (adventRoboClearMessage == null) ) {
-                // 勝利メッセージ
-                StaticVar.playStatus = "AdventClear"; // ゲームステータスをクリアに変更しておく
-
-                adventRoboClearMessage = (GameObject)Instantiate(adventRoboClearMessagePrefab);
-                adventRoboClearMessage.transform.parent = panel.transform;
-                adventRoboClearMessage.transform.localScale = new Vector3(1, 1, 1);
-                adventRoboClearMessage.transform.localPosition = new Vector3(0, -80, 0);
-
-
-                if (StaticVar.language == "ENG") {
-                    adventRoboClearLabel1 = (UILabel)adventRoboClearMessage.transform.FindChild("Label1").GetComponent("UILabel");
-                    adventRoboClearLabel2 = (UILabel)adventRoboClearMessage.transform.FindChild("Label2").GetComponent("UILabel");
-                    adventRoboClearLabel3 = (UILabel)adventRoboClearMessage.transform.FindChild("Label3").GetComponent("UILabel");
-
-                    adventRoboClearLabel1ENG = (UILabel)adventRoboClearMessage.transform.FindChild("Label1ENG").GetComponent("UILabel");
-                    adventRoboClearLabel2ENG = (UILabel)adventRoboClearMessage.transform.FindChild("Label2ENG").GetComponent("UILabel");
-                    adventRoboClearLabel3ENG = (UILabel)adventRoboClearMessage.transform.FindChild("Label3ENG").GetComponent("UILabel");
-
-                    adventRoboClearMovieButtonLabel = (UILabel)adventRoboClearMessage.transform.FindChild("MovieButton/Label").GetComponent("UILabel");
-                    adventRoboClearMovieButtonLabelENG = (UILabel)adventRoboClearMessage.transform.FindChild("MovieButton/LabelENG").GetComponent("UILabel");
-
-                    adventRoboClearCloseButtonLabel = (UILabel)adventRoboClearMessage.transform.FindChild("CloseButton/Label").GetComponent("UILabel");
-                    adventRoboClearCloseButtonLabelENG = (UILabel)adventRoboClearMessage.transform.FindChild("CloseButton/LabelENG").GetComponent("UILabel");
-
-                    adventRoboClearLabel1.text = string.Empty;
-                    adventRoboClearLabel2.text = string.Empty;
-                    adventRoboClearLabel3.text = string.Empty;
-                    adventRoboClearMovieButtonLabel.text = string.Empty;
-                    adventRoboClearCloseButtonLabel.text = string.Empty;
-
-                    adventRoboClearLabel1ENG.text = "I knew you could do it!";
-                    adventRoboClearLabel2ENG.text = "I found a cool video while you were fighting. Take a look when you get the chance.";
-                    adventRoboClearLabel3ENG.text = "Here's 10 coins to thank you for taking that guy down.\nI hope it helps you beat the game!";
-                    adventRoboClearMovieButtonLabelENG.text = "Watch video";
-                    adventRoboClearCloseButtonLabelENG.text = "Refuse";
-                }
-            }
-        }
-
-        if (StaticVar.playStatus != "AdventClear") ClearAdventRoboProc();
-    }
-
-    public virtual void ClearAdventRoboProc()
-    {
-        clearAdventOn = true;
-        StaticVar.playStatus="Clear"; // ゲームステータスをクリアに変更しておく
-        lightObject.color = Color.grey;
-
-        StaticVar.gameScore = gameScoreBackup;
-        StaticVar.clearTime = clearTimeBackUp;
-
-        StartCoroutine( DispClearBoardPanel() ); // やっつけたら終わり
-    }
-
-    public virtual void AdventRoboClearCoin()
-    {
-        StartCoroutine( AdventRoboClearCoinProc() );
-    }
-
-    public virtual IEnumerator AdventRoboClearCoinProc()
-    {
-        UpdateMoveDispCoinProc(new Vector3(6f,3f,-6f), 10, 0); // コイン10枚を落とす
-
-        if(adventRoboClearMessage != null) adventRoboClearMessage.SendMessage("PaidCoinProc", SendMessageOptions.DontRequireReceiver);
-
-        yield return new WaitForSeconds(2.5f);
-
-        ClearAdventRoboProc();
-    }
-
-    public virtual IEnumerator MistakeAdventRobo()
-    {
-        // ロボにクリアされた
-        lightObject.color = Color.grey;
-
-        switch (StaticVar.adventRoboNo) {
-        case 0:
-            StaticVar.adventRoboCount[0] = 80;
-            break;
-        case 1:
-            StaticVar.adventRoboCount[1] = 30;
-            break;
-        default:
-            StaticVar.adventRoboCount[2] = 100;
-            break;
-        }
-
-        GameObject.Find("ApplicationController").gameObject.SendMessage("AdventRoboDataSaveProc", SendMessageOptions.DontRequireReceiver);
-
-        yield return new WaitForSeconds(2f);
-
-        if (mistakeMessage == null) {
-            if (StaticVar.language == "JPN") {
-                mistakeMessage = (GameObject)Instantiate(mistakeMessagePrefab);
-            } else {
-                mistakeMessage = (GameObject)Instantiate(mistakeMessageENGPrefab);
-            }
-            mistakeMessage.transform.parent = panel.transform;
-            mistakeMessage.transform.localScale = new Vector3(1, 1, 1);
-            mistakeMessage.transform.localPosition = new Vector3(0, 0, 0);
-        }
-        GameObject.Destroy(mistakeMessage, 5);
-
-        yield return new WaitForSeconds(5f);
-        StaticVar.gameScore = gameScoreBackup;
-        StaticVar.clearTime = clearTimeBackUp;
-
-        StartCoroutine( DispClearBoardPanel() ); // 負けたら終わり
-    }
-
-    public virtual void DispGetBombMessage(int bombNo)
-    {
-        UISprite bombSprite=null;
-        int bombCount;
-
-        UILabel getBombMessageLabel1=null;
-        UILabel getBombMessageLabel2=null;
-        UILabel getBombMessageLabel1ENG=null;
-        UILabel getBombMessageLabel2ENG=null;
-
-        getBombMessage = (GameObject)Instantiate(getBombMessagePrefab);
-        getBombMessage.transform.parent = panel2.transform;
-        getBombMessage.transform.localScale = new Vector3(1, 1, 1);
-        getBombMessage.transform.localPosition = new Vector3(0, -210, 0);
-
-        if (StaticVar.language == "ENG") {
-            getBombMessageLabel1 = (UILabel)getBombMessage.transform.Find("Label1").GetComponent("UILabel");
-            getBombMessageLabel2 = (UILabel)getBombMessage.transform.Find("Label2").GetComponent("UILabel");
-            getBombMessageLabel1ENG = (UILabel)getBombMessage.transform.Find("Label1ENG").GetComponent("UILabel");
-            getBombMessageLabel2ENG = (UILabel)getBombMessage.transform.Find("Label2ENG").GetComponent("UILabel");
-
-            getBombMessageLabel1.text = string.Empty;
-            getBombMessageLabel2.text = string.Empty;
-            getBombMessageLabel1ENG.text = "Congratulations!!";
-            getBombMessageLabel2ENG.text = "Got a new bomb!";
-        }
-
-        bombSprite = (UISprite)getBombMessage.transform.Find("BombSprite").GetComponent("UISprite");
-
-        switch (bombNo) {
-        case 2:
-            bombSprite.spriteName = "bomb2_icon_v2";
-            break;
-        case 3:
-            bombSprite.spriteName = "bomb3_icon_v2";
-            break;
-        case 4:
-            bombSprite.spriteName = "bomb4_icon_v2";
-            break;
-        case 5:
-            bombSprite.spriteName = "bomb5_icon_v2";
-            break;
-        case 6:
-            bombSprite.spriteName = "bomb6_icon_v2";
-            break;
-        case 7:
-            if (StaticVar.unlockBombData[6] == "2") {
-                bombSprite.spriteName = "bomb7_powerup_icon";
-            } else {
-                bombSprite.spriteName = "bomb7_icon_v2";
-            }
-            break;
-        }
-
-        //  ヘルプ確認
-        if (StaticVar.helpTipsDataTbl[1] == 0) {
-            bombCount = 0;
-            for (i=0; i <= 6; i++) {
-                if (!object.Equals(StaticVar.unlockBombData[i], 0)) bombCount++;
-            }
-
-            if (bombCount >= 2) {
-                StaticVar.helpTipsDataTbl[1] = 1;
-                StaticVar.helpTipsOn = true;
-            }
-        }
-
-        if (bombNo==5 || bombNo==7) getBombMessage.SendMessage("StartAutoDelete",SendMessageOptions.DontRequireReceiver);
-    }
-
-    public virtual void DeleteGetBombMessage()
-    {
-        if ( getBombMessage != null ) GameObject.Destroy(getBombMessage);
-    }
-
-    public virtual void DispRetireConfi()
-    {
-        GameObject retireConfiBoard = null;
-
-        retireConfiBoard = (GameObject)Instantiate(retireConfiBoardPrefab);
-        retireConfiBoard.transform.parent = panel.transform;
-        retireConfiBoard.transform.localScale = new Vector3(1, 1, 1);
-        retireConfiBoard.transform.localPosition = new Vector3(0, -77, 0);
-    }
-
-    public virtual void DispMoveStageConfi()
-    {
-        GameObject retireConfiBoard = null;
-
-        retireConfiBoard = (GameObject)Instantiate(moveStageConfiBoardPrefab);
-        retireConfiBoard.transform.parent = panel.transform;
-        retireConfiBoard.transform.localScale = new Vector3(1, 1, 1);
-        retireConfiBoard.transform.localPosition = new Vector3(0, -77, 0);
-    }
-
-    public virtual void DispChainBonusMessage()
-    {
-        GameObject chainBonusMessage = null;
-
-        UILabel chainValueMessage = null;
-        UILabel chainBonusMessageLabel = null;
-
-        int chainValue;
-        int chainBonus;
-
-        chainValue = StaticVar.chainCount - 1;
-
-        chainBonusMessage = (GameObject)Instantiate(chainBonusMessagePrefab);
-        chainBonusMessage.transform.parent = panel.transform;
-        chainBonusMessage.transform.localScale = new Vector3(1, 1, 1);
-        chainBonusMessage.transform.localPosition = new Vector3(0, 0, 0);
-
-        chainValueMessage = (UILabel)chainBonusMessage.transform.Find("ChainValue").GetComponent("UILabel");
-        chainValueMessage.text = string.Empty + chainValue + " " + "CHAIN";
-
-        chainBonusMessageLabel = (UILabel)chainBonusMessage.transform.Find("ChainBonus").GetComponent("UILabel");
-
-        chainBonus = chainValue * 3000;
-        chainBonusMessageLabel.text = string.Empty + chainBonus;
-
-        TweenAlpha.Begin(chainBonusMessage, 1.5f, 0);
-        TweenPosition.Begin(chainBonusMessage, 1.5f, new Vector3( chainBonusMessage.transform.localPosition.x, chainBonusMessage.transform.localPosition.y + 60, -1 ) );
-
-        StaticVar.gameScore += chainBonus;
-        scoreLabel.text = string.Empty + StaticVar.gameScore;
-
-        GameObject.Destroy( chainBonusMessage, 1.5f);
-    }
-
-
-    public virtual void DispInfiniteEnergyTimer()
-    {
-        infiniteEnergyTimer = 0;
-        infiniteEnergyStartOn = true;
-        infiniteEnergyOn = false;
-
-        if (messageBanner == null) {
-            messageBanner = (GameObject)Instantiate(messageBannerPrefab);
-            messageBanner.transform.parent = panel.transform;
-            messageBanner.transform.localScale = new Vector3(1, 1, 1);
-            messageBanner.transform.localPosition = new Vector3(0, -120, 0);
-
-            messageBannerLabel = (UILabel)messageBanner.transform.FindChild("Label").GetComponent("UILabel");
-            messageBannerLabelENG = (UILabel)messageBanner.transform.FindChild("LabelENG").GetComponent("UILabel");
-
-            messageBannerLabel.text = string.Empty;
-            messageBannerLabelENG.text = string.Empty;
-            if (StaticVar.language == "JPN") {
-                messageBannerLabel.text = "無限エネルギー";
-            } else {
-                messageBannerLabelENG.text = "Unlimited Energy";
-            }
-        }
-
-        GameObject.Find("Energy").SendMessage("StartEnergyAnimation", SendMessageOptions.DontRequireReceiver);
-    }
-
-    public virtual void DeleteInfiniteEnergyTimer()
-    {
-        infiniteEnergyStartOn = false;
-        infiniteEnergyOn = false;
-
-        if (itemTimerBoard != null) GameObject.Destroy(itemTimerBoard);
-
-        if (StaticVar.playStatus == "Over" || StaticVar.playStatus=="Clear") {
-
-        } else {
-            GameObject.Find("Energy").SendMessage("StartEnergyAnimation", SendMessageOptions.DontRequireReceiver);
-        }
-
-        if (itemBanner != null) itemBanner.SendMessage("UpdateDispItemBanner", SendMessageOptions.DontRequireReceiver);
-    }
-
-    public virtual void DispRapidFireBombTimer()
-    {
-        if (messageBanner == null) {
-            messageBanner = (GameObject)Instantiate(messageBannerPrefab);
-            messageBanner.transform.parent = panel.transform;
-            messageBanner.transform.localScale = new Vector3(1, 1, 1);
-            messageBanner.transform.localPosition = new Vector3(0, -120, 0);
-
-            messageBannerLabel = (UILabel)messageBanner.transform.FindChild("Label").GetComponent("UILabel");
-            messageBannerLabelENG = (UILabel)messageBanner.transform.FindChild("LabelENG").GetComponent("UILabel");
-
-            messageBannerLabel.text = string.Empty;
-            messageBannerLabelENG.text = string.Empty;
-            if (StaticVar.language == "JPN") {
-                messageBannerLabel.text = "ボム連射";
-            } else {
-                messageBannerLabelENG.text = "Rapid-fire Bombs";
-            }
-        }
-
-        GameObject.Find("Energy").SendMessage("StopEnergyAnimation", SendMessageOptions.DontRequireReceiver);
-
-        handMarkShadow = (GameObject)Instantiate(handMarkPrefab);
-        handMarkShadow.transform.parent = panel.transform;
-        handMarkShadow.transform.localScale = new Vector3(1, 1, 1);
-        handMarkShadow.transform.localPosition = new Vector3(24, -300, 0);
-
-        handMarkShadowSprite = (UISprite)handMarkShadow.GetComponent("UISprite");
-        handMarkShadowSprite.color = new Color(0, 0, 0, 0.7f);
-
-        handMark = (GameObject)Instantiate(handMarkPrefab);
-        handMark.transform.parent = panel.transform;
-        handMark.transform.localScale = new Vector3(1, 1, 1);
-        handMark.transform.localPosition = new Vector3(40, -265, 0);
-
-        rapidFireAnimeTimer = 0;
-        rapidFireAnimeOn = true;
-
-        rapidFireBombStartOn = true;
-        rapidFireBombOn = false;
-    }
-
-    public virtual void DeleteRapidFireBombTimer()
-    {
-        rapidFireBombStartOn = false;
-        rapidFireBombOn = false;
-
-        if (itemTimerBoard != null) GameObject.Destroy(itemTimerBoard);
-
-        if (StaticVar.playStatus == "Over" || StaticVar.playStatus=="Clear") {
-
-        } else {
-            GameObject.Find("Energy").SendMessage("StartEnergyAnimation", SendMessageOptions.DontRequireReceiver);
-        }
-
-        if (itemBanner != null) itemBanner.SendMessage("UpdateDispItemBanner", SendMessageOptions.DontRequireReceiver);
-    }
 }
