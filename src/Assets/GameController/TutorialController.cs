@@ -248,39 +248,31 @@ public class TutorialController : MonoBehaviour
 					}
 				}
 
-				bool flag2 = standbyOn;
-				if (flag2)
+				if (standbyOn)
 				{
 					standbyOn = false;
-					flag2 = StaticVar.energy > 0;
-					if (flag2)
+					if (StaticVar.energy > 0)
 					{
-						flag2 = phaseNo == 100 || phaseNo == 105 || phaseNo == 108 || phaseNo == 170 || phaseNo == 175;
-						if (flag2)
+						if (phaseNo == 100 || phaseNo == 105 || phaseNo == 108 || phaseNo == 170 || phaseNo == 175)
 						{
-							flag2 = roboDestroyCount < 2;
-							if (flag2)
+							if (roboDestroyCount < 2)
 							{
 								catapaltObject.SendMessage("SetCatapaltShotOnByT", SendMessageOptions.DontRequireReceiver);
 								msgReadySprite.enabled = true;
-								flag2 = phaseNo == 100;
-								if (flag2)
+								if (phaseNo == 100)
 								{
 									phaseNo = 90;
 									NextStepProc();
 								}
-								flag2 = phaseNo == 105;
-								if (flag2)
+								if (phaseNo == 105)
 								{
 									NextStepProc();
 								}
-								flag2 = phaseNo == 108;
-								if (flag2)
+								if (phaseNo == 108)
 								{
 									NextStepProc();
 								}
-								flag2 = phaseNo == 175;
-								if (flag2)
+								if (phaseNo == 175)
 								{
 									NextStepProc();
 								}
@@ -289,8 +281,7 @@ public class TutorialController : MonoBehaviour
 					}
 					else
 					{
-						flag2 = phaseNo == 110;
-						if (!(flag2 || phaseNo == 180))
+						if (!(phaseNo == 110 || phaseNo == 180))
 						{
 							StaticVar.playStatus = "TEnergy";
 							energyPhaseNo = 10;
@@ -344,15 +335,13 @@ public class TutorialController : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag;
 		if (StaticVar.playStatus == "TPlay" || StaticVar.playStatus == "TFire" || StaticVar.playStatus == "TEnergy" || StaticVar.playStatus == "TConfi")
 		{
 			if (roboMoveOn)
 			{
 				timer += 0.05f;
 				robo1[0].transform.position = Vector3.Lerp(fromPos, toPos, timer);
-				flag = timer < 2f;
-				if (!flag)
+				if (!(timer < 2f))
 				{
 					roboMoveOn = false;
 					robo1[0].transform.position = toPos;
@@ -360,14 +349,12 @@ public class TutorialController : MonoBehaviour
 					NextStepProc();
 				}
 			}
-			flag = roboMoveOn2;
-			if (flag)
+			if (roboMoveOn2)
 			{
 				timer += 0.05f;
 				robo1[0].transform.position = Vector3.Lerp(fromPos, toPos, timer);
 				robo1[1].transform.position = Vector3.Lerp(fromPos2, toPos2, timer);
-				flag = timer < 2f;
-				if (!flag)
+				if (!(timer < 2f))
 				{
 					roboMoveOn2 = false;
 					robo1[0].transform.position = toPos;
@@ -377,13 +364,11 @@ public class TutorialController : MonoBehaviour
 					NextStepProc();
 				}
 			}
-			flag = roboMoveOn3;
-			if (flag)
+			if (roboMoveOn3)
 			{
 				timer += 0.05f;
 				Robo3MoveProc();
-				flag = timer < 2f;
-				if (!flag)
+				if (!(timer < 2f))
 				{
 					roboMoveOn3 = false;
 					Robo3MoveEndProc();
@@ -391,13 +376,11 @@ public class TutorialController : MonoBehaviour
 					NextStepProc();
 				}
 			}
-			flag = roboMoveOn4;
-			if (flag)
+			if (roboMoveOn4)
 			{
 				timer += 0.05f;
 				Robo4MoveProc();
-				flag = timer < 3f;
-				if (!flag)
+				if (!(timer < 3f))
 				{
 					roboMoveOn4 = false;
 					Robo4MoveEndProc();
@@ -405,13 +388,11 @@ public class TutorialController : MonoBehaviour
 					NextStepProc();
 				}
 			}
-			flag = bomb8MoveOn;
-			if (flag)
+			if (bomb8MoveOn)
 			{
 				timer += 0.05f;
 				bomb8.transform.position = Vector3.Lerp(fromPos, toPos, timer);
-				flag = timer < 2f;
-				if (!flag)
+				if (!(timer < 2f))
 				{
 					bomb8MoveOn = false;
 					bomb8.transform.position = toPos;
@@ -419,59 +400,49 @@ public class TutorialController : MonoBehaviour
 					NextStepProc();
 				}
 			}
-			flag = phase3AnimeOn;
-			if (flag)
+			if (phase3AnimeOn)
 			{
 				handMark.transform.localPosition = Vector3.Lerp(new Vector3(24f, -290f, 0f), new Vector3(24f, -330f, 0f), timer);
 				timer += Time.deltaTime * 0.8f;
-				flag = timer <= 1.5f;
-				if (!flag)
+				if (!(timer <= 1.5f))
 				{
 					handMark.transform.localPosition = new Vector3(24f, -300f, 0f);
 					timer = 0;
 				}
 			}
-			flag = phase15AnimeOn;
-			if (flag)
+			if (phase15AnimeOn)
 			{
 				handMark.transform.localPosition = Vector3.Lerp(new Vector3(54f, -360f, 0f), new Vector3(0f, -360f, 0f), timer);
 				timer += Time.deltaTime * 0.8f;
-				flag = timer <= 1.5f;
-				if (!flag)
+				if (!(timer <= 1.5f))
 				{
 					handMark.transform.localPosition = new Vector3(54f, -360f, 0f);
 					timer = 0;
 				}
 			}
-			flag = phase19AnimeOn;
-			if (flag)
+			if (phase19AnimeOn)
 			{
 				handMark.transform.localPosition = Vector3.Lerp(new Vector3(40f, -325f, 0f), new Vector3(24f, -360f, 0f), timer);
 				timer += Time.deltaTime * 0.8f;
-				flag = timer <= 1f;
-				if (!flag)
+				if (!(timer <= 1f))
 				{
 					handMark.transform.localPosition = new Vector3(40f, -325f, 0f);
 					timer = 0;
 				}
 			}
-			flag = waitOn;
-			if (flag)
+			if (waitOn)
 			{
 				timer += Time.deltaTime;
-				flag = timer < waitTime;
-				if (!flag)
+				if (!(timer < waitTime))
 				{
 					waitOn = false;
 					NextStepProc();
 				}
 			}
-			flag = energyChargeOn;
-			if (flag)
+			if (energyChargeOn)
 			{
 				timer += Time.deltaTime;
-				flag = timer < 1f;
-				if (!flag)
+				if (!(timer < 1f))
 				{
 					energyChargeOn = false;
 					StaticVar.playStatus = "TPlay";
@@ -570,8 +541,7 @@ public class TutorialController : MonoBehaviour
 				UnityEngine.Object.Destroy(tutorialPlayMessage);
 				Vector3 vector = new Vector3(6, 0.75f, 5);
 				fromPos = vector;
-				Vector3 vector2 = new Vector3(6, 0.75f, -3);
-				toPos = vector2;
+				toPos = new Vector3(6, 0.75f, -3);
 				robo1[0] = (GameObject) UnityEngine.Object.Instantiate(robo1Prefab, fromPos, Quaternion.Euler(270, 180, 0));
 				timer = 0;
 				roboMoveOn = true;
@@ -582,9 +552,7 @@ public class TutorialController : MonoBehaviour
 				roboMessage = UnityEngine.Object.Instantiate(roboMessagePrefab) as GameObject;
 				Transform transform = roboMessage.transform;
 				transform.parent = tutorialPlayMessage.transform;
-				Transform transform2 = roboMessage.transform;
-				Vector3 vector4 = new Vector3(1, 1, 1);
-				transform2.localScale = vector4;
+				roboMessage.transform.localScale = new Vector3(1, 1, 1);
 				roboMessageLabel = (UILabel) roboMessage.transform.FindChild("Label").GetComponent("UILabel");
 				roboMessageLabelENG = (UILabel) roboMessage.transform.FindChild("LabelENG").GetComponent("UILabel");
 				roboMessageLabel.text = String.Empty;
@@ -593,17 +561,13 @@ public class TutorialController : MonoBehaviour
 				tutorialPlayMessageLabelENG.text = String.Empty;
 				if (StaticVar.language == "JPN")
 				{
-					Transform transform5 = roboMessage.transform;
-					Vector3 vector6 = new Vector3(-54, 10, 0);
-					transform5.localPosition = vector6;
+					roboMessage.transform.localPosition = new Vector3(-54, 10, 0);
 					roboMessageLabel.text = "これがロボだ!!";
 					tutorialPlayMessageLabel.text = "\n\nボムを発射して倒すんだ！";
 				}
 				else
 				{
-					Transform transform6 = roboMessage.transform;
-					Vector3 vector8 = new Vector3(10, 10, 0);
-					transform6.localPosition = vector8;
+					roboMessage.transform.localPosition = new Vector3(10, 10, 0);
 					roboMessageLabelENG.text = "This robot is our enemie.";
 					tutorialPlayMessageLabelENG.text = "\n\nUse bombs to take them out.";
 				}
@@ -630,9 +594,7 @@ public class TutorialController : MonoBehaviour
 				descriptionCatapalt = UnityEngine.Object.Instantiate(descriptionBoardPrefab) as GameObject;
 				descriptionCatapalt.transform.parent = panel.transform;
 				descriptionCatapalt.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform9 = descriptionCatapalt.transform;
-				Vector3 vector10 = new Vector3(66, -280, 0);
-				transform9.localPosition = vector10;
+				descriptionCatapalt.transform.localPosition = new Vector3(66, -280, 0);
 				descriptionCatapaltLabel = (UILabel) descriptionCatapalt.transform.FindChild("DescriptionLabel").gameObject.GetComponent("UILabel");
 				descriptionCatapaltLabelENG = (UILabel) descriptionCatapalt.transform.FindChild("DescriptionLabelENG").gameObject.GetComponent("UILabel");
 				descriptionCatapaltLabel.text = String.Empty;
@@ -649,9 +611,7 @@ public class TutorialController : MonoBehaviour
 				handMark = UnityEngine.Object.Instantiate(handMarkPrefab) as GameObject;
 				handMark.transform.parent = panel.transform;
 				handMark.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform13 = handMark.transform;
-				Vector3 vector12 = new Vector3(24, -290, 0);
-				transform13.localPosition = vector12;
+				handMark.transform.localPosition = new Vector3(24, -290, 0);
 				timer = 0;
 				phase3AnimeOn = true;
 				break;
@@ -694,9 +654,7 @@ public class TutorialController : MonoBehaviour
 				energyObj = UnityEngine.Object.Instantiate(energyLabelPrefab) as GameObject;
 				energyObj.transform.parent = panel.transform;
 				energyObj.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform25 = energyObj.transform;
-				Vector3 vector26 = new Vector3(-136, -274, 0);
-				transform25.localPosition = vector26;
+				energyObj.transform.localPosition = new Vector3(-136, -274, 0);
 				energyLabel = (UILabel) energyObj.transform.FindChild("Label").gameObject.GetComponent("UILabel");
 				energyLabelENG = (UILabel) energyObj.transform.FindChild("LabelENG").gameObject.GetComponent("UILabel");
 				energyLabel.text = String.Empty;
@@ -713,12 +671,8 @@ public class TutorialController : MonoBehaviour
 				energyArrowMark = UnityEngine.Object.Instantiate(energyArrowMarkPrefab) as GameObject;
 				energyArrowMark.transform.parent = panel.transform;
 				energyArrowMark.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform35 = energyArrowMark.transform;
-				Vector3 vector36 = new Vector3(-160, -307, 0);
-				transform35.localPosition = vector36;
-				Transform transform37 = energyArrowMark.transform;
-				Quaternion quaternion2 = Quaternion.Euler(0, 0, 270);
-				transform37.localRotation = quaternion2;
+				energyArrowMark.transform.localPosition = new Vector3(-160, -307, 0);
+				energyArrowMark.transform.localRotation = Quaternion.Euler(0, 0, 270);
 				DispCheckButton();
 				break;
 			case 70:
@@ -770,9 +724,7 @@ public class TutorialController : MonoBehaviour
 				handMark = UnityEngine.Object.Instantiate(handMarkPrefab) as GameObject;
 				handMark.transform.parent = panel.transform;
 				handMark.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform43 = handMark.transform;
-				Vector3 vector44 = new Vector3(24, -290, 0);
-				transform43.localPosition = vector44;
+				handMark.transform.localPosition = new Vector3(24, -290, 0);
 				if (shotCount == shotCountBK)
 				{
 					roboDestroyCount = 0;
@@ -811,8 +763,7 @@ public class TutorialController : MonoBehaviour
 					tutorialPlayMessageLabelENG.text = "\nAim well, and defeat the robots!";
 				}
 
-				Color color2 = new Color32(238, 238, 238, 170);
-				tutorialPlayMessageBG.color = color2;
+				tutorialPlayMessageBG.color = new Color32(238, 238, 238, 170);
 				msgReadySprite.enabled = true;
 				break;
 			case 108:
@@ -829,8 +780,7 @@ public class TutorialController : MonoBehaviour
 					tutorialPlayMessageLabelENG.text = "\nGreat!  One more!";
 				}
 
-				Color color4 = new Color32(238, 238, 238, 170);
-				tutorialPlayMessageBG.color = color4;
+				tutorialPlayMessageBG.color = new Color32(238, 238, 238, 170);
 				msgReadySprite.enabled = true;
 				break;
 			case 110:
@@ -851,14 +801,10 @@ public class TutorialController : MonoBehaviour
 				break;
 			case 120:
 				UnityEngine.Object.Destroy(tutorialPlayMessage);
-				Vector3 vector41 = new Vector3(1.5f, 0.75f, 5);
-				fromPos = vector41;
-				Vector3 vector42 = new Vector3(1.5f, 0.75f, -3);
-				toPos = vector42;
-				Vector3 vector43 = new Vector3(10.5f, 0.75f, 5);
-				fromPos2 = vector43;
-				Vector3 vector45 = new Vector3(10.5f, 0.75f, -3);
-				toPos2 = vector45;
+				fromPos = new Vector3(1.5f, 0.75f, 5);
+				toPos = new Vector3(1.5f, 0.75f, -3);
+				fromPos2 = new Vector3(10.5f, 0.75f, 5);
+				toPos2 = new Vector3(10.5f, 0.75f, -3);
 				Robo3DispProc();
 				timer = 0;
 				roboMoveOn3 = true;
@@ -895,9 +841,7 @@ public class TutorialController : MonoBehaviour
 				descriptionSlideBar = UnityEngine.Object.Instantiate(descriptionBoardPrefab) as GameObject;
 				descriptionSlideBar.transform.parent = panel.transform;
 				descriptionSlideBar.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform58 = descriptionSlideBar.transform;
-				Vector3 vector59 = new Vector3(61, -333, 0);
-				transform58.localPosition = vector59;
+				descriptionSlideBar.transform.localPosition = new Vector3(61, -333, 0);
 				descriptionSlideBarLabel = (UILabel) descriptionSlideBar.transform.FindChild("DescriptionLabel").gameObject.GetComponent("UILabel");
 				descriptionSlideBarLabelENG = (UILabel) descriptionSlideBar.transform.FindChild("DescriptionLabelENG").gameObject.GetComponent("UILabel");
 				descriptionSlideBarLabel.text = String.Empty;
@@ -916,9 +860,7 @@ public class TutorialController : MonoBehaviour
 				handMark = UnityEngine.Object.Instantiate(handMarkPrefab) as GameObject;
 				handMark.transform.parent = panel.transform;
 				handMark.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform68 = handMark.transform;
-				Vector3 vector69 = new Vector3(54, -360, 0);
-				transform68.localPosition = vector69;
+				handMark.transform.localPosition = new Vector3(54, -360, 0);
 				timer = 0;
 				phase15AnimeOn = true;
 				break;
@@ -941,8 +883,7 @@ public class TutorialController : MonoBehaviour
 					tutorialPlayMessageLabelENG.text = "\nNice!\nAdjust the power and angle and aim.";
 				}
 
-				Color color6 = new Color32(238, 238, 238, 170);
-				tutorialPlayMessageBG.color = color6;
+				tutorialPlayMessageBG.color = new Color32(238, 238, 238, 170);
 				catapaltObject.SendMessage("TutorialCatapaltUnlock", SendMessageOptions.DontRequireReceiver);
 				catapaltObject.SendMessage("SetCatapaltShotOnByT", SendMessageOptions.DontRequireReceiver);
 				msgReadySprite.enabled = true;
@@ -979,8 +920,7 @@ public class TutorialController : MonoBehaviour
 					}
 				}
 
-				Color color8 = new Color32(238, 238, 238, 170);
-				tutorialPlayMessageBG.color = color8;
+				tutorialPlayMessageBG.color = new Color32(238, 238, 238, 170);
 				break;
 			case 180:
 				for (i = 0; i < block.Length; i++)
@@ -1021,9 +961,7 @@ public class TutorialController : MonoBehaviour
 				handMark = UnityEngine.Object.Instantiate(tapHandMarkPrefab) as GameObject;
 				handMark.transform.parent = panel.transform;
 				handMark.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform83 = handMark.transform;
-				Vector3 vector84 = new Vector3(14, -350, 0);
-				transform83.localPosition = vector84;
+				handMark.transform.localPosition = new Vector3(14, -350, 0);
 				break;
 			case 200:
 				UnityEngine.Object.Destroy(handMark);
@@ -1068,10 +1006,8 @@ public class TutorialController : MonoBehaviour
 				break;
 			case 230:
 				UnityEngine.Object.Destroy(tutorialPlayMessage);
-				Vector3 vector85 = new Vector3(16.2f, 1.5f, -17);
-				fromPos = vector85;
-				Vector3 vector86 = new Vector3(11.2f, 1.5f, -17);
-				toPos = vector86;
+				fromPos = new Vector3(16.2f, 1.5f, -17);
+				toPos = new Vector3(11.2f, 1.5f, -17);
 				bomb8 = (GameObject) UnityEngine.Object.Instantiate(bomb8Prefab, fromPos, Quaternion.Euler(270, 180, 0));
 				timer = 0;
 				bomb8MoveOn = true;
@@ -1102,17 +1038,13 @@ public class TutorialController : MonoBehaviour
 				bakubomMessageLabelENG.text = String.Empty;
 				if (StaticVar.language == "JPN")
 				{
-					Transform transform105 = bakubomMessage.transform;
-					Vector3 vector106 = new Vector3(-77, -37, 0);
-					transform105.localPosition = vector106;
+					bakubomMessage.transform.localPosition = new Vector3(-77, -37, 0);
 					bakubomMessageLabel1.text = "爆ボムさん";
 					bakubomMessageLabel2.text = "だ！！";
 				}
 				else
 				{
-					Transform transform106 = bakubomMessage.transform;
-					Vector3 vector108 = new Vector3(-54, -54, 0);
-					transform106.localPosition = vector108;
+					bakubomMessage.transform.localPosition = new Vector3(-54, -54, 0);
 					bakubomMessageLabelENG.text = "BAKUBOMU SAN!!";
 				}
 
@@ -1152,9 +1084,7 @@ public class TutorialController : MonoBehaviour
 				handMark = UnityEngine.Object.Instantiate(tapHandMarkPrefab) as GameObject;
 				handMark.transform.parent = panel.transform;
 				handMark.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform119 = handMark.transform;
-				Vector3 vector120 = new Vector3(165, -308, 0);
-				transform119.localPosition = vector120;
+				handMark.transform.localPosition = new Vector3(165, -308, 0);
 				bomb8.SendMessage("SetBomb8UseOn", SendMessageOptions.DontRequireReceiver);
 				UnityEngine.Object.Destroy(returnButton);
 				break;
@@ -1164,9 +1094,7 @@ public class TutorialController : MonoBehaviour
 				bomb8Shout = UnityEngine.Object.Instantiate(bomb8ShoutPrefab) as GameObject;
 				bomb8Shout.transform.parent = panel.transform;
 				bomb8Shout.transform.localScale = new Vector3(1, 1, 1);
-				Transform transform135 = bomb8Shout.transform;
-				Vector3 vector136 = new Vector3(75, -238, 0);
-				transform135.localPosition = vector136;
+				bomb8Shout.transform.localPosition = new Vector3(75, -238, 0);
 				phaseNo = 280;
 				timer = 0;
 				waitTime = 1f;
@@ -1266,14 +1194,11 @@ public class TutorialController : MonoBehaviour
 
 	public virtual void OnCheckButton()
 	{
-		bool flag = StaticVar.playStatus == "TPlay" || StaticVar.playStatus == "TFire";
-		if (flag)
+		if (StaticVar.playStatus == "TPlay" || StaticVar.playStatus == "TFire")
 		{
-			flag = phaseNo == 110 || phaseNo == 180;
-			if (flag)
+			if (phaseNo == 110 || phaseNo == 180)
 			{
-				flag = StaticVar.energy == 0;
-				if (flag)
+				if (StaticVar.energy == 0)
 				{
 					StaticVar.playStatus = "TEnergy";
 					energyPhaseNo = 10;
@@ -1294,8 +1219,7 @@ public class TutorialController : MonoBehaviour
 		}
 		else
 		{
-			flag = StaticVar.playStatus == "TEnergy";
-			if (flag)
+			if (StaticVar.playStatus == "TEnergy")
 			{
 				energyPhaseNo += 10;
 				OutOfEnergyProc();
@@ -1391,8 +1315,7 @@ public class TutorialController : MonoBehaviour
 	{
 		shotCount += 1;
 		shotOn = true;
-		bool flag = tutorialPlayMessage != null;
-		if (flag)
+		if (tutorialPlayMessage != null)
 		{
 			UnityEngine.Object.Destroy(tutorialPlayMessage);
 		}
@@ -1489,83 +1412,72 @@ public class TutorialController : MonoBehaviour
 
 	public virtual void EndTutorialProc()
 	{
-		bool flag = true;
+		bool noStarOn = true;
 		i = 1;
 		for (;i < StaticVar.starData.Length; i++)
 		{
 			if (StaticVar.starData[i] != 0)
 			{
-				flag = false;
+				noStarOn = false;
 				break;
 			}
 		}
 		
-		if (flag)
+		if (noStarOn)
 		{
-			bool flag2 = tutorialPlayMessage != null;
-			if (flag2)
+			if (tutorialPlayMessage != null)
 			{
 				UnityEngine.Object.Destroy(tutorialPlayMessage);
 			}
 
-			bool flag3 = tutorialGeneralBomb != null;
-			if (flag3)
+			if (tutorialGeneralBomb != null)
 			{
 				UnityEngine.Object.Destroy(tutorialGeneralBomb);
 			}
 
-			bool flag4 = handMark != null;
-			if (flag4)
+			if (handMark != null)
 			{
 				UnityEngine.Object.Destroy(handMark);
 			}
 
-			bool flag5 = energyObj != null;
-			if (flag5)
+			if (energyObj != null)
 			{
 				UnityEngine.Object.Destroy(energyObj);
 			}
 
-			bool flag6 = energyArrowMark != null;
-			if (flag6)
+			if (energyArrowMark != null)
 			{
 				UnityEngine.Object.Destroy(energyArrowMark);
 			}
 
-			bool flag7 = bomb8Shout != null;
-			if (flag7)
+			if (bomb8Shout != null)
 			{
 				UnityEngine.Object.Destroy(bomb8Shout);
 			}
 
-			bool flag8 = returnButton != null;
-			if (flag8)
+			if (returnButton != null)
 			{
 				UnityEngine.Object.Destroy(returnButton);
 			}
 
-			bool flag9 = returnConfi != null;
-			if (flag9)
+			if (returnConfi != null)
 			{
 				UnityEngine.Object.Destroy(returnConfi);
 			}
 
-			bool flag10 = descriptionCatapalt != null;
-			if (flag10)
+			if (descriptionCatapalt != null)
 			{
 				UnityEngine.Object.Destroy(descriptionCatapalt);
 			}
 
-			bool flag11 = descriptionSlideBar != null;
-			if (flag11)
+			if (descriptionSlideBar != null)
 			{
 				UnityEngine.Object.Destroy(descriptionSlideBar);
 			}
 
 			for (i = 0; i < robo1.Length; i++)
 			{
-				bool flag12 = robo1[i] != null;
-				if (flag12)
+				if (robo1[i] != null)
 				{
 					UnityEngine.Object.Destroy(robo1[i]);
 				}
@@ -1573,21 +1485,18 @@ public class TutorialController : MonoBehaviour
 
 			for (i = 0; i < block.Length; i++)
 			{
-				bool flag13 = block[i] != null;
-				if (flag13)
+				if (block[i] != null)
 				{
 					UnityEngine.Object.Destroy(block[i]);
 				}
 			}
 
-			bool flag14 = bomb8 != null;
-			if (flag14)
+			if (bomb8 != null)
 			{
 				UnityEngine.Object.Destroy(bomb8);
 			}
 
-			bool flag15 = tapObject != null;
-			if (flag15)
+			if (tapObject != null)
 			{
 				UnityEngine.Object.Destroy(tapObject);
 			}
