@@ -98,7 +98,6 @@ public class ItemBanner : MonoBehaviour
 
     public virtual void SetItemButton()
     {
-        bool flag = true;
         jewelUpNumberLabel.text = string.Empty + StaticVar.itemJewelUp;
         energyUpNumberLabel.text = string.Empty + StaticVar.itemEnergyUp;
         infiniteEnergyNumberLabel.text = string.Empty + StaticVar.itemInfiniteEnergy;
@@ -213,7 +212,7 @@ public class ItemBanner : MonoBehaviour
         }
 
         //アドベントロボ & 最後のボスステージ
-        if (StaticVar.adventRoboOn == flag || StaticVar.lastBossStageOn == flag) {
+        if (StaticVar.adventRoboOn == true || StaticVar.lastBossStageOn == true) {
             jewelUpLockMark.spriteName = "stageselect_lockmark";
             energyUpLockMark.spriteName = "stageselect_lockmark";
             infiniteEnergyLockMark.spriteName = "stageselect_lockmark";

@@ -88,8 +88,7 @@ public class MenuButton : MonoBehaviour {
     }
 
     public virtual void Update() {
-        bool flag = true;
-        if (StaticVar.playStatus == "Play" && (StaticVar.allNoticeOn == flag || StaticVar.noticeOn == flag) && (!this.hideMenuOn && (this.mailNoticeMarker == (UnityEngine.Object) null))) {
+        if (StaticVar.playStatus == "Play" && (StaticVar.allNoticeOn == true || StaticVar.noticeOn == true) && (!this.hideMenuOn && (this.mailNoticeMarker == (UnityEngine.Object) null))) {
             this.mailNoticeMarker = (GameObject) UnityEngine.Object.Instantiate(this.mailNoticeMarkerPrefab);
             this.mailNoticeMarker.transform.parent = this.transform;
             this.mailNoticeMarker.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -248,7 +247,6 @@ public class MenuButton : MonoBehaviour {
     }
 
     public virtual void OnMenuButton() {
-        bool flag = true;
         if (!(StaticVar.playStatus == "Play"))
             return;
         StaticVar.playStatus = "Menu";
@@ -309,7 +307,7 @@ public class MenuButton : MonoBehaviour {
             this.menuMailLabelENG.text = "Message";
         }
         this.menuMailIconSprite = (UISprite) this.menuMail.transform.Find("Sprite").GetComponent("UISprite");
-        if (StaticVar.allNoticeOn == flag || StaticVar.noticeOn == flag) {
+        if (StaticVar.allNoticeOn == true || StaticVar.noticeOn == true) {
             this.menuMailIconSprite.spriteName = string.Empty;
             this.largeMailNoticeMarker = (GameObject) UnityEngine.Object.Instantiate(this.largeMailNoticeMarkerPrefab);
             this.largeMailNoticeMarker.transform.parent = this.menuMail.transform;

@@ -37,14 +37,13 @@ public class BombCuttedD : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collisionInfo)
     {
-        bool flag = true;
         string tag = collisionInfo.gameObject.tag;
         if (tag == "Block" || tag == "Block1" || tag == "Block3" || tag == "Block5" || tag == "Block9" || tag == "DiceBlock" || tag == "Bomb2" || tag == "Robo" || tag == "Robo2" || tag == "Robo4" || tag == "Robo8" || tag == "RoboC" || tag == "RoboH")
         {
             collisionInfo.gameObject.SendMessage("DestroyDamage", SendMessageOptions.DontRequireReceiver);
             this.DestroyBomb();
         }
-        else if (tag == "RoboD" && StaticVar.useItemRapidFireBomb == flag)
+        else if (tag == "RoboD" && StaticVar.useItemRapidFireBomb == true)
         {
             collisionInfo.gameObject.SendMessage("DestroyDamage", SendMessageOptions.DontRequireReceiver);
             this.DestroyBomb();
