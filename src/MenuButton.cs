@@ -88,7 +88,7 @@ public class MenuButton : MonoBehaviour {
     }
 
     public virtual void Update() {
-        if (StaticVar.playStatus == "Play" && (StaticVar.allNoticeOn == true || StaticVar.noticeOn == true) && (!this.hideMenuOn && (this.mailNoticeMarker == (UnityEngine.Object) null))) {
+        if (StaticVar.playStatus == "Play" && (StaticVar.allNoticeOn == true || StaticVar.noticeOn == true) && (!this.hideMenuOn && (this.mailNoticeMarker == null))) {
             this.mailNoticeMarker = (GameObject) UnityEngine.Object.Instantiate(this.mailNoticeMarkerPrefab);
             this.mailNoticeMarker.transform.parent = this.transform;
             this.mailNoticeMarker.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -121,11 +121,11 @@ public class MenuButton : MonoBehaviour {
                 this.menuGoTitle.transform.localPosition = Vector3.Lerp(new Vector3(0.0f, 0.0f, 0.0f), new Vector3(-130f, -230f, 0.0f), this.timer);
                 this.menuGoTitle.transform.localScale = Vector3.Lerp(new Vector3(0.3f, 0.3f, 0.3f), new Vector3(1f, 1f, 1f), this.timer);
             } else {
-                if (this.menuSelectStage != (UnityEngine.Object) null) {
+                if (this.menuSelectStage != null) {
                     this.menuSelectStage.transform.localPosition = Vector3.Lerp(new Vector3(0.0f, 0.0f, 0.0f), new Vector3(0.0f, -90f, 0.0f), this.timer);
                     this.menuSelectStage.transform.localScale = Vector3.Lerp(new Vector3(0.3f, 0.3f, 0.3f), new Vector3(1f, 1f, 1f), this.timer);
                 }
-                if (this.menuRetire != (UnityEngine.Object) null) {
+                if (this.menuRetire != null) {
                     this.menuRetire.transform.localPosition = Vector3.Lerp(new Vector3(0.0f, 0.0f, 0.0f), new Vector3(0.0f, -200f, 0.0f), this.timer);
                     this.menuRetire.transform.localScale = Vector3.Lerp(new Vector3(0.3f, 0.3f, 0.3f), new Vector3(1f, 1f, 1f), this.timer);
                 }
@@ -171,11 +171,11 @@ public class MenuButton : MonoBehaviour {
                     this.adventRoboTestButton.transform.localPosition = new Vector3(146f, -180f, 0.0f);
                     this.adventRoboTestButton.transform.localScale = new Vector3(1f, 1f, 1f);
                 } else {
-                    if (this.menuSelectStage != (UnityEngine.Object) null) {
+                    if (this.menuSelectStage != null) {
                         this.menuSelectStage.transform.localPosition = new Vector3(0.0f, -90f, 0.0f);
                         this.menuSelectStage.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
-                    if (this.menuRetire != (UnityEngine.Object) null) {
+                    if (this.menuRetire != null) {
                         this.menuRetire.transform.localPosition = new Vector3(0.0f, -200f, 0.0f);
                         this.menuRetire.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
@@ -207,37 +207,37 @@ public class MenuButton : MonoBehaviour {
     }
 
     public virtual void DeleteMenuProc() {
-        if (this.menuShop != (UnityEngine.Object) null)
+        if (this.menuShop != null)
             UnityEngine.Object.Destroy(this.menuShop);
-        if (this.menuSetting != (UnityEngine.Object) null)
+        if (this.menuSetting != null)
             UnityEngine.Object.Destroy(this.menuSetting);
-        if (this.menuReturn != (UnityEngine.Object) null)
+        if (this.menuReturn != null)
             UnityEngine.Object.Destroy(this.menuReturn);
-        if (this.menuAchievement != (UnityEngine.Object) null)
+        if (this.menuAchievement != null)
             UnityEngine.Object.Destroy(this.menuAchievement);
-        if (this.menuSelectStage != (UnityEngine.Object) null)
+        if (this.menuSelectStage != null)
             UnityEngine.Object.Destroy(this.menuSelectStage);
-        if (this.menuRetire != (UnityEngine.Object) null)
+        if (this.menuRetire != null)
             UnityEngine.Object.Destroy(this.menuRetire);
-        if (this.menuRetry != (UnityEngine.Object) null)
+        if (this.menuRetry != null)
             UnityEngine.Object.Destroy(this.menuRetry);
-        if (this.menuPictureBook != (UnityEngine.Object) null)
+        if (this.menuPictureBook != null)
             UnityEngine.Object.Destroy(this.menuPictureBook);
-        if (this.menuMail != (UnityEngine.Object) null)
+        if (this.menuMail != null)
             UnityEngine.Object.Destroy(this.menuMail);
-        if (this.menuRec != (UnityEngine.Object) null)
+        if (this.menuRec != null)
             UnityEngine.Object.Destroy(this.menuRec);
-        if (this.menuEditButton != (UnityEngine.Object) null)
+        if (this.menuEditButton != null)
             UnityEngine.Object.Destroy(this.menuEditButton);
-        if (this.menuGoTitle != (UnityEngine.Object) null)
+        if (this.menuGoTitle != null)
             UnityEngine.Object.Destroy(this.menuGoTitle);
-        if (this.menuWatchReplaysButton != (UnityEngine.Object) null)
+        if (this.menuWatchReplaysButton != null)
             UnityEngine.Object.Destroy(this.menuWatchReplaysButton);
-        if (this.menuCatapaltButton != (UnityEngine.Object) null)
+        if (this.menuCatapaltButton != null)
             UnityEngine.Object.Destroy(this.menuCatapaltButton);
-        if (this.menuBG != (UnityEngine.Object) null)
+        if (this.menuBG != null)
             UnityEngine.Object.Destroy(this.menuBG);
-        if (this.adventRoboTestButton != (UnityEngine.Object) null)
+        if (this.adventRoboTestButton != null)
             UnityEngine.Object.Destroy(this.adventRoboTestButton);
         this.openMenuOn = false;
     }
@@ -379,9 +379,9 @@ public class MenuButton : MonoBehaviour {
     }
 
     public virtual void DeleteMailNoticeMarker() {
-        if (!(this.mailNoticeMarker != (UnityEngine.Object) null))
+        if (!(this.mailNoticeMarker != null))
             return;
-        UnityEngine.Object.Destroy((UnityEngine.Object) this.mailNoticeMarker);
+        UnityEngine.Object.Destroy(this.mailNoticeMarker);
     }
 
     public virtual void ReturnOn() {
@@ -516,10 +516,10 @@ public class MenuButton : MonoBehaviour {
     }
 
     public virtual void NoNoticeMessage() {
-        if (this.menuMailIconSprite != (UnityEngine.Object) null)
+        if (this.menuMailIconSprite != null)
             this.menuMailIconSprite.spriteName = "menu_icon_mail";
-        if (!(this.largeMailNoticeMarker != (UnityEngine.Object) null))
+        if (!(this.largeMailNoticeMarker != null))
             return;
-        UnityEngine.Object.Destroy((UnityEngine.Object) this.largeMailNoticeMarker);
+        UnityEngine.Object.Destroy(this.largeMailNoticeMarker);
     }
 }

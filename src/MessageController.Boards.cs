@@ -324,7 +324,7 @@ public partial class MessageController : MonoBehaviour
 	public virtual System.Collections.IEnumerator WorldClearEffect()
 	{
 		yield return (object)new WaitForSeconds(1f);
-		if ((UnityEngine.Object)clearBoardPanel != (UnityEngine.Object)null)
+		if (clearBoardPanel != null)
 		{
 			effectController.ConfettiBurstEffect();
 		}
@@ -610,7 +610,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void GiftMovieButtonUpdate()
 	{
-		if ((UnityEngine.Object)giftMovieButton != (UnityEngine.Object)null)
+		if (giftMovieButton != null)
 		{
 			giftMovieButton.SendMessage("PaidCoinProc", SendMessageOptions.DontRequireReceiver);
 		}
@@ -619,7 +619,7 @@ public partial class MessageController : MonoBehaviour
 	public virtual void FinishReviewProc()
 	{
 		Vector3 pos = default(Vector3);
-		if ((UnityEngine.Object)reviewButton != (UnityEngine.Object)null)
+		if (reviewButton != null)
 		{
 			reviewButton.SendMessage("FinishReview", SendMessageOptions.DontRequireReceiver);
 		}
@@ -643,7 +643,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void FinishShareProc()
 	{
-		if ((UnityEngine.Object)shareButton != (UnityEngine.Object)null)
+		if (shareButton != null)
 		{
 			shareButton.SendMessage("FinishShare", SendMessageOptions.DontRequireReceiver);
 		}
@@ -656,11 +656,11 @@ public partial class MessageController : MonoBehaviour
 	public virtual void DeleteClearBoardPanel()
 	{
 		OutEveryplayThumbnail();
-		if ((UnityEngine.Object)worldClearMessage != (UnityEngine.Object)null)
+		if (worldClearMessage != null)
 		{
 			UnityEngine.Object.Destroy(worldClearMessage);
 		}
-		if ((UnityEngine.Object)clearBoardPanel != (UnityEngine.Object)null)
+		if (clearBoardPanel != null)
 		{
 			UnityEngine.Object.Destroy(clearBoardPanel);
 		}
@@ -671,7 +671,7 @@ public partial class MessageController : MonoBehaviour
 	{
 		OutEveryplayThumbnail();
 		DeleteRankingErrorMessage();
-		if ((UnityEngine.Object)failBoardPanel != (UnityEngine.Object)null)
+		if (failBoardPanel != null)
 		{
 			UnityEngine.Object.Destroy(failBoardPanel);
 		}
@@ -680,7 +680,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispAchievement()
 	{
-		if ((UnityEngine.Object)achievementObject == (UnityEngine.Object)null)
+		if (achievementObject == null)
 		{
 			achievementObject = (GameObject)UnityEngine.Object.Instantiate(achievementObjectPrefab);
 			achievementObject.transform.parent = panel1.transform;
@@ -698,7 +698,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispSetting()
 	{
-		if ((UnityEngine.Object)settingObject == (UnityEngine.Object)null)
+		if (settingObject == null)
 		{
 			settingObject = (GameObject)UnityEngine.Object.Instantiate(settingObjectPrefab);
 			settingObject.transform.parent = panel1.transform;
@@ -716,11 +716,11 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispLanguageBoard()
 	{
-		if ((UnityEngine.Object)settingObject != (UnityEngine.Object)null)
+		if (settingObject != null)
 		{
 			UnityEngine.Object.Destroy(settingObject);
 		}
-		if ((UnityEngine.Object)languageBoard == (UnityEngine.Object)null)
+		if (languageBoard == null)
 		{
 			languageBoard = (GameObject)UnityEngine.Object.Instantiate(languageBoardPrefab);
 			languageBoard.transform.parent = panel1.transform;
@@ -738,7 +738,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispShop(int shopType)
 	{
-		if ((UnityEngine.Object)shopObject == (UnityEngine.Object)null)
+		if (shopObject == null)
 		{
 			shopObject = (GameObject)UnityEngine.Object.Instantiate(shopObjectPrefab);
 			shopObject.transform.parent = panel1.transform;
@@ -764,7 +764,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DeleteShop()
 	{
-		if ((UnityEngine.Object)shopObject != (UnityEngine.Object)null)
+		if (shopObject != null)
 		{
 			UnityEngine.Object.Destroy(shopObject);
 		}
@@ -772,7 +772,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispPictureBook()
 	{
-		if ((UnityEngine.Object)pictureBookObject == (UnityEngine.Object)null)
+		if (pictureBookObject == null)
 		{
 			pictureBookObject = (GameObject)UnityEngine.Object.Instantiate(pictureBookObjectPrefab);
 			pictureBookObject.transform.parent = panel1.transform;
@@ -790,7 +790,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispNoticeBoard()
 	{
-		if ((UnityEngine.Object)noticeBoardObject == (UnityEngine.Object)null)
+		if (noticeBoardObject == null)
 		{
 			noticeBoardObject = (GameObject)UnityEngine.Object.Instantiate(noticeBoardObjectPrefab);
 			noticeBoardObject.transform.parent = panel1.transform;
@@ -808,11 +808,11 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispUserData()
 	{
-		if ((UnityEngine.Object)settingObject != (UnityEngine.Object)null)
+		if (settingObject != null)
 		{
 			UnityEngine.Object.Destroy(settingObject);
 		}
-		if ((UnityEngine.Object)userdataBoardObject == (UnityEngine.Object)null)
+		if (userdataBoardObject == null)
 		{
 			userdataBoardObject = (GameObject)UnityEngine.Object.Instantiate(userdataBoardObjectPrefab);
 			userdataBoardObject.transform.parent = panel1.transform;
@@ -830,7 +830,7 @@ public partial class MessageController : MonoBehaviour
 
 	public virtual void DispCatapaltBoard()
 	{
-		if ((UnityEngine.Object)catapaltBoardObject == (UnityEngine.Object)null)
+		if (catapaltBoardObject == null)
 		{
 			catapaltBoardObject = (GameObject)UnityEngine.Object.Instantiate(catapaltBoardObjectPrefab);
 			catapaltBoardObject.transform.parent = panel1.transform;

@@ -94,9 +94,9 @@ public class MiniGameBoard : MonoBehaviour
         messageController = ((MessageController)GameObject.Find("MessageController").GetComponent(typeof(MessageController)));
         effectController = ((EffectController)GameObject.Find("EffectController").GetComponent(typeof(EffectController)));
         soundEffectController = ((SoundEffectController)GameObject.Find("SoundEffectController").GetComponent(typeof(SoundEffectController)));
-        descriptionLabel1 = ((UILabel)((Component)transform.FindChild("DescriptionLabel1")).GetComponent("UILabel"));
-        descriptionLabel2 = ((UILabel)((Component)transform.FindChild("DescriptionLabel2")).GetComponent("UILabel"));
-        descriptionLabelENG = ((UILabel)((Component)transform.FindChild("DescriptionLabelENG")).GetComponent("UILabel"));
+        descriptionLabel1 = ((UILabel)transform.FindChild("DescriptionLabel1").GetComponent("UILabel"));
+        descriptionLabel2 = ((UILabel)transform.FindChild("DescriptionLabel2").GetComponent("UILabel"));
+        descriptionLabelENG = ((UILabel)transform.FindChild("DescriptionLabelENG").GetComponent("UILabel"));
         timerOn = false;
         countDownTimerOn = false;
     }
@@ -133,14 +133,14 @@ public class MiniGameBoard : MonoBehaviour
                 roboPos = SetRoboPos(i);
                 if (i == randomPos)
                 {
-                    roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo1Type2Prefab));
+                    roboObject[i] = ((GameObject)Instantiate(robo1Type2Prefab));
                     roboObject[i].transform.parent = transform;
                     roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                     roboObject[i].transform.localPosition = roboPos;
                 }
                 else
                 {
-                    roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo1Type1Prefab));
+                    roboObject[i] = ((GameObject)Instantiate(robo1Type1Prefab));
                     roboObject[i].transform.parent = transform;
                     roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                     roboObject[i].transform.localPosition = roboPos;
@@ -168,12 +168,12 @@ public class MiniGameBoard : MonoBehaviour
                 while (i < 12)
                 {
                     roboPos = SetOrderRoboPos(i);
-                    orderRobo[i] = ((GameObject)(UnityEngine.Object)Instantiate(orderRoboPrefab));
+                    orderRobo[i] = ((GameObject)Instantiate(orderRoboPrefab));
                     orderRobo[i].transform.parent = transform;
                     orderRobo[i].transform.localScale = new Vector3(1, 1, 1);
                     orderRobo[i].transform.localPosition = roboPos;
                     orderRobo[i].SendMessage("SetRoboNo", (System.Int32)(i), SendMessageOptions.DontRequireReceiver);
-                    orderRoboLabel[i] = ((UILabel)((Component)orderRobo[i].transform.FindChild("Label")).GetComponent("UILabel"));
+                    orderRoboLabel[i] = ((UILabel)orderRobo[i].transform.FindChild("Label").GetComponent("UILabel"));
                     orderRoboLabel[i].text = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((System.Int32)(i + 1)))));
                     i++;
                 }
@@ -196,7 +196,7 @@ public class MiniGameBoard : MonoBehaviour
                 while (i < frontCard.Length)
                 {
                     roboPos = SetRoboCardPos(i);
-                    frontCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(frontCardPrefab));
+                    frontCard[i] = ((GameObject)Instantiate(frontCardPrefab));
                     frontCard[i].transform.parent = transform;
                     frontCard[i].transform.localScale = new Vector3(1, 1, 1);
                     frontCard[i].transform.localPosition = roboPos;
@@ -204,7 +204,7 @@ public class MiniGameBoard : MonoBehaviour
                 }
             }
         }
-        startButton = ((GameObject)(UnityEngine.Object)Instantiate(startButtonPrefab));
+        startButton = ((GameObject)Instantiate(startButtonPrefab));
         startButton.transform.parent = transform;
         startButton.transform.localScale = new Vector3(1, 1, 1);
         startButton.transform.localPosition = new Vector3(0, (-296), 0);
@@ -225,7 +225,7 @@ public class MiniGameBoard : MonoBehaviour
                 if (gameNo == 1)
                 {
                     roboPos = SetRoboPos(correctRoboNo);
-                    correctCircle = ((GameObject)(UnityEngine.Object)Instantiate(correctCirclePrefab));
+                    correctCircle = ((GameObject)Instantiate(correctCirclePrefab));
                     correctCircle.transform.parent = transform;
                     correctCircle.transform.localScale = new Vector3(1, 1, 1);
                     correctCircle.transform.localPosition = roboPos;
@@ -240,7 +240,7 @@ public class MiniGameBoard : MonoBehaviour
                             if (frontCard[i] != null)
                             {
                                 UnityEngine.Object.Destroy(frontCard[i]);
-                                roboSprite = ((UISprite)((Component)roboCard[i].transform.FindChild("BG")).GetComponent("UISprite"));
+                                roboSprite = ((UISprite)roboCard[i].transform.FindChild("BG").GetComponent("UISprite"));
                                 roboSprite.color = new Color32(251, 164, 164, 255);
                             }
                             i++;
@@ -263,7 +263,7 @@ public class MiniGameBoard : MonoBehaviour
                 while (i < frontCard.Length)
                 {
                     roboPos = SetRoboCardPos(i);
-                    frontCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(frontCardPrefab));
+                    frontCard[i] = ((GameObject)Instantiate(frontCardPrefab));
                     frontCard[i].transform.parent = transform;
                     frontCard[i].transform.localScale = new Vector3(1, 1, 1);
                     frontCard[i].transform.localPosition = roboPos;
@@ -315,7 +315,7 @@ public class MiniGameBoard : MonoBehaviour
     {
         if (miniGameTimer == null)
         {
-            miniGameTimer = ((GameObject)(UnityEngine.Object)Instantiate(miniGameTimerPrefab));
+            miniGameTimer = ((GameObject)Instantiate(miniGameTimerPrefab));
             miniGameTimer.transform.parent = transform;
             miniGameTimer.transform.localScale = new Vector3(1, 1, 1);
             miniGameTimer.transform.localPosition = new Vector3(0, 190, 0);
@@ -327,7 +327,7 @@ public class MiniGameBoard : MonoBehaviour
     {
         if (closeButton == null)
         {
-            closeButton = ((GameObject)(UnityEngine.Object)Instantiate(closeButtonPrefab));
+            closeButton = ((GameObject)Instantiate(closeButtonPrefab));
             closeButton.transform.parent = transform;
             closeButton.transform.localScale = new Vector3(1, 1, 1);
             closeButton.transform.localPosition = new Vector3(0, (-280), 0);
@@ -376,14 +376,14 @@ public class MiniGameBoard : MonoBehaviour
             roboPos = SetRoboPos(i);
             if (i == randomPos)
             {
-                roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo1Type2Prefab));
+                roboObject[i] = ((GameObject)Instantiate(robo1Type2Prefab));
                 roboObject[i].transform.parent = transform;
                 roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                 roboObject[i].transform.localPosition = roboPos;
             }
             else
             {
-                roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo1Type1Prefab));
+                roboObject[i] = ((GameObject)Instantiate(robo1Type1Prefab));
                 roboObject[i].transform.parent = transform;
                 roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                 roboObject[i].transform.localPosition = roboPos;
@@ -423,7 +423,7 @@ public class MiniGameBoard : MonoBehaviour
         {
             soundEffectController.PlaySoundEffect(16);
             timer += 3f;
-            penaltyTime = ((GameObject)(UnityEngine.Object)Instantiate(penaltyTimePrefab));
+            penaltyTime = ((GameObject)Instantiate(penaltyTimePrefab));
             penaltyTime.transform.parent = transform;
             penaltyTime.transform.localScale = new Vector3(1, 1, 1);
             penaltyTime.transform.localPosition = new Vector3(0, 150, 0);
@@ -453,14 +453,14 @@ public class MiniGameBoard : MonoBehaviour
                     roboPos = SetRoboPos(i);
                     if (i == randomPos)
                     {
-                        roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo2Type2Prefab));
+                        roboObject[i] = ((GameObject)Instantiate(robo2Type2Prefab));
                         roboObject[i].transform.parent = transform;
                         roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                         roboObject[i].transform.localPosition = roboPos;
                     }
                     else
                     {
-                        roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo2Type1Prefab));
+                        roboObject[i] = ((GameObject)Instantiate(robo2Type1Prefab));
                         roboObject[i].transform.parent = transform;
                         roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                         roboObject[i].transform.localPosition = roboPos;
@@ -481,14 +481,14 @@ public class MiniGameBoard : MonoBehaviour
                         roboPos = SetRoboPos(i);
                         if (i == randomPos)
                         {
-                            roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo9Type2Prefab));
+                            roboObject[i] = ((GameObject)Instantiate(robo9Type2Prefab));
                             roboObject[i].transform.parent = transform;
                             roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                             roboObject[i].transform.localPosition = roboPos;
                         }
                         else
                         {
-                            roboObject[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo9Type1Prefab));
+                            roboObject[i] = ((GameObject)Instantiate(robo9Type1Prefab));
                             roboObject[i].transform.parent = transform;
                             roboObject[i].transform.localScale = new Vector3(1, 1, 1);
                             roboObject[i].transform.localPosition = roboPos;
@@ -587,33 +587,33 @@ public class MiniGameBoard : MonoBehaviour
 
     public virtual void DispStarProc()
     {
-        starContainer = ((GameObject)(UnityEngine.Object)Instantiate(starContainerPrefab));
+        starContainer = ((GameObject)Instantiate(starContainerPrefab));
         starContainer.transform.parent = transform;
         starContainer.transform.localScale = new Vector3(1, 1, 1);
         starContainer.transform.localPosition = new Vector3(0, 136, 0);
-        starSprite1 = ((UISprite)((Component)starContainer.transform.FindChild("Star1")).GetComponent("UISprite"));
-        starSprite2 = ((UISprite)((Component)starContainer.transform.FindChild("Star2")).GetComponent("UISprite"));
-        starSprite3 = ((UISprite)((Component)starContainer.transform.FindChild("Star3")).GetComponent("UISprite"));
+        starSprite1 = ((UISprite)starContainer.transform.FindChild("Star1").GetComponent("UISprite"));
+        starSprite2 = ((UISprite)starContainer.transform.FindChild("Star2").GetComponent("UISprite"));
+        starSprite3 = ((UISprite)starContainer.transform.FindChild("Star3").GetComponent("UISprite"));
     }
 
     public virtual void DispCoinBoardProc()
     {
-        coinBoard = ((GameObject)(UnityEngine.Object)Instantiate(coinBoardPrefab));
+        coinBoard = ((GameObject)Instantiate(coinBoardPrefab));
         coinBoard.transform.parent = transform;
         coinBoard.transform.localScale = new Vector3(1, 1, 1);
         coinBoard.transform.localPosition = new Vector3(0, 26, 0);
-        coinBoardLabel = ((UILabel)((Component)coinBoard.transform.FindChild("Label")).GetComponent("UILabel"));
-        coinBoardLabelENG = ((UILabel)((Component)coinBoard.transform.FindChild("LabelENG")).GetComponent("UILabel"));
+        coinBoardLabel = ((UILabel)coinBoard.transform.FindChild("Label").GetComponent("UILabel"));
+        coinBoardLabelENG = ((UILabel)coinBoard.transform.FindChild("LabelENG").GetComponent("UILabel"));
     }
 
     public virtual void TimeUpMessageBoardProc()
     {
-        messageBoard = ((GameObject)(UnityEngine.Object)Instantiate(messageBoardPrefab));
+        messageBoard = ((GameObject)Instantiate(messageBoardPrefab));
         messageBoard.transform.parent = transform;
         messageBoard.transform.localScale = new Vector3(1, 1, 1);
         messageBoard.transform.localPosition = new Vector3(0, 130, 0);
-        messageBoardLabel = ((UILabel)((Component)messageBoard.transform.FindChild("Label")).GetComponent("UILabel"));
-        messageBoardLabelENG = ((UILabel)((Component)messageBoard.transform.FindChild("LabelENG")).GetComponent("UILabel"));
+        messageBoardLabel = ((UILabel)messageBoard.transform.FindChild("Label").GetComponent("UILabel"));
+        messageBoardLabelENG = ((UILabel)messageBoard.transform.FindChild("LabelENG").GetComponent("UILabel"));
         messageBoardLabel.text = string.Empty;
         messageBoardLabelENG.text = string.Empty;
         if (StaticVar.language == "JPN")
@@ -805,7 +805,7 @@ public class MiniGameBoard : MonoBehaviour
             {
                 soundEffectController.PlaySoundEffect(16);
                 timer += 3f;
-                penaltyTime = ((GameObject)(UnityEngine.Object)Instantiate(penaltyTimePrefab));
+                penaltyTime = ((GameObject)Instantiate(penaltyTimePrefab));
                 penaltyTime.transform.parent = transform;
                 penaltyTime.transform.localScale = new Vector3(1, 1, 1);
                 penaltyTime.transform.localPosition = new Vector3(0, 150, 0);
@@ -920,35 +920,35 @@ public class MiniGameBoard : MonoBehaviour
             int cardType = roboCardNo[i];
             if (cardType==(1))
             {
-                roboCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo1CardPrefab));
+                roboCard[i] = ((GameObject)Instantiate(robo1CardPrefab));
             }
             else
             {
                 if (cardType==(2))
                 {
-                    roboCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo2CardPrefab));
+                    roboCard[i] = ((GameObject)Instantiate(robo2CardPrefab));
                 }
                 else
                 {
                     if (cardType==(3))
                     {
-                        roboCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo3CardPrefab));
+                        roboCard[i] = ((GameObject)Instantiate(robo3CardPrefab));
                     }
                     else
                     {
                         if (cardType==(4))
                         {
-                            roboCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo8CardPrefab));
+                            roboCard[i] = ((GameObject)Instantiate(robo8CardPrefab));
                         }
                         else
                         {
                             if (cardType==(5))
                             {
-                                roboCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(robo9CardPrefab));
+                                roboCard[i] = ((GameObject)Instantiate(robo9CardPrefab));
                             }
                             else
                             {
-                                roboCard[i] = ((GameObject)(UnityEngine.Object)Instantiate(robobCardPrefab));
+                                roboCard[i] = ((GameObject)Instantiate(robobCardPrefab));
                             }
                         }
                     }
@@ -965,7 +965,7 @@ public class MiniGameBoard : MonoBehaviour
             UnityEngine.Object.Destroy(frontCard[i]);
             i++;
         }
-        countDownTimer = ((GameObject)(UnityEngine.Object)Instantiate(countDownTimerPrefab));
+        countDownTimer = ((GameObject)Instantiate(countDownTimerPrefab));
         countDownTimer.transform.parent = transform;
         countDownTimer.transform.localScale = new Vector3(1, 1, 1);
         countDownTimer.transform.localPosition = new Vector3(0, 116, 0);
@@ -1027,13 +1027,13 @@ public class MiniGameBoard : MonoBehaviour
                         soundEffectController.PlaySoundEffect(16);
                         yield return new WaitForSeconds(1f);
                         roboPos = SetRoboCardPos(selectFirstCardNo);
-                        frontCard[selectFirstCardNo] = ((GameObject)(UnityEngine.Object)Instantiate(frontCardPrefab));
+                        frontCard[selectFirstCardNo] = ((GameObject)Instantiate(frontCardPrefab));
                         frontCard[selectFirstCardNo].transform.parent = transform;
                         frontCard[selectFirstCardNo].transform.localScale = new Vector3(1, 1, 1);
                         frontCard[selectFirstCardNo].transform.localPosition = roboPos;
                         frontCard[selectFirstCardNo].SendMessage("SetCardNo", (System.Int32)(selectFirstCardNo), SendMessageOptions.DontRequireReceiver);
                         roboPos = SetRoboCardPos(touchCardNo);
-                        frontCard[touchCardNo] = ((GameObject)(UnityEngine.Object)Instantiate(frontCardPrefab));
+                        frontCard[touchCardNo] = ((GameObject)Instantiate(frontCardPrefab));
                         frontCard[touchCardNo].transform.parent = transform;
                         frontCard[touchCardNo].transform.localScale = new Vector3(1, 1, 1);
                         frontCard[touchCardNo].transform.localPosition = roboPos;

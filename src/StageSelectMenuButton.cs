@@ -117,9 +117,9 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 		messageController = ((MessageController)(UnityEngine.GameObject.Find("MessageController").GetComponent(typeof(MessageController))));
 		soundEffectController = ((SoundEffectController)(UnityEngine.GameObject.Find("SoundEffectController").GetComponent(typeof(SoundEffectController))));
 		menuButton = ((UnityEngine.GameObject)this.transform.FindChild("MenuButton").gameObject);
-		menuButtonBGSprite = ((UISprite)((UnityEngine.Component)this.transform.FindChild("MenuButton/Background")).GetComponent("UISprite"));
-		menuButtonBGBG = ((UISprite)((UnityEngine.Component)this.transform.FindChild("MenuButton/BGBG")).GetComponent("UISprite"));
-		menuButtonLabel = ((UILabel)((UnityEngine.Component)this.transform.FindChild("MenuButton/Label")).GetComponent("UILabel"));
+		menuButtonBGSprite = ((UISprite)this.transform.FindChild("MenuButton/Background").GetComponent("UISprite"));
+		menuButtonBGBG = ((UISprite)this.transform.FindChild("MenuButton/BGBG").GetComponent("UISprite"));
+		menuButtonLabel = ((UILabel)this.transform.FindChild("MenuButton/Label").GetComponent("UILabel"));
 		hideMenuOn = false;
 		openMenuOn = false;
 		DeleteMailNoticeMarker();
@@ -255,8 +255,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuRec.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuRecLabel = ((UILabel)((UnityEngine.Component)menuRec.transform.Find("Label")).GetComponent("UILabel"));
-				menuRecLabelENG = ((UILabel)((UnityEngine.Component)menuRec.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuRecLabel = ((UILabel)menuRec.transform.Find("Label").GetComponent("UILabel"));
+				menuRecLabelENG = ((UILabel)menuRec.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuRecLabel.text = string.Empty;
 				menuRecLabelENG.text = "Recording\nSettings";
 			}
@@ -266,8 +266,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuPictureBook.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuPictureBookLabel = ((UILabel)((UnityEngine.Component)menuPictureBook.transform.Find("Label")).GetComponent("UILabel"));
-				menuPictureBookLabelENG = ((UILabel)((UnityEngine.Component)menuPictureBook.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuPictureBookLabel = ((UILabel)menuPictureBook.transform.Find("Label").GetComponent("UILabel"));
+				menuPictureBookLabelENG = ((UILabel)menuPictureBook.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuPictureBookLabel.text = string.Empty;
 				menuPictureBookLabelENG.text = "Picture Book";
 			}
@@ -277,8 +277,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuAchievement.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuAchievementLabel = ((UILabel)((UnityEngine.Component)menuAchievement.transform.Find("Label")).GetComponent("UILabel"));
-				menuAchievementLabelENG = ((UILabel)((UnityEngine.Component)menuAchievement.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuAchievementLabel = ((UILabel)menuAchievement.transform.Find("Label").GetComponent("UILabel"));
+				menuAchievementLabelENG = ((UILabel)menuAchievement.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuAchievementLabel.text = string.Empty;
 				menuAchievementLabelENG.text = "Achievements";
 			}
@@ -288,8 +288,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuSetting.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuSettingLabel = ((UILabel)((UnityEngine.Component)menuSetting.transform.Find("Label")).GetComponent("UILabel"));
-				menuSettingLabelENG = ((UILabel)((UnityEngine.Component)menuSetting.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuSettingLabel = ((UILabel)menuSetting.transform.Find("Label").GetComponent("UILabel"));
+				menuSettingLabelENG = ((UILabel)menuSetting.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuSettingLabel.text = string.Empty;
 				menuSettingLabelENG.text = "Configuration";
 			}
@@ -299,8 +299,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuCatapalt.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuCatapaltButtonLabel = ((UILabel)((UnityEngine.Component)menuCatapalt.transform.Find("Label")).GetComponent("UILabel"));
-				menuCatapaltButtonLabelENG = ((UILabel)((UnityEngine.Component)menuCatapalt.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuCatapaltButtonLabel = ((UILabel)menuCatapalt.transform.Find("Label").GetComponent("UILabel"));
+				menuCatapaltButtonLabelENG = ((UILabel)menuCatapalt.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuCatapaltButtonLabel.text = string.Empty;
 				menuCatapaltButtonLabelENG.text = "Catapult\nSetting";
 			}
@@ -310,8 +310,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuShop.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuShopLabel = ((UILabel)((UnityEngine.Component)menuShop.transform.Find("Label")).GetComponent("UILabel"));
-				menuShopLabelENG = ((UILabel)((UnityEngine.Component)menuShop.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuShopLabel = ((UILabel)menuShop.transform.Find("Label").GetComponent("UILabel"));
+				menuShopLabelENG = ((UILabel)menuShop.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuShopLabel.text = string.Empty;
 				menuShopLabelENG.text = "Shop";
 			}
@@ -321,8 +321,8 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuWatchReplaysButton.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuWatchReplaysButtonLabel = ((UILabel)((UnityEngine.Component)menuWatchReplaysButton.transform.Find("Label")).GetComponent("UILabel"));
-				menuWatchReplaysButtonLabelENG = ((UILabel)((UnityEngine.Component)menuWatchReplaysButton.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuWatchReplaysButtonLabel = ((UILabel)menuWatchReplaysButton.transform.Find("Label").GetComponent("UILabel"));
+				menuWatchReplaysButtonLabelENG = ((UILabel)menuWatchReplaysButton.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuWatchReplaysButtonLabel.text = string.Empty;
 				menuWatchReplaysButtonLabelENG.text = "Everyplay";
 			}
@@ -332,13 +332,13 @@ public class StageSelectMenuButton: UnityEngine.MonoBehaviour
 			menuMail.transform.localScale = new UnityEngine.Vector3(0.3f, 0.3f, 0.3f);
 			if (StaticVar.language == "ENG")
 			{
-				menuMailLabel = ((UILabel)((UnityEngine.Component)menuMail.transform.Find("Label")).GetComponent("UILabel"));
-				menuMailLabelENG = ((UILabel)((UnityEngine.Component)menuMail.transform.Find("LabelENG")).GetComponent("UILabel"));
+				menuMailLabel = ((UILabel)menuMail.transform.Find("Label").GetComponent("UILabel"));
+				menuMailLabelENG = ((UILabel)menuMail.transform.Find("LabelENG").GetComponent("UILabel"));
 				menuMailLabel.text = string.Empty;
 				menuMailLabelENG.text = "Message";
 			}
 
-			menuMailIconSprite = ((UISprite)((UnityEngine.Component)menuMail.transform.Find("Sprite")).GetComponent("UISprite"));
+			menuMailIconSprite = ((UISprite)menuMail.transform.Find("Sprite").GetComponent("UISprite"));
 			if (StaticVar.allNoticeOn == isOn || StaticVar.noticeOn == isOn)
 			{
 				menuMailIconSprite.spriteName = string.Empty;

@@ -82,34 +82,34 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 	public virtual void Awake() {
 		if (UnityEngine.Application.loadedLevelName == "GamePlay") gamePlayOn = true; else gamePlayOn = false;
 		DispCloseButton();
-		pageLabel = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("Page")).gameObject.GetComponent("UILabel");
-		roboPanelNoLabel1 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel1/NoLabel")).gameObject.GetComponent("UILabel");
-		roboPanelNoLabel2 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/NoLabel")).gameObject.GetComponent("UILabel");
-		roboPanelNoLabel3 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/NoLabel")).gameObject.GetComponent("UILabel");
-		roboPanelNoLabel4 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/NoLabel")).gameObject.GetComponent("UILabel");
-		roboPanelBGSprite2 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/RoboPanelBG")).gameObject.GetComponent("UISprite");
-		roboPanelBGSprite3 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/RoboPanelBG")).gameObject.GetComponent("UISprite");
-		roboPanelBGSprite4 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/RoboPanelBG")).gameObject.GetComponent("UISprite");
-		roboPanelButtonSprite2 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/RoboPanelButton")).gameObject.GetComponent("UISprite");
-		roboPanelButtonSprite3 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/RoboPanelButton")).gameObject.GetComponent("UISprite");
-		roboPanelButtonSprite4 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/RoboPanelButton")).gameObject.GetComponent("UISprite");
-		roboPanelNoBGSprite2 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/NoBG")).gameObject.GetComponent("UISprite");
-		roboPanelNoBGSprite3 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/NoBG")).gameObject.GetComponent("UISprite");
-		roboPanelNoBGSprite4 = (UISprite)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/NoBG")).gameObject.GetComponent("UISprite");
-		roboPanelButton1 = ((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel1/RoboPanelButton")).gameObject;
-		roboPanelButton2 = ((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/RoboPanelButton")).gameObject;
-		roboPanelButton3 = ((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/RoboPanelButton")).gameObject;
-		roboPanelButton4 = ((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/RoboPanelButton")).gameObject;
-		roboNameLabel1 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel1/NameLabel")).gameObject.GetComponent("UILabel");
-		roboNameLabel2 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/NameLabel")).gameObject.GetComponent("UILabel");
-		roboNameLabel3 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/NameLabel")).gameObject.GetComponent("UILabel");
-		roboNameLabel4 = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/NameLabel")).gameObject.GetComponent("UILabel");
-		roboNameLabel1ENG = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel1/NameLabelENG")).gameObject.GetComponent("UILabel");
-		roboNameLabel2ENG = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel2/NameLabelENG")).gameObject.GetComponent("UILabel");
-		roboNameLabel3ENG = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel3/NameLabelENG")).gameObject.GetComponent("UILabel");
-		roboNameLabel4ENG = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("RoboPanel4/NameLabelENG")).gameObject.GetComponent("UILabel");
-		titleLabel = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("Title/Title")).gameObject.GetComponent("UILabel");
-		titleLabelENG = (UILabel)(object)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("Title/TitleENG")).gameObject.GetComponent("UILabel");
+		pageLabel = (UILabel)transform.FindChild("Page").gameObject.GetComponent("UILabel");
+		roboPanelNoLabel1 = (UILabel)transform.FindChild("RoboPanel1/NoLabel").gameObject.GetComponent("UILabel");
+		roboPanelNoLabel2 = (UILabel)transform.FindChild("RoboPanel2/NoLabel").gameObject.GetComponent("UILabel");
+		roboPanelNoLabel3 = (UILabel)transform.FindChild("RoboPanel3/NoLabel").gameObject.GetComponent("UILabel");
+		roboPanelNoLabel4 = (UILabel)transform.FindChild("RoboPanel4/NoLabel").gameObject.GetComponent("UILabel");
+		roboPanelBGSprite2 = (UISprite)transform.FindChild("RoboPanel2/RoboPanelBG").gameObject.GetComponent("UISprite");
+		roboPanelBGSprite3 = (UISprite)transform.FindChild("RoboPanel3/RoboPanelBG").gameObject.GetComponent("UISprite");
+		roboPanelBGSprite4 = (UISprite)transform.FindChild("RoboPanel4/RoboPanelBG").gameObject.GetComponent("UISprite");
+		roboPanelButtonSprite2 = (UISprite)transform.FindChild("RoboPanel2/RoboPanelButton").gameObject.GetComponent("UISprite");
+		roboPanelButtonSprite3 = (UISprite)transform.FindChild("RoboPanel3/RoboPanelButton").gameObject.GetComponent("UISprite");
+		roboPanelButtonSprite4 = (UISprite)transform.FindChild("RoboPanel4/RoboPanelButton").gameObject.GetComponent("UISprite");
+		roboPanelNoBGSprite2 = (UISprite)transform.FindChild("RoboPanel2/NoBG").gameObject.GetComponent("UISprite");
+		roboPanelNoBGSprite3 = (UISprite)transform.FindChild("RoboPanel3/NoBG").gameObject.GetComponent("UISprite");
+		roboPanelNoBGSprite4 = (UISprite)transform.FindChild("RoboPanel4/NoBG").gameObject.GetComponent("UISprite");
+		roboPanelButton1 = transform.FindChild("RoboPanel1/RoboPanelButton").gameObject;
+		roboPanelButton2 = transform.FindChild("RoboPanel2/RoboPanelButton").gameObject;
+		roboPanelButton3 = transform.FindChild("RoboPanel3/RoboPanelButton").gameObject;
+		roboPanelButton4 = transform.FindChild("RoboPanel4/RoboPanelButton").gameObject;
+		roboNameLabel1 = (UILabel)transform.FindChild("RoboPanel1/NameLabel").gameObject.GetComponent("UILabel");
+		roboNameLabel2 = (UILabel)transform.FindChild("RoboPanel2/NameLabel").gameObject.GetComponent("UILabel");
+		roboNameLabel3 = (UILabel)transform.FindChild("RoboPanel3/NameLabel").gameObject.GetComponent("UILabel");
+		roboNameLabel4 = (UILabel)transform.FindChild("RoboPanel4/NameLabel").gameObject.GetComponent("UILabel");
+		roboNameLabel1ENG = (UILabel)transform.FindChild("RoboPanel1/NameLabelENG").gameObject.GetComponent("UILabel");
+		roboNameLabel2ENG = (UILabel)transform.FindChild("RoboPanel2/NameLabelENG").gameObject.GetComponent("UILabel");
+		roboNameLabel3ENG = (UILabel)transform.FindChild("RoboPanel3/NameLabelENG").gameObject.GetComponent("UILabel");
+		roboNameLabel4ENG = (UILabel)transform.FindChild("RoboPanel4/NameLabelENG").gameObject.GetComponent("UILabel");
+		titleLabel = (UILabel)transform.FindChild("Title/Title").gameObject.GetComponent("UILabel");
+		titleLabelENG = (UILabel)transform.FindChild("Title/TitleENG").gameObject.GetComponent("UILabel");
 		titleLabel.text = string.Empty;
 		titleLabelENG.text = string.Empty;
 		if (StaticVar.language == "JPN") titleLabel.text = "ロボ図鑑"; else titleLabelENG.text = "Picture Book";
@@ -125,31 +125,31 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 		DispRightButton();
 	}
 	public virtual void DispCloseButton() {
-		if ((UnityEngine.Object)closeButton == (UnityEngine.Object)null) {
-			closeButton = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)closeButtonPrefab);
-			closeButton.transform.parent = ((UnityEngine.Component)this).transform;
+		if (closeButton == null) {
+			closeButton = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(closeButtonPrefab);
+			closeButton.transform.parent = transform;
 			closeButton.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			closeButton.transform.localPosition = new UnityEngine.Vector3((float)0, (float)(-302), (float)0);
 		}
 	}
 	public virtual void DispRightButton() {
-		if ((UnityEngine.Object)rightButton == (UnityEngine.Object)null) {
-			rightButton = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)rightButtonPrefab);
-			rightButton.transform.parent = ((UnityEngine.Component)this).transform;
+		if (rightButton == null) {
+			rightButton = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(rightButtonPrefab);
+			rightButton.transform.parent = transform;
 			rightButton.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			rightButton.transform.localPosition = new UnityEngine.Vector3((float)140, (float)(-255), (float)0);
 		}
 	}
-	public virtual void DeleteRightButton() {if ((UnityEngine.Object)rightButton != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)rightButton);}
+	public virtual void DeleteRightButton() {if (rightButton != null) UnityEngine.Object.Destroy(rightButton);}
 	public virtual void DispLeftButton() {
-		if ((UnityEngine.Object)leftButton == (UnityEngine.Object)null) {
-			leftButton = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)leftButtonPrefab);
-			leftButton.transform.parent = ((UnityEngine.Component)this).transform;
+		if (leftButton == null) {
+			leftButton = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(leftButtonPrefab);
+			leftButton.transform.parent = transform;
 			leftButton.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			leftButton.transform.localPosition = new UnityEngine.Vector3((float)(-140), (float)(-255), (float)0);
 		}
 	}
-	public virtual void DeleteLeftButton() {if ((UnityEngine.Object)leftButton != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)leftButton);}
+	public virtual void DeleteLeftButton() {if (leftButton != null) UnityEngine.Object.Destroy(leftButton);}
 	public virtual void DispRobo() {
 		DestroyDispRobo();
 		DestroyNewLabel();
@@ -163,122 +163,122 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 		roboNameLabel4ENG.text = string.Empty;
 		int a = pageNo;
 		if (a == 1) {
-			if (gamePlayOn) robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo1Prefab, new UnityEngine.Vector3(32.85f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo1Prefab, new UnityEngine.Vector3(32.85f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo1Prefab, new UnityEngine.Vector3(32.85f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo1Prefab, new UnityEngine.Vector3(32.85f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[1] == 0) if (StaticVar.language == "JPN") roboNameLabel1.text = "?????"; else roboNameLabel1ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel1.text = "エメラルドR型"; else roboNameLabel1ENG.text = "Emerald type R";
 				if (StaticVar.roboInfo[1] == 1) DispNewLabel(1);
 			}
-			if (gamePlayOn) robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo9Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo9Prefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo9Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo9Prefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[2] == 0) if (StaticVar.language == "JPN") roboNameLabel2.text = "?????"; else roboNameLabel2ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel2.text = "チビ・ラ"; else roboNameLabel2ENG.text = "Dream Bird";
 				if (StaticVar.roboInfo[2] == 1) DispNewLabel(2);
 			}
-			if (gamePlayOn) robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo2Prefab, new UnityEngine.Vector3(32.8f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo2Prefab, new UnityEngine.Vector3(32.8f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo2Prefab, new UnityEngine.Vector3(32.8f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo2Prefab, new UnityEngine.Vector3(32.8f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[3] == 0) if (StaticVar.language == "JPN") roboNameLabel3.text = "?????"; else roboNameLabel3ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel3.text = "ライラックH型"; else roboNameLabel3ENG.text = "Lilac typeH";
 				if (StaticVar.roboInfo[3] == 1) DispNewLabel(3);
 			}
-			if (gamePlayOn) robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboFPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboFPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboFPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboFPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[4] == 0) if (StaticVar.language == "JPN") roboNameLabel4.text = "?????"; else roboNameLabel4ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel4.text = "ミニ・ラ"; else roboNameLabel4ENG.text = "Egg Bird";
 				if (StaticVar.roboInfo[4] == 1) DispNewLabel(4);
 			}
 		}
 		else if (a == 2) {
-			if (gamePlayOn) robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboCPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboCPrefab, new UnityEngine.Vector3(32.85f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboCPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboCPrefab, new UnityEngine.Vector3(32.85f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[5] == 0) if (StaticVar.language == "JPN") roboNameLabel1.text = "?????"; else roboNameLabel1ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel1.text = "ライトニング"; else roboNameLabel1ENG.text = "Lightning";
 				if (StaticVar.roboInfo[5] == 1) DispNewLabel(1);
 			}
-			if (gamePlayOn) robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboiPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboiPrefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboiPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboiPrefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[6] == 0) if (StaticVar.language == "JPN") roboNameLabel2.text = "?????"; else roboNameLabel2ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel2.text = "ダールマン"; else roboNameLabel2ENG.text = "Dharman";
 				if (StaticVar.roboInfo[6] == 1) DispNewLabel(2);
 			}
-			if (gamePlayOn) robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboEPrefab, new UnityEngine.Vector3(32.8f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboEPrefab, new UnityEngine.Vector3(32.8f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboEPrefab, new UnityEngine.Vector3(32.8f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboEPrefab, new UnityEngine.Vector3(32.8f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[7] == 0) if (StaticVar.language == "JPN") roboNameLabel3.text = "?????"; else roboNameLabel3ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel3.text = "ミミックリー・ミノ"; else roboNameLabel3ENG.text = "Mimic Worm";
 				if (StaticVar.roboInfo[7] == 1) DispNewLabel(3);
 			}
-			if (gamePlayOn) robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo3Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo3Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo3Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo3Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[8] == 0) if (StaticVar.language == "JPN") roboNameLabel4.text = "?????"; else roboNameLabel4ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel4.text = "ブラックキャット"; else roboNameLabel4ENG.text = "Black Cat";
 				if (StaticVar.roboInfo[8] == 1) DispNewLabel(4);
 			}
 		}
 		else if (a == 3) {
-			if (gamePlayOn) robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboSheepPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboSheepPrefab, new UnityEngine.Vector3(32.85f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboSheepPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboSheepPrefab, new UnityEngine.Vector3(32.85f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[9] == 0) if (StaticVar.language == "JPN") roboNameLabel1.text = "?????"; else roboNameLabel1ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel1.text = "ぐるぐるひつじ"; else roboNameLabel1ENG.text = "GURUGURU Sheep";
 				if (StaticVar.roboInfo[9] == 1) DispNewLabel(1);
 			}
-			if (gamePlayOn) robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBPrefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBPrefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[10] == 0) if (StaticVar.language == "JPN") roboNameLabel2.text = "?????"; else roboNameLabel2ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel2.text = "スリー・スプリット"; else roboNameLabel2ENG.text = "Triplets";
 				if (StaticVar.roboInfo[10] == 1) DispNewLabel(2);
 			}
-			if (gamePlayOn) robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBtopPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBtopPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBtopPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBtopPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[11] == 0) if (StaticVar.language == "JPN") roboNameLabel3.text = "?????"; else roboNameLabel3ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel3.text = "ワンチャー"; else roboNameLabel3ENG.text = "Type Dog";
 				if (StaticVar.roboInfo[11] == 1) DispNewLabel(3);
 			}
-			if (gamePlayOn) robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBmiddlePrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBmiddlePrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBmiddlePrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBmiddlePrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[12] == 0) if (StaticVar.language == "JPN") roboNameLabel4.text = "?????"; else roboNameLabel4ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel4.text = "ドリルアーム2"; else roboNameLabel4ENG.text = "Type Drill";
 				if (StaticVar.roboInfo[12] == 1) DispNewLabel(4);
 			}
 		}
 		else if (a == 4) {
-			if (gamePlayOn) robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBbottomPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBbottomPrefab, new UnityEngine.Vector3(32.9f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBbottomPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBbottomPrefab, new UnityEngine.Vector3(32.9f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[13] == 0) if (StaticVar.language == "JPN") roboNameLabel1.text = "?????"; else roboNameLabel1ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel1.text = "シザー・クラブ"; else roboNameLabel1ENG.text = "Type Crab";
 				if (StaticVar.roboInfo[13] == 1) DispNewLabel(1);
 			}
-			if (gamePlayOn) robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo4Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo4Prefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo4Prefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo4Prefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[14] == 0) if (StaticVar.language == "JPN") roboNameLabel2.text = "?????"; else roboNameLabel2ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel2.text = "ストロングアームズ"; else roboNameLabel2ENG.text = "Heavy Signal";
 				if (StaticVar.roboInfo[14] == 1) DispNewLabel(2);
 			}
-			if (gamePlayOn) robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo8Prefab, new UnityEngine.Vector3(32.9f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo8Prefab, new UnityEngine.Vector3(32.9f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo8Prefab, new UnityEngine.Vector3(32.9f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo8Prefab, new UnityEngine.Vector3(32.9f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[15] == 0) if (StaticVar.language == "JPN") roboNameLabel3.text = "?????"; else roboNameLabel3ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel3.text = "セルフラン"; else roboNameLabel3ENG.text = "Self Run";
 				if (StaticVar.roboInfo[15] == 1) DispNewLabel(3);
 			}
-			if (gamePlayOn) robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboHPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboHPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboHPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboHPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[16] == 0) if (StaticVar.language == "JPN") roboNameLabel4.text = "?????"; else roboNameLabel4ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel4.text = "カチコチラビット"; else roboNameLabel4ENG.text = "KACHI-KOCHI Rabbit";
 				if (StaticVar.roboInfo[16] == 1) DispNewLabel(4);
 			}
 		}
 		else if (a == 5) {
-			if (gamePlayOn) robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboAPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboAPrefab, new UnityEngine.Vector3(32.9f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboAPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboAPrefab, new UnityEngine.Vector3(32.9f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[17] == 0) if (StaticVar.language == "JPN") roboNameLabel1.text = "?????"; else roboNameLabel1ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel1.text = "スワローフロッグ"; else roboNameLabel1ENG.text = "Swallow Frog";
 				if (StaticVar.roboInfo[17] == 1) DispNewLabel(1);
 			}
-			if (gamePlayOn) robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboDPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboDPrefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboDPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.1f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboDPrefab, new UnityEngine.Vector3(39.1f, 1.5f, (float)(-7)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[18] == 0) if (StaticVar.language == "JPN") roboNameLabel2.text = "?????"; else roboNameLabel2ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel2.text = "マウント・クジラ"; else roboNameLabel2ENG.text = "Mount Whale";
 				if (StaticVar.roboInfo[18] == 1) DispNewLabel(2);
 			}
-			if (gamePlayOn) robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboGPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboGPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboGPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -11.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboGPrefab, new UnityEngine.Vector3(32.85f, 1.5f, -12.7f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[19] == 0) if (StaticVar.language == "JPN") roboNameLabel3.text = "?????"; else roboNameLabel3ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel3.text = "アイスナイト"; else roboNameLabel3ENG.text = "Ice Knight";
 				if (StaticVar.roboInfo[19] == 1) DispNewLabel(3);
 			}
-			if (gamePlayOn) robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboMoguPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.9f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0)); else robo4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboMoguPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.8f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			if (gamePlayOn) robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboMoguPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -11.9f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0)); else robo4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboMoguPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -12.8f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
 			if (StaticVar.roboInfo[20] == 0) if (StaticVar.language == "JPN") roboNameLabel4.text = "?????"; else roboNameLabel4ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel4.text = "もぐら三兄妹"; else roboNameLabel4ENG.text = "Mole brother and sister";
 				if (StaticVar.roboInfo[20] == 1) DispNewLabel(4);
 			}
 		}
 		else if (a == 6) {
-			if (gamePlayOn) robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboTanukiPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -6.2f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboTanukiPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -7.2f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboTanukiPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -6.2f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboTanukiPrefab, new UnityEngine.Vector3(32.9f, 1.5f, -7.2f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[21] == 0) if (StaticVar.language == "JPN") roboNameLabel1.text = "?????"; else roboNameLabel1ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel1.text = "たぬきち"; else roboNameLabel1ENG.text = "TANUKICHI";
 				if (StaticVar.roboInfo[21] == 1) DispNewLabel(1);
 			}
-			if (gamePlayOn) robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboLastBossPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -5.9f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboLastBossPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.9f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboLastBossPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -5.9f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else robo2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboLastBossPrefab, new UnityEngine.Vector3(39.1f, 1.5f, -6.9f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.roboInfo[22] == 0) if (StaticVar.language == "JPN") roboNameLabel2.text = "?????"; else roboNameLabel2ENG.text = "?????"; else {
 				if (StaticVar.language == "JPN") roboNameLabel2.text = "ボク・Kuma"; else roboNameLabel2ENG.text = "BOKU KUMA";
 				if (StaticVar.roboInfo[22] == 1) DispNewLabel(2);
@@ -288,41 +288,41 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 		}
 	}
 	public virtual void DestroyDispRobo() {
-		if ((UnityEngine.Object)robo1 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)robo1);
-		if ((UnityEngine.Object)robo2 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)robo2);
-		if ((UnityEngine.Object)robo3 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)robo3);
-		if ((UnityEngine.Object)robo4 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)robo4);
-		if ((UnityEngine.Object)detailRobo != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)detailRobo);
+		if (robo1 != null) UnityEngine.Object.Destroy(robo1);
+		if (robo2 != null) UnityEngine.Object.Destroy(robo2);
+		if (robo3 != null) UnityEngine.Object.Destroy(robo3);
+		if (robo4 != null) UnityEngine.Object.Destroy(robo4);
+		if (detailRobo != null) UnityEngine.Object.Destroy(detailRobo);
 	}
 	public virtual void DestroyNewLabel() {
-		if ((UnityEngine.Object)newLabel1 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)newLabel1);
-		if ((UnityEngine.Object)newLabel2 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)newLabel2);
-		if ((UnityEngine.Object)newLabel3 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)newLabel3);
-		if ((UnityEngine.Object)newLabel4 != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)newLabel4);
+		if (newLabel1 != null) UnityEngine.Object.Destroy(newLabel1);
+		if (newLabel2 != null) UnityEngine.Object.Destroy(newLabel2);
+		if (newLabel3 != null) UnityEngine.Object.Destroy(newLabel3);
+		if (newLabel4 != null) UnityEngine.Object.Destroy(newLabel4);
 	}
 	public virtual void DispNewLabel(int labelPos) {
 		int a = labelPos;
 		if (a == 1) {
-			newLabel1 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)newLabelPrefab);
-			newLabel1.transform.parent = ((UnityEngine.Component)this).transform;
+			newLabel1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(newLabelPrefab);
+			newLabel1.transform.parent = transform;
 			newLabel1.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			newLabel1.transform.localPosition = new UnityEngine.Vector3((float)(-56), (float)90, (float)0);
 		}
 		else if (a == 2) {
-			newLabel2 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)newLabelPrefab);
-			newLabel2.transform.parent = ((UnityEngine.Component)this).transform;
+			newLabel2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(newLabelPrefab);
+			newLabel2.transform.parent = transform;
 			newLabel2.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			newLabel2.transform.localPosition = new UnityEngine.Vector3((float)124, (float)90, (float)0);
 		}
 		else if (a == 3) {
-			newLabel3 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)newLabelPrefab);
-			newLabel3.transform.parent = ((UnityEngine.Component)this).transform;
+			newLabel3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(newLabelPrefab);
+			newLabel3.transform.parent = transform;
 			newLabel3.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			newLabel3.transform.localPosition = new UnityEngine.Vector3((float)(-56), (float)(-74), (float)0);
 		}
 		else if (a == 4) {
-			newLabel4 = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)newLabelPrefab);
-			newLabel4.transform.parent = ((UnityEngine.Component)this).transform;
+			newLabel4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(newLabelPrefab);
+			newLabel4.transform.parent = transform;
 			newLabel4.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 			newLabel4.transform.localPosition = new UnityEngine.Vector3((float)124, (float)(-74), (float)0);
 		}
@@ -352,28 +352,28 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			UnityEngine.PlayerPrefs.SetInt(key, StaticVar.roboInfo[detailRoboNo]);
 			UnityEngine.PlayerPrefs.Save();
 		}
-		((UnityEngine.Collider)(object)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
-		((UnityEngine.Collider)(object)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
-		((UnityEngine.Collider)(object)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
-		((UnityEngine.Collider)(object)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
-		UnityEngine.Object.Destroy((UnityEngine.Object)closeButton);
+		((UnityEngine.Collider)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+		((UnityEngine.Collider)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+		((UnityEngine.Collider)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+		((UnityEngine.Collider)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+		UnityEngine.Object.Destroy(closeButton);
 		DeleteRightButton();
 		DeleteLeftButton();
-		detailPage = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)detailPagePrefab);
-		detailPage.transform.parent = ((UnityEngine.Component)this).transform;
+		detailPage = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(detailPagePrefab);
+		detailPage.transform.parent = transform;
 		detailPage.transform.localScale = new UnityEngine.Vector3((float)1, (float)1, (float)1);
 		detailPage.transform.localPosition = new UnityEngine.Vector3((float)0, (float)(-6), (float)0);
-		detailRoboName = (UILabel)(object)((UnityEngine.Component)detailPage.transform.FindChild("DetailRoboName")).gameObject.GetComponent("UILabel");
-		detailRoboNameENG = (UILabel)(object)((UnityEngine.Component)detailPage.transform.FindChild("DetailRoboNameENG")).gameObject.GetComponent("UILabel");
-		detailLabel = (UILabel)(object)((UnityEngine.Component)detailPage.transform.FindChild("DetailLabel")).gameObject.GetComponent("UILabel");
-		detailLabelENG = (UILabel)(object)((UnityEngine.Component)detailPage.transform.FindChild("DetailLabelENG")).gameObject.GetComponent("UILabel");
+		detailRoboName = (UILabel)detailPage.transform.FindChild("DetailRoboName").gameObject.GetComponent("UILabel");
+		detailRoboNameENG = (UILabel)detailPage.transform.FindChild("DetailRoboNameENG").gameObject.GetComponent("UILabel");
+		detailLabel = (UILabel)detailPage.transform.FindChild("DetailLabel").gameObject.GetComponent("UILabel");
+		detailLabelENG = (UILabel)detailPage.transform.FindChild("DetailLabelENG").gameObject.GetComponent("UILabel");
 		detailRoboName.text = string.Empty;
 		detailRoboNameENG.text = string.Empty;
 		detailLabel.text = string.Empty;
 		detailLabelENG.text = string.Empty;
 		int a = detailRoboNo;
 		if (a == 1) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo1Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo1Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo1Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo1Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "エメラルドR型";
 				detailLabel.text = "量産型ロボ\nまれにピカピカの奴もいる";
@@ -384,7 +384,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 2) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo9Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo9Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo9Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo9Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "チビ・ラ";
 				detailLabel.text = "いつかドラゴンに\nなれる日を夢見ている";
@@ -395,7 +395,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 3) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo2Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo2Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo2Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo2Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ライラックH型";
 				detailLabel.text = "散歩が大好き\n頭が重すぎて転ぶのが難点";
@@ -406,7 +406,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 4) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboFPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboFPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboFPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboFPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ミニ・ラ";
 				detailLabel.text = "卵から出たばかりで\nまだうまく飛べない";
@@ -417,7 +417,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 5) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboCPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboCPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboCPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboCPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ライトニング";
 				detailLabel.text = "エネルギーを\nお腹いっぱい\n食べるのが好き";
@@ -428,7 +428,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 6) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboiPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboiPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboiPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboiPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ダールマン";
 				detailLabel.text = "コインを500枚食べるのが夢";
@@ -439,7 +439,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 7) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboEPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboEPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboEPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboEPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ミミックリー・ミノ";
 				detailLabel.text = "いつの間にかブロックを\n隠れ家にしている";
@@ -450,7 +450,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 8) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo3Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo3Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo3Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo3Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ブラックキャット";
 				detailLabel.text = "よく研いだツメが自慢\n毎日の素振りはかかさない";
@@ -461,7 +461,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 9) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboSheepPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.5f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboSheepPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.4f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboSheepPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.5f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboSheepPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.4f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ぐるぐるひつじ";
 				detailLabel.text = "敵の目をまわすのが特技\nでも角は自慢じゃない";
@@ -472,7 +472,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 10) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.4f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.4f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "スリー・スプリット";
 				detailLabel.text = "都合が悪くなると\n分裂して邪魔をする";
@@ -483,7 +483,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 11) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBtopPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBtopPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBtopPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBtopPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ワンチャー";
 				detailLabel.text = "ボムをパンチで\n打ち返すのが得意";
@@ -494,7 +494,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 12) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBmiddlePrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBmiddlePrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBmiddlePrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBmiddlePrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ドリルアーム2";
 				detailLabel.text = "ブロックをドリルで壊すぞ!\n最近、錬金術をおぼえた";
@@ -505,7 +505,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 13) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBbottomPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboBbottomPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBbottomPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboBbottomPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "シザー・クラブ";
 				detailLabel.text = "ハサミが自慢\n近寄るものは\n何でも切っちゃうぞ";
@@ -516,7 +516,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 14) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo4Prefab, new UnityEngine.Vector3((float)36, 1.5f, -5.6f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo4Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.6f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo4Prefab, new UnityEngine.Vector3((float)36, 1.5f, -5.6f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo4Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.6f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ストロングアームズ";
 				detailLabel.text = "すげー短気\nお腹のボタンで\n機嫌がわかる";
@@ -527,7 +527,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 15) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo8Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)robo8Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo8Prefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(robo8Prefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "セルフラン";
 				detailLabel.text = "どんな場所でも通れる\nタイヤが自慢";
@@ -538,7 +538,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 16) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboHPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboHPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboHPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboHPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "カチコチラビット";
 				detailLabel.text = "にんじんが大好き\nこわされると怒り出す\nかんしゃく持ちのロボ";
@@ -549,7 +549,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 17) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboAPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboAPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboAPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboAPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "スワローフロッグ";
 				detailLabel.text = "ボムが大好物\nとがった物は苦手";
@@ -560,7 +560,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 18) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboDPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboDPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.6f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboDPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboDPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.6f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "マウント・クジラ";
 				detailLabel.text = "ボムが飛んでくると\nつい食べてしまう";
@@ -571,7 +571,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 19) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboGPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboGPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboGPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboGPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "アイスナイト";
 				detailLabel.text = "ナイトのくせにボムが怖い";
@@ -582,7 +582,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 20) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboMoguPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.6f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboMoguPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.4f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboMoguPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.6f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboMoguPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.4f), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "もぐら三兄妹";
 				detailLabel.text = "どんくさい兄\nわっかでバリアを張る弟\nジャンプが好きな妹";
@@ -593,7 +593,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 21) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboTanukiPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboTanukiPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboTanukiPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-6)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboTanukiPrefab, new UnityEngine.Vector3((float)36, 1.5f, -6.8f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "たぬきち";
 				detailLabel.text = "化けることができるが\nまだ半人前\n本体は臆病なヤツ";
@@ -604,7 +604,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			}
 		}
 		else if (a == 22) {
-			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboLastBossPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-5)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)roboLastBossPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.9f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
+			if (gamePlayOn) detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboLastBossPrefab, new UnityEngine.Vector3((float)36, 1.5f, (float)(-5)), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0)); else detailRobo = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(roboLastBossPrefab, new UnityEngine.Vector3((float)36, 1.5f, -5.9f), UnityEngine.Quaternion.Euler((float)270, (float)180, (float)0));
 			if (StaticVar.language == "JPN") {
 				detailRoboName.text = "ボク・Kuma";
 				detailLabel.text = "いつも遊んでいる\nシャボン玉セットが\nなくなると\nとたんに弱くなる・・・？";
@@ -640,10 +640,10 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			roboPanelBGSprite4.spriteName = string.Empty;
 			roboPanelButtonSprite4.spriteName = string.Empty;
 			roboPanelNoBGSprite4.spriteName = string.Empty;
-			((UnityEngine.Collider)(object)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
-			((UnityEngine.Collider)(object)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+			((UnityEngine.Collider)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+			((UnityEngine.Collider)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
 		}
 		else {
 			roboPanelNoLabel1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 1));
@@ -659,10 +659,10 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			roboPanelBGSprite4.spriteName = "GeneralPurposeBG";
 			roboPanelButtonSprite4.spriteName = "GeneralPurposeBG";
 			roboPanelNoBGSprite4.spriteName = "BGM-1";
-			((UnityEngine.Collider)(object)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
 		}
 	}
 	public virtual void OnLeftButton() {
@@ -678,23 +678,23 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 	public virtual void OnCloseButton() {
 		StaticVar.playStatus = "Menu";
 		DestroyDispRobo();
-		if ((UnityEngine.Object)detailPage != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)detailPage);
-		UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+		if (detailPage != null) UnityEngine.Object.Destroy(detailPage);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 	public virtual void OnDetailPage() {
-		if ((UnityEngine.Object)detailPage != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)detailPage);
+		if (detailPage != null) UnityEngine.Object.Destroy(detailPage);
 		DispRobo();
 		if (pageNo >= pageNoMax) {
-			((UnityEngine.Collider)(object)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
-			((UnityEngine.Collider)(object)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+			((UnityEngine.Collider)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
+			((UnityEngine.Collider)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
 		}
 		else {
-			((UnityEngine.Collider)(object)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
-			((UnityEngine.Collider)(object)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton1.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton2.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton3.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
+			((UnityEngine.Collider)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = true;
 		}
 		if (pageNo == 1) DispRightButton(); else if (pageNo == pageNoMax) DispLeftButton(); else {
 			DispRightButton();

@@ -12,18 +12,18 @@ public class PBRoboBmiddle : MonoBehaviour
 	{
 		if (StaticVar.roboInfo[12] == 0)
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
 		}
 		else
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
 		}
 	}
 
 	public virtual void Start()
 	{
-		((Animation)((Component)this).gameObject.GetComponent(typeof(Animation))).Play("idle");
-		anim = ((Component)this).GetComponent<Animation>();
+		((Animation)gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim = GetComponent<Animation>();
 	}
 
 	public virtual void Update()

@@ -28,15 +28,15 @@ public class BombButton : MonoBehaviour
     public virtual void Awake()
     {
         panel = GameObject.Find("Panel");
-        spriteImageWidget = (UIWidget)((Component)((Component)this).transform.FindChild("Background")).gameObject.GetComponent("UIWidget");
+        spriteImageWidget = (UIWidget)transform.FindChild("Background").gameObject.GetComponent("UIWidget");
         if (StaticVar.modeType == "Mission")
         {
-            energyBG = (UISprite)((Component)((Component)this).transform.FindChild("EnergyBG")).gameObject.GetComponent("UISprite");
+            energyBG = (UISprite)transform.FindChild("EnergyBG").gameObject.GetComponent("UISprite");
             energyBG.spriteName = string.Empty;
         }
         if (bombNo == 3)
         {
-            bombSprite = (UISprite)((Component)((Component)this).transform.FindChild("Background")).gameObject.GetComponent("UISprite");
+            bombSprite = (UISprite)transform.FindChild("Background").gameObject.GetComponent("UISprite");
             if (StaticVar.unlockBombData[2] == "1")
             {
                 bombSprite.spriteName = "bomb3_icon_v2";
@@ -48,7 +48,7 @@ public class BombButton : MonoBehaviour
         }
         if (bombNo == 7)
         {
-            bombSprite = (UISprite)((Component)((Component)this).transform.FindChild("Background")).gameObject.GetComponent("UISprite");
+            bombSprite = (UISprite)transform.FindChild("Background").gameObject.GetComponent("UISprite");
             if (StaticVar.unlockBombData[6] == "1")
             {
                 bombSprite.spriteName = "bomb7_icon_v2";
@@ -86,7 +86,7 @@ public class BombButton : MonoBehaviour
                     energyEnough = UnityEngine.Object.Instantiate(energyEnoughPrefab);
                     energyEnough.transform.parent = panel.transform;
                     energyEnough.transform.localScale = new Vector3(1f, 1f, 1f);
-                    energyEnoughPos = ((Component)this).transform.localPosition;
+                    energyEnoughPos = transform.localPosition;
                     energyEnoughPos.x = energyEnoughPos.x + 20f;
                     energyEnoughPos.y = energyEnoughPos.y + 65f;
                     energyEnough.transform.localPosition = energyEnoughPos;

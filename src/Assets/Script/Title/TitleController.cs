@@ -250,8 +250,8 @@ public class TitleController : MonoBehaviour
 				newGameButton.transform.parent = panel.transform;
 				newGameButton.transform.localScale = new Vector3(1, 1, 1);
 				newGameButton.transform.localPosition = new Vector3(0, -170, 0);
-				newGameButtonLabel = ((UILabel) ((Component)newGameButton.transform.FindChild("ButtonLabel")).GetComponent("UILabel"));
-				newGameButtonLabelENG = ((UILabel) ((Component)newGameButton.transform.FindChild("ButtonLabelENG")).GetComponent("UILabel"));
+				newGameButtonLabel = ((UILabel) newGameButton.transform.FindChild("ButtonLabel").GetComponent("UILabel"));
+				newGameButtonLabelENG = ((UILabel) newGameButton.transform.FindChild("ButtonLabelENG").GetComponent("UILabel"));
 				newGameButtonLabel.text = string.Empty;
 				newGameButtonLabelENG.text = string.Empty;
 
@@ -259,8 +259,8 @@ public class TitleController : MonoBehaviour
 				inheritingButton.transform.parent = panel.transform;
 				inheritingButton.transform.localScale = new Vector3(1, 1, 1);
 				inheritingButton.transform.localPosition = new Vector3(0, -234, 0);
-				inheritingButtonLabel = ((UILabel) ((Component)inheritingButton.transform.FindChild("ButtonLabel")).GetComponent("UILabel"));
-				inheritingButtonLabelENG = ((UILabel) ((Component)inheritingButton.transform.FindChild("ButtonLabelENG")).GetComponent("UILabel"));
+				inheritingButtonLabel = ((UILabel) inheritingButton.transform.FindChild("ButtonLabel").GetComponent("UILabel"));
+				inheritingButtonLabelENG = ((UILabel) inheritingButton.transform.FindChild("ButtonLabelENG").GetComponent("UILabel"));
 				newGameButtonLabel.text = string.Empty;
 				newGameButtonLabelENG.text = string.Empty;
 				inheritingButtonLabel.text = string.Empty;

@@ -12,34 +12,34 @@ public class PBRobo8 : MonoBehaviour
 	{
 		if (StaticVar.roboInfo[15] == 0)
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Cover")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Eye")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("EyeRing")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Head")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Mouth")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Muffler")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Ring")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Tire")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Cover").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Eye").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("EyeRing").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Head").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Mouth").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Muffler").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Ring").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Tire").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
 		}
 		else
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Cover")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Eye")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("EyeRing")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Head")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Mouth")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Muffler")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Ring")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Tire")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Cover").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Eye").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("EyeRing").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Head").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Mouth").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Muffler").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Ring").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Tire").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
 		}
 	}
 
 	public virtual void Start()
 	{
-		((Animation)((Component)this).gameObject.GetComponent(typeof(Animation))).Play("idle");
-		anim = ((Component)this).GetComponent<Animation>();
+		((Animation)gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim = GetComponent<Animation>();
 	}
 
 	public virtual void Update()

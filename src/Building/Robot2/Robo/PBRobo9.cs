@@ -12,24 +12,24 @@ public class PBRobo9 : MonoBehaviour
 	{
 		if (StaticVar.roboInfo[2] == 0)
 		{
-			((Renderer)((Component)((Component)this).transform.Find("beak")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("head")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("wing")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("beak").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("head").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("wing").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
 		}
 		else
 		{
-			((Renderer)((Component)((Component)this).transform.Find("beak")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("head")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("wing")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("beak").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("head").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("wing").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
 		}
 	}
 
 	public virtual void Start()
 	{
-		((Animation)((Component)this).gameObject.GetComponent(typeof(Animation))).Play("idle");
-		anim = ((Component)this).GetComponent<Animation>();
+		((Animation)gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim = GetComponent<Animation>();
 	}
 
 	public virtual void Update()

@@ -12,30 +12,30 @@ public class PBRobo4 : MonoBehaviour
 	{
 		if (StaticVar.roboInfo[14] == 0)
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Core")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Finger")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Leg")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("LowArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Robo3")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Shoulder")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("UpArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Core").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Finger").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("LowArm").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Robo3").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Shoulder").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("UpArm").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
 		}
 		else
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Core")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Finger")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Leg")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("LowArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Robo3")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Shoulder")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("UpArm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Core").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Finger").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("LowArm").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Robo3").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Shoulder").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("UpArm").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
 		}
 	}
 
 	public virtual void Start()
 	{
-		((Animation)((Component)this).gameObject.GetComponent(typeof(Animation))).Play("idle");
-		anim = ((Component)this).GetComponent<Animation>();
+		((Animation)gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim = GetComponent<Animation>();
 	}
 
 	public virtual void Update()

@@ -12,30 +12,30 @@ public class PBRoboA : MonoBehaviour
 	{
 		if (StaticVar.roboInfo[17] == 0)
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Arm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Eye")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Eyeball")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Head")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Leg")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
-			((Renderer)((Component)((Component)this).transform.Find("Mouth")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Arm").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Eye").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Eyeball").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Head").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
+			((Renderer)transform.Find("Mouth").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.black);
 		}
 		else
 		{
-			((Renderer)((Component)((Component)this).transform.Find("Arm")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Body")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Eye")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Eyeball")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Head")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Leg")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
-			((Renderer)((Component)((Component)this).transform.Find("Mouth")).gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Arm").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Body").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Eye").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Eyeball").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Head").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Leg").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
+			((Renderer)transform.Find("Mouth").gameObject.GetComponent(typeof(Renderer))).material.SetColor("_Color", Color.white);
 		}
 	}
 
 	public virtual void Start()
 	{
-		((Animation)((Component)this).gameObject.GetComponent(typeof(Animation))).Play("idle");
-		anim = ((Component)this).GetComponent<Animation>();
+		((Animation)gameObject.GetComponent(typeof(Animation))).Play("idle");
+		anim = GetComponent<Animation>();
 	}
 
 	public virtual void Update()
