@@ -379,15 +379,14 @@ public class MissionController : MonoBehaviour
 			hajimeruButtonLabel.text = string.Empty;
 			hajimeruButtonLabelENG.text = "START";
 		}
-		object obj = missionNo;
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (missionNo == 1)
 		{
-			if ((string)StaticVar.language == "JPN")
+			if (StaticVar.language == "JPN")
 			{
 				missionContent2Label.text = "ここではボムを連射できるぞ";
 				missionContent3Label.text = "つぎつぎに現れるロボを制限時間内に";
 				missionContent4Label.text = "全て破壊しろ!!!";
-				if ((string)((object[])StaticVar.unlockBombData)[3] == (string)(object)"0")
+				if (StaticVar.unlockBombData[3] == "0")
 				{
 					missionContent5Label.text = "成功すると新たなボムが手に入るぞ";
 				}
@@ -396,7 +395,7 @@ public class MissionController : MonoBehaviour
 					missionContent5Label.text = string.Empty;
 				}
 			}
-			else if ((string)((object[])StaticVar.unlockBombData)[3] == (string)(object)"0")
+			else if (StaticVar.unlockBombData[3] == "0")
 			{
 				missionContentLabelENG.text = "In this stage, you can rapid-fire bombs!\nDefeat the waves of robots that appear before the time runs out!\nIf you complete the mission, you will receive a new bomb.";
 			}
@@ -405,12 +404,12 @@ public class MissionController : MonoBehaviour
 				missionContentLabelENG.text = "In this stage, you can rapid-fire bombs!\nDefeat the waves of robots that appear before the time runs out!";
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 2))
+		else if (missionNo == 2)
 		{
-			if ((string)StaticVar.language == "JPN")
+			if (StaticVar.language == "JPN")
 			{
 				missionContent2Label.text = "ブロックに隠れたロボを見つけだせ!!!";
-				if ((string)((object[])StaticVar.unlockBombData)[1] == (string)(object)"0")
+				if (StaticVar.unlockBombData[1] == "0")
 				{
 					missionContent3Label.text = "成功すると新たなボムが手に入るぞ";
 				}
@@ -421,7 +420,7 @@ public class MissionController : MonoBehaviour
 				missionContent4Label.text = string.Empty;
 				missionContent5Label.text = string.Empty;
 			}
-			else if ((string)((object[])StaticVar.unlockBombData)[1] == (string)(object)"0")
+			else if (StaticVar.unlockBombData[1] == "0")
 			{
 				missionContentLabelENG.text = "\nFind the robot hiding in the blocks!\nIf you complete the mission, you will receive a new bomb.";
 			}
@@ -431,12 +430,12 @@ public class MissionController : MonoBehaviour
 			}
 			shuffleSpeed = 1;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 3))
+		else if (missionNo == 3)
 		{
-			if ((string)StaticVar.language == "JPN")
+			if (StaticVar.language == "JPN")
 			{
 				missionContent2Label.text = "番号の順番にロボを倒せ!!!";
-				if ((string)((object[])StaticVar.unlockBombData)[5] == (string)(object)"0")
+				if (StaticVar.unlockBombData[5] == "0")
 				{
 					missionContent3Label.text = "成功すると新たなボムが手に入るぞ";
 				}
@@ -447,7 +446,7 @@ public class MissionController : MonoBehaviour
 				missionContent4Label.text = string.Empty;
 				missionContent5Label.text = string.Empty;
 			}
-			else if ((string)((object[])StaticVar.unlockBombData)[5] == (string)(object)"0")
+			else if (StaticVar.unlockBombData[5] == "0")
 			{
 				missionContentLabelENG.text = "\nDefeat the robots in numerical order!\nIf you complete the mission, you will receive a new bomb.";
 			}
@@ -456,13 +455,13 @@ public class MissionController : MonoBehaviour
 				missionContentLabelENG.text = "\nDefeat the robots in numerical order!";
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 4))
+		else if (missionNo == 4)
 		{
-			if ((string)StaticVar.language == "JPN")
+			if (StaticVar.language == "JPN")
 			{
 				missionContent2Label.text = "★マークがついているときに";
 				missionContent3Label.text = "ロボを撃て!!!";
-				if ((string)((object[])StaticVar.unlockBombData)[2] == (string)(object)"0")
+				if (StaticVar.unlockBombData[2] == "0")
 				{
 					missionContent4Label.text = "成功すると新たなボムが手に入るぞ";
 				}
@@ -472,7 +471,7 @@ public class MissionController : MonoBehaviour
 				}
 				missionContent5Label.text = string.Empty;
 			}
-			else if ((string)((object[])StaticVar.unlockBombData)[2] == (string)(object)"0")
+			else if (StaticVar.unlockBombData[2] == "0")
 			{
 				missionContentLabelENG.text = "\nFire at the robots when the STAR MARK appears!\nIf you complete the mission, you will receive a new bomb.";
 			}
@@ -487,29 +486,27 @@ public class MissionController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		object obj = StaticVar.playStatus;
-		if (!(RuntimeServices.EqualityOperator(obj, "MPlay") || RuntimeServices.EqualityOperator(obj, "MFail") || RuntimeServices.EqualityOperator(obj, "MOutOfCoin")))
+		if (!(StaticVar.playStatus == "MPlay" || StaticVar.playStatus == "MFail" || StaticVar.playStatus == "MOutOfCoin"))
 		{
-			if (!RuntimeServices.EqualityOperator(obj, "MShop"))
+			if (StaticVar.playStatus != "MShop")
 			{
 				return;
 			}
 		}
 		coinLabel.text = string.Empty + StaticCoin.TotalCoin();
-		object obj2 = missionNo;
-		if (RuntimeServices.EqualityOperator(obj2, 1))
+		if (missionNo == 1)
 		{
 			Mission1Proc();
 		}
-		else if (RuntimeServices.EqualityOperator(obj2, 2))
+		else if (missionNo == 2)
 		{
 			Mission2Proc();
 		}
-		else if (RuntimeServices.EqualityOperator(obj2, 3))
+		else if (missionNo == 3)
 		{
 			Mission3Proc();
 		}
-		else if (RuntimeServices.EqualityOperator(obj2, 4))
+		else if (missionNo == 4)
 		{
 			Mission4Proc();
 		}
@@ -517,10 +514,10 @@ public class MissionController : MonoBehaviour
 
 	public virtual void SetShotOn()
 	{
-		if (RuntimeServices.EqualityOperator(StaticVar.missionNo, 3) || RuntimeServices.EqualityOperator(StaticVar.missionNo, 4))
+		if (StaticVar.missionNo == 3 || StaticVar.missionNo == 4)
 		{
 			shotOn = true;
-			if (RuntimeServices.EqualityOperator(StaticVar.bombType, 2))
+			if (StaticVar.bombType == 2)
 			{
 				bomb2ShotOn = true;
 			}
@@ -538,7 +535,7 @@ public class MissionController : MonoBehaviour
 
 	public virtual void Mission1Proc()
 	{
-		if (RuntimeServices.EqualityOperator(missionStatus, 1))
+		if (missionStatus == 1)
 		{
 			missionStatus = 2;
 			missionTimer = 0;
@@ -556,7 +553,7 @@ public class MissionController : MonoBehaviour
 			missionTimerLabel = (UILabel)missionTimerObject.GetComponent("UILabel");
 			missionTimerWidget = (UIWidget)missionTimerObject.GetComponent("UIWidget");
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 2))
+		if (missionStatus == 2)
 		{
 			missionTimer += Time.deltaTime;
 			if (missionTimer >= 20f)
@@ -568,15 +565,15 @@ public class MissionController : MonoBehaviour
 			}
 			else
 			{
-				missionTimerValue = (int)Mathf.CeilToInt(missionTimer);
+				missionTimerValue = Mathf.CeilToInt(missionTimer);
 				missionTimerValue = 21 - missionTimerValue;
-				if ((int)missionTimerValue <= 0)
+				if (missionTimerValue <= 0)
 				{
 					missionTimerLabel.text = string.Empty;
 				}
 				else
 				{
-					if ((int)missionTimerValue <= 3)
+					if (missionTimerValue <= 3)
 					{
 						missionTimerWidget.color = Color.red;
 					}
@@ -586,11 +583,11 @@ public class MissionController : MonoBehaviour
 					}
 					missionTimerLabel.text = string.Empty + missionTimerValue;
 				}
-				if ((int)missionTimerValue >= 15)
+				if (missionTimerValue >= 15)
 				{
 					popSpeed = 1f;
 				}
-				else if ((int)missionTimerValue >= 8)
+				else if (missionTimerValue >= 8)
 				{
 					popSpeed = 0.8f;
 				}
@@ -599,13 +596,13 @@ public class MissionController : MonoBehaviour
 					popSpeed = 0.5f;
 				}
 				popTimer += Time.deltaTime;
-				if (!(popTimer <= popSpeed) && (int)missionTimerValue > 3)
+				if (!(popTimer <= popSpeed) && missionTimerValue > 3)
 				{
 					popTimer = 0;
 					emptyCount = 0;
 					for (i = 0; i < 72; i++)
 					{
-						if ((int)stageSpaceData[i] != 1)
+						if (stageSpaceData[i] != 1)
 						{
 							spaceData[emptyCount] = i;
 							emptyCount++;
@@ -615,28 +612,28 @@ public class MissionController : MonoBehaviour
 							spaceData[i] = 1;
 						}
 					}
-					randomSpace = UnityEngine.Random.Range(0, (int)emptyCount);
+					randomSpace = UnityEngine.Random.Range(0, emptyCount);
 					emptyPosNo = spaceData[randomSpace];
 					stageSpaceData[emptyPosNo] = 1;
-					GetPos((int)emptyPosNo);
-					missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3((float)getPosX, 0.75f, (float)(getPosZ + 15)), Quaternion.Euler(270f, 180f, 0f));
+					GetPos(emptyPosNo);
+					missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(getPosX, 0.75f, getPosZ + 15), Quaternion.Euler(270f, 180f, 0f));
 					missionRobo1.SendMessage("Mission1Start", SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 3))
+		if (missionStatus == 3)
 		{
 			bombCount = GameObject.FindGameObjectsWithTag("Bomb1").Length;
-			if ((int)bombCount == 0)
+			if (bombCount == 0)
 			{
 				missionStatus = 4;
 			}
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 4))
+		if (missionStatus == 4)
 		{
 			missionStatus = 0;
 			roboCount = GameObject.FindGameObjectsWithTag("Robo").Length;
-			if ((int)roboCount == 0)
+			if (roboCount == 0)
 			{
 				StartCoroutine(MissionClearProc(true));
 			}
@@ -649,31 +646,30 @@ public class MissionController : MonoBehaviour
 
 	public virtual void GetPos(int posNo)
 	{
-		if ((int)posNo < 9)
+		if (posNo < 9)
 		{
-			getPosX = (int)posNo * 1.5f;
+			getPosX = posNo * 1.5f;
 			getPosZ = 0;
 			return;
 		}
-		int num = (int)posNo / 9;
+		int num = posNo / 9;
 		getPosX = (posNo - num * 9) * 1.5f;
-		getPosZ = (float)num * -1.5f;
+		getPosZ = num * -1.5f;
 	}
 
 	public virtual void Mission2Proc()
 	{
-		if (RuntimeServices.EqualityOperator(missionStatus, 1))
+		if (missionStatus == 1)
 		{
 			delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Block");
-			for (i = 0; i < (int)((Array)delObject).Length; i++)
+			for (i = 0; i < delObject.Length; i++)
 			{
 				Destroy(delObject[i]);
 			}
 			missionStatus = 2;
 			timer = 0;
 			catapaltObject.SendMessage("SetCatapaltShotOffFromM", null, SendMessageOptions.DontRequireReceiver);
-			object obj = missionTurn;
-			if (RuntimeServices.EqualityOperator(obj, 1))
+			if (missionTurn == 1)
 			{
 				missionRobo1 = (GameObject)Instantiate(robobTopPrefab, new Vector3(6f, 0.75f, -1.5f), Quaternion.Euler(270f, 180f, 0f));
 				hatenaBlock1 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(6f, 0.75f, -6f), Quaternion.Euler(180f, 180f, 0f));
@@ -681,7 +677,7 @@ public class MissionController : MonoBehaviour
 				hatenaBlock3 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(9f, 0.75f, -6f), Quaternion.Euler(180f, 180f, 0f));
 				shuffleCountMax = 5;
 			}
-			else if (RuntimeServices.EqualityOperator(obj, 2))
+			else if (missionTurn == 2)
 			{
 				missionRobo1 = (GameObject)Instantiate(robobMiddlePrefab, new Vector3(4.5f, 0.75f, -1.5f), Quaternion.Euler(270f, 180f, 0f));
 				hatenaBlock1 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(4.5f, 0.75f, -6f), Quaternion.Euler(180f, 180f, 0f));
@@ -690,7 +686,7 @@ public class MissionController : MonoBehaviour
 				hatenaBlock4 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(10.5f, 0.75f, -6f), Quaternion.Euler(180f, 180f, 0f));
 				shuffleCountMax = 6;
 			}
-			else if (RuntimeServices.EqualityOperator(obj, 3))
+			else if (missionTurn == 3)
 			{
 				missionRobo1 = (GameObject)Instantiate(robobBottomPrefab, new Vector3(6f, 0.75f, -1.5f), Quaternion.Euler(270f, 180f, 0f));
 				hatenaBlock1 = (GameObject)Instantiate(hatenaBlockPrefab, new Vector3(6f, 0.75f, -6f), Quaternion.Euler(180f, 180f, 0f));
@@ -701,9 +697,9 @@ public class MissionController : MonoBehaviour
 				shuffleCountMax = 8;
 			}
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 2))
+		if (missionStatus == 2)
 		{
-			if (RuntimeServices.EqualityOperator(missionTurn, 1) || RuntimeServices.EqualityOperator(missionTurn, 3))
+			if (missionTurn == 1 || missionTurn == 3)
 			{
 				missionRobo1.transform.position = Vector3.Lerp(new Vector3(6f, 0.75f, -1.5f), new Vector3(6f, 0.75f, -6f), timer);
 			}
@@ -721,7 +717,7 @@ public class MissionController : MonoBehaviour
 				missionStatus = 3;
 			}
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 3))
+		if (missionStatus == 3)
 		{
 			if (shuffleObjectNo1 == 1)
 			{
@@ -875,7 +871,7 @@ public class MissionController : MonoBehaviour
 			shuffleCount++;
 			missionStatus = 4;
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 4))
+		if (missionStatus == 4)
 		{
 			shuffleObject1.transform.RotateAround(halfwayPos, transform.up, 180 * (Time.deltaTime * shuffleSpeed));
 			shuffleObject1.transform.rotation = Quaternion.Euler(180f, 180f, 0f);
@@ -914,7 +910,7 @@ public class MissionController : MonoBehaviour
 				nextShuffleObjectNo -= shuffleObjectNo2;
 				nextShuffleObjectNo -= shuffleObjectNo3;
 				nextShuffleObjectNo -= shuffleObjectNo4;
-				shuffleObjectNo1 = (int)nextShuffleObjectNo;
+				shuffleObjectNo1 = nextShuffleObjectNo;
 			}
 			else if (missionTurn == 2)
 			{
@@ -922,14 +918,14 @@ public class MissionController : MonoBehaviour
 				nextShuffleObjectNo -= shuffleObjectNo1;
 				nextShuffleObjectNo -= shuffleObjectNo2;
 				nextShuffleObjectNo -= shuffleObjectNo3;
-				shuffleObjectNo1 = (int)nextShuffleObjectNo;
+				shuffleObjectNo1 = nextShuffleObjectNo;
 			}
 			else
 			{
 				nextShuffleObjectNo = 6;
 				nextShuffleObjectNo -= shuffleObjectNo1;
 				nextShuffleObjectNo -= shuffleObjectNo2;
-				shuffleObjectNo1 = (int)nextShuffleObjectNo;
+				shuffleObjectNo1 = nextShuffleObjectNo;
 			}
 			missionStatus = 3;
 		}
@@ -937,7 +933,7 @@ public class MissionController : MonoBehaviour
 
 	public virtual void Mission3Proc()
 	{
-		if (RuntimeServices.EqualityOperator(missionStatus, 1))
+		if (missionStatus == 1)
 		{
 			missionStatus = 2;
 			timer = 0;
@@ -945,7 +941,7 @@ public class MissionController : MonoBehaviour
 			StaticVar.bombType = 1;
 			StaticVar.bombEnergy = 1;
 			bombMenu.SendMessage("ClearBombMenu", null, SendMessageOptions.DontRequireReceiver);
-			if ((string)StaticVar.language == "JPN")
+			if (StaticVar.language == "JPN")
 			{
 				mission3Message = (GameObject)Instantiate(mission3MessagePrefab);
 			}
@@ -956,8 +952,7 @@ public class MissionController : MonoBehaviour
 			mission3Message.transform.parent = panel.transform;
 			mission3Message.transform.localScale = new Vector3(1, 1, 1);
 			mission3Message.transform.localPosition = new Vector3(0, 140, 0);
-			object obj = missionTurn;
-			if (RuntimeServices.EqualityOperator(obj, 1))
+			if (missionTurn == 1)
 			{
 				missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(3f, 0.75f, -7.5f), Quaternion.Euler(270f, 180f, 0f));
 				missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(6f, 0.75f, -7.5f), Quaternion.Euler(270f, 180f, 0f));
@@ -967,7 +962,7 @@ public class MissionController : MonoBehaviour
 				while (shuffleOn)
 				{
 					shuffleObjectNo2 = UnityEngine.Random.Range(1, 4);
-					if ((int)shuffleObjectNo1 != (int)shuffleObjectNo2)
+					if (shuffleObjectNo1 != shuffleObjectNo2)
 					{
 						shuffleOn = false;
 					}
@@ -994,7 +989,7 @@ public class MissionController : MonoBehaviour
 				mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
 				mission3Bubble3Label.text = string.Empty + shuffleObjectNo3;
 			}
-			else if (RuntimeServices.EqualityOperator(obj, 2))
+			else if (missionTurn == 2)
 			{
 				missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(1.5f, 0.75f, -7.5f), Quaternion.Euler(270f, 180f, 0f));
 				missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(4.5f, 0.75f, -7.5f), Quaternion.Euler(270f, 180f, 0f));
@@ -1005,7 +1000,7 @@ public class MissionController : MonoBehaviour
 				while (shuffleOn)
 				{
 					shuffleObjectNo2 = UnityEngine.Random.Range(1, 5);
-					if ((int)shuffleObjectNo1 != (int)shuffleObjectNo2)
+					if (shuffleObjectNo1 != shuffleObjectNo2)
 					{
 						shuffleOn = false;
 					}
@@ -1048,7 +1043,7 @@ public class MissionController : MonoBehaviour
 				mission3Bubble4Label = (UILabel)mission3Bubble4.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
 				mission3Bubble4Label.text = string.Empty + shuffleObjectNo4;
 			}
-			else if (RuntimeServices.EqualityOperator(obj, 3))
+			else if (missionTurn == 3)
 			{
 				missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(0f, 0.75f, -7.5f), Quaternion.Euler(270f, 180f, 0f));
 				missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(3f, 0.75f, -7.5f), Quaternion.Euler(270f, 180f, 0f));
@@ -1060,7 +1055,7 @@ public class MissionController : MonoBehaviour
 				while (shuffleOn)
 				{
 					shuffleObjectNo2 = UnityEngine.Random.Range(1, 6);
-					if ((int)shuffleObjectNo1 != (int)shuffleObjectNo2)
+					if (shuffleObjectNo1 != shuffleObjectNo2)
 					{
 						shuffleOn = false;
 					}
@@ -1120,7 +1115,7 @@ public class MissionController : MonoBehaviour
 				mission3Bubble5Label.text = string.Empty + shuffleObjectNo5;
 			}
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 2))
+		if (missionStatus == 2)
 		{
 			timer += Time.deltaTime;
 			if (!(timer <= 5))
@@ -1150,20 +1145,19 @@ public class MissionController : MonoBehaviour
 				if (missionTurn == 1)
 				{
 					roboPosPattern = UnityEngine.Random.Range(1, 4);
-					object obj2 = roboPosPattern;
-					if (RuntimeServices.EqualityOperator(obj2, 1))
+					if (roboPosPattern == 1)
 					{
 						roboPosNo1 = 38;
 						roboPosNo2 = 69;
 						roboPosNo3 = 22;
 					}
-					else if (RuntimeServices.EqualityOperator(obj2, 2))
+					else if (roboPosPattern == 2)
 					{
 						roboPosNo1 = 73;
 						roboPosNo2 = 20;
 						roboPosNo3 = 43;
 					}
-					else if (RuntimeServices.EqualityOperator(obj2, 3))
+					else if (roboPosPattern == 3)
 					{
 						roboPosNo1 = 60;
 						roboPosNo2 = 70;
@@ -1176,25 +1170,24 @@ public class MissionController : MonoBehaviour
 						roboPosNo3 = 22;
 					}
 				}
-				else if (RuntimeServices.EqualityOperator(missionTurn, 2))
+				else if (missionTurn == 2)
 				{
 					roboPosPattern = UnityEngine.Random.Range(1, 4);
-					object obj3 = roboPosPattern;
-					if (RuntimeServices.EqualityOperator(obj3, 1))
+					if (roboPosPattern == 1)
 					{
 						roboPosNo1 = 28;
 						roboPosNo2 = 69;
 						roboPosNo3 = 31;
 						roboPosNo4 = 53;
 					}
-					else if (RuntimeServices.EqualityOperator(obj3, 2))
+					else if (roboPosPattern == 2)
 					{
 						roboPosNo1 = 54;
 						roboPosNo2 = 11;
 						roboPosNo3 = 31;
 						roboPosNo4 = 69;
 					}
-					else if (RuntimeServices.EqualityOperator(obj3, 3))
+					else if (roboPosPattern == 3)
 					{
 						roboPosNo1 = 13;
 						roboPosNo2 = 70;
@@ -1212,8 +1205,7 @@ public class MissionController : MonoBehaviour
 				else
 				{
 					roboPosPattern = UnityEngine.Random.Range(1, 4);
-					object obj4 = roboPosPattern;
-					if (RuntimeServices.EqualityOperator(obj4, 1))
+					if (roboPosPattern == 1)
 					{
 						roboPosNo1 = 55;
 						roboPosNo2 = 40;
@@ -1221,7 +1213,7 @@ public class MissionController : MonoBehaviour
 						roboPosNo4 = 53;
 						roboPosNo5 = 11;
 					}
-					else if (RuntimeServices.EqualityOperator(obj4, 2))
+					else if (roboPosPattern == 2)
 					{
 						roboPosNo1 = 53;
 						roboPosNo2 = 68;
@@ -1229,7 +1221,7 @@ public class MissionController : MonoBehaviour
 						roboPosNo4 = 22;
 						roboPosNo5 = 17;
 					}
-					else if (RuntimeServices.EqualityOperator(obj4, 3))
+					else if (roboPosPattern == 3)
 					{
 						roboPosNo1 = 57;
 						roboPosNo2 = 10;
@@ -1246,31 +1238,31 @@ public class MissionController : MonoBehaviour
 						roboPosNo5 = 11;
 					}
 				}
-				GetPos((int)roboPosNo1);
-				missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3((float)getPosX, 0.75f, (float)getPosZ), Quaternion.Euler(270f, 180f, 0f));
+				GetPos(roboPosNo1);
+				missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 				missionRobo1.SendMessage("Mission3Start", shuffleObjectNo1, SendMessageOptions.DontRequireReceiver);
-				GetPos((int)roboPosNo2);
-				missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3((float)getPosX, 0.75f, (float)getPosZ), Quaternion.Euler(-40f, 90f, 90f));
+				GetPos(roboPosNo2);
+				missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(-40f, 90f, 90f));
 				missionRobo2.SendMessage("Mission3Start", shuffleObjectNo2, SendMessageOptions.DontRequireReceiver);
-				GetPos((int)roboPosNo3);
-				missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3((float)getPosX, 0.75f, (float)getPosZ), Quaternion.Euler(270f, 180f, 0f));
+				GetPos(roboPosNo3);
+				missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 				missionRobo3.SendMessage("Mission3Start", shuffleObjectNo3, SendMessageOptions.DontRequireReceiver);
 				if (missionTurn > 1)
 				{
-					GetPos((int)roboPosNo4);
-					missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3((float)getPosX, 0.75f, (float)getPosZ), Quaternion.Euler(270f, 180f, 0f));
+					GetPos(roboPosNo4);
+					missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 					missionRobo4.SendMessage("Mission3Start", shuffleObjectNo4, SendMessageOptions.DontRequireReceiver);
 				}
 				if (missionTurn > 2)
 				{
-					GetPos((int)roboPosNo5);
-					missionRobo5 = (GameObject)Instantiate(missionRobo9Prefab, new Vector3((float)getPosX, 0.75f, (float)getPosZ), Quaternion.Euler(270f, 180f, 0f));
+					GetPos(roboPosNo5);
+					missionRobo5 = (GameObject)Instantiate(missionRobo9Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 					missionRobo5.SendMessage("Mission3Start", shuffleObjectNo5, SendMessageOptions.DontRequireReceiver);
 				}
 				catapaltObject.SendMessage("SetCatapaltShotOnFromM", null, SendMessageOptions.DontRequireReceiver);
 			}
 		}
-		if (!RuntimeServices.EqualityOperator(missionStatus, 3))
+		if (missionStatus != 3)
 		{
 			return;
 		}
@@ -1281,7 +1273,7 @@ public class MissionController : MonoBehaviour
 			bomb1Count = GameObject.FindGameObjectsWithTag("Bomb1").Length;
 			bomb4Count = GameObject.FindGameObjectsWithTag("Bomb4").Length;
 			bomb6Count = GameObject.FindGameObjectsWithTag("Bomb6").Length;
-			if ((int)bombCount == 0 && (int)bomb1Count == 0 && (int)bomb4Count == 0 && (int)bomb6Count == 0 && !bomb2ShotOn && (int)dummyCount == 0)
+			if (bombCount == 0 && bomb1Count == 0 && bomb4Count == 0 && bomb6Count == 0 && !bomb2ShotOn && dummyCount == 0)
 			{
 				shotOn = false;
 				clearCheckOn = true;
@@ -1290,10 +1282,9 @@ public class MissionController : MonoBehaviour
 		if (clearCheckOn)
 		{
 			clearCheckOn = false;
-			object obj5 = missionTurn;
-			if (RuntimeServices.EqualityOperator(obj5, 1))
+			if (missionTurn == 1)
 			{
-				if ((int)StaticVar.missionRoboCount >= 4)
+				if (StaticVar.missionRoboCount >= 4)
 				{
 					missionStatus = 1;
 					missionTurn = 2;
@@ -1303,9 +1294,9 @@ public class MissionController : MonoBehaviour
 					catapaltObject.SendMessage("SetCatapaltShotOnFromM", null, SendMessageOptions.DontRequireReceiver);
 				}
 			}
-			else if (RuntimeServices.EqualityOperator(obj5, 2))
+			else if (missionTurn == 2)
 			{
-				if ((int)StaticVar.missionRoboCount >= 5)
+				if (StaticVar.missionRoboCount >= 5)
 				{
 					missionStatus = 1;
 					missionTurn = 3;
@@ -1315,9 +1306,9 @@ public class MissionController : MonoBehaviour
 					catapaltObject.SendMessage("SetCatapaltShotOnFromM", null, SendMessageOptions.DontRequireReceiver);
 				}
 			}
-			else if (RuntimeServices.EqualityOperator(obj5, 3))
+			else if (missionTurn == 3)
 			{
-				if ((int)StaticVar.missionRoboCount >= 6)
+				if (StaticVar.missionRoboCount >= 6)
 				{
 					missionStatus = 0;
 					StartCoroutine(MissionClearProc(true));
@@ -1332,7 +1323,7 @@ public class MissionController : MonoBehaviour
 
 	public virtual void Mission4Proc()
 	{
-		if (RuntimeServices.EqualityOperator(missionStatus, 1))
+		if (missionStatus == 1)
 		{
 			randomTimer = 5;
 			missionStatus = 2;
@@ -1343,8 +1334,8 @@ public class MissionController : MonoBehaviour
 			StaticVar.bombEnergy = 1;
 			bombMenu.SendMessage("ClearBombMenu", null, SendMessageOptions.DontRequireReceiver);
 			DispFlyingMessage("START", 1, 2);
-			roboPosPattern = (int)UnityEngine.Random.Range(1, 4);
-			if (RuntimeServices.EqualityOperator(roboPosPattern, 1))
+			roboPosPattern = UnityEngine.Random.Range(1, 4);
+			if (roboPosPattern == 1)
 			{
 				roboPosNo1 = 64;
 				roboPosNo2 = 72;
@@ -1353,7 +1344,7 @@ public class MissionController : MonoBehaviour
 				roboPosNo5 = 19;
 				roboPosNo6 = 15;
 			}
-			else if (RuntimeServices.EqualityOperator(roboPosPattern, 2))
+			else if (roboPosPattern == 2)
 			{
 				roboPosNo1 = 29;
 				roboPosNo2 = 13;
@@ -1362,7 +1353,7 @@ public class MissionController : MonoBehaviour
 				roboPosNo5 = 54;
 				roboPosNo6 = 58;
 			}
-			else if (RuntimeServices.EqualityOperator(roboPosPattern, 3))
+			else if (roboPosPattern == 3)
 			{
 				roboPosNo1 = 45;
 				roboPosNo2 = 77;
@@ -1380,22 +1371,22 @@ public class MissionController : MonoBehaviour
 				roboPosNo5 = 19;
 				roboPosNo6 = 15;
 			}
-			GetPos((int)roboPosNo1);
+			GetPos(roboPosNo1);
 			missionRobo1 = (GameObject)Instantiate(missionRobo1Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 			missionRobo1.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
-			GetPos((int)roboPosNo2);
+			GetPos(roboPosNo2);
 			missionRobo2 = (GameObject)Instantiate(missionRobo2Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(-40f, 90f, 90f));
 			missionRobo2.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
-			GetPos((int)roboPosNo3);
+			GetPos(roboPosNo3);
 			missionRobo3 = (GameObject)Instantiate(missionRobo8Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 			missionRobo3.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
-			GetPos((int)roboPosNo4);
+			GetPos(roboPosNo4);
 			missionRobo4 = (GameObject)Instantiate(missionRobo3Prefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 			missionRobo4.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
-			GetPos((int)roboPosNo5);
+			GetPos(roboPosNo5);
 			missionRobo5 = (GameObject)Instantiate(missionRoboAPrefab, new Vector3(getPosX, 0.75f, getPosZ), Quaternion.Euler(270f, 180f, 0f));
 			missionRobo5.SendMessage("Mission4Start", SendMessageOptions.DontRequireReceiver);
-			GetPos((int)roboPosNo6);
+			GetPos(roboPosNo6);
 			missionRobo6 = (GameObject)Instantiate(missionRobo4Prefab, new Vector3(getPosX + 0.75f, 0.75f, getPosZ - 0.75f), Quaternion.Euler(270f, 180f, 0f));
 			catapaltObject.SendMessage("SetCatapaltShotOnFromM", null, SendMessageOptions.DontRequireReceiver);
 			for (i = 0; i < 6; i++)
@@ -1403,7 +1394,7 @@ public class MissionController : MonoBehaviour
 				roboTbl[i] = 1;
 			}
 		}
-		if (RuntimeServices.EqualityOperator(missionStatus, 2))
+		if (missionStatus == 2)
 		{
 			timer += Time.deltaTime;
 			if (!(timer <= randomTimer) && Array.IndexOf(roboTbl, 1) >= 0)
@@ -1413,7 +1404,7 @@ public class MissionController : MonoBehaviour
 				roboCount = 0;
 				for (i = 0; i < 5; i++)
 				{
-					if ((int)roboTbl[i] == 1)
+					if (roboTbl[i] == 1)
 					{
 						roboCount++;
 					}
@@ -1422,12 +1413,12 @@ public class MissionController : MonoBehaviour
 				while (shuffleOn)
 				{
 					starRoboNoOld = starRoboNo;
-					starRoboNo = (int)UnityEngine.Random.Range(0, 6);
-					if ((int)roboTbl[starRoboNo] == 1)
+					starRoboNo = UnityEngine.Random.Range(0, 6);
+					if (roboTbl[starRoboNo] == 1)
 					{
 						if (roboCount > 1)
 						{
-							if ((int)starRoboNo != (int)starRoboNoOld)
+							if (starRoboNo != starRoboNoOld)
 							{
 								shuffleOn = false;
 							}
@@ -1438,28 +1429,27 @@ public class MissionController : MonoBehaviour
 						}
 					}
 				}
-				object obj = starRoboNo;
-				if (RuntimeServices.EqualityOperator(obj, 0))
+				if (starRoboNo == 0)
 				{
 					missionRobo1.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
 				}
-				else if (RuntimeServices.EqualityOperator(obj, 1))
+				else if (starRoboNo == 1)
 				{
 					missionRobo2.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
 				}
-				else if (RuntimeServices.EqualityOperator(obj, 2))
+				else if (starRoboNo == 2)
 				{
 					missionRobo3.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
 				}
-				else if (RuntimeServices.EqualityOperator(obj, 3))
+				else if (starRoboNo == 3)
 				{
 					missionRobo4.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
 				}
-				else if (RuntimeServices.EqualityOperator(obj, 4))
+				else if (starRoboNo == 4)
 				{
 					missionRobo5.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
 				}
-				else if (RuntimeServices.EqualityOperator(obj, 5))
+				else if (starRoboNo == 5)
 				{
 					missionRobo6.SendMessage("SetMissionStar", randomTimer, SendMessageOptions.DontRequireReceiver);
 				}
@@ -1471,7 +1461,7 @@ public class MissionController : MonoBehaviour
 				bomb1Count = GameObject.FindGameObjectsWithTag("Bomb1").Length;
 				bomb4Count = GameObject.FindGameObjectsWithTag("Bomb4").Length;
 				bomb6Count = GameObject.FindGameObjectsWithTag("Bomb6").Length;
-				if ((int)bombCount == 0 && (int)bomb1Count == 0 && (int)bomb4Count == 0 && (int)bomb6Count == 0 && !bomb2ShotOn && (int)dummyCount == 0)
+				if (bombCount == 0 && bomb1Count == 0 && bomb4Count == 0 && bomb6Count == 0 && !bomb2ShotOn && dummyCount == 0)
 				{
 					shotOn = false;
 					clearCheckOn = true;
@@ -1480,7 +1470,7 @@ public class MissionController : MonoBehaviour
 			if (clearCheckOn)
 			{
 				clearCheckOn = false;
-				if ((int)roboTbl[0] == 0 && (int)roboTbl[1] == 0 && (int)roboTbl[2] == 0 && (int)roboTbl[3] == 0 && (int)roboTbl[4] == 0 && (int)roboTbl[5] == 0)
+				if (roboTbl[0] == 0 && roboTbl[1] == 0 && roboTbl[2] == 0 && roboTbl[3] == 0 && roboTbl[4] == 0 && roboTbl[5] == 0)
 				{
 					missionStatus = 0;
 					StartCoroutine(MissionClearProc(true));
@@ -1495,26 +1485,25 @@ public class MissionController : MonoBehaviour
 
 	public virtual void OnHajimeruButton()
 	{
-		if ((string)StaticVar.playStatus == "MStart")
+		if (StaticVar.playStatus == "MStart")
 		{
 			Destroy(missionBoard);
 			bgmController.PlayStart();
-			object obj = missionNo;
-			if (RuntimeServices.EqualityOperator(obj, 1))
+			if (missionNo == 1)
 			{
 				missionStatus = 1;
 			}
-			else if (RuntimeServices.EqualityOperator(obj, 2))
-			{
-				missionStatus = 1;
-				missionTurn = 1;
-			}
-			else if (RuntimeServices.EqualityOperator(obj, 3))
+			else if (missionNo == 2)
 			{
 				missionStatus = 1;
 				missionTurn = 1;
 			}
-			else if (RuntimeServices.EqualityOperator(obj, 4))
+			else if (missionNo == 3)
+			{
+				missionStatus = 1;
+				missionTurn = 1;
+			}
+			else if (missionNo == 4)
 			{
 				missionStatus = 1;
 			}
@@ -1554,7 +1543,7 @@ public class MissionController : MonoBehaviour
 			missionContent1.text = string.Empty;
 			missionContent1ENG.text = "Mission Complete!";
 		}
-		if ((int)StaticVar.missionStatusTbl[missionNo] == 1)
+		if (StaticVar.missionStatusTbl[missionNo] == 1)
 		{
 			StaticVar.missionStatusTbl[missionNo] = 2;
 			missionData = string.Empty + StaticVar.missionStatusTbl[1];
@@ -1710,7 +1699,7 @@ public class MissionController : MonoBehaviour
 			content1ENG.text = "Mission Failed";
 			content2ENG.text = "But there's still a chance if you don't give up!";
 		}
-		if ((int)StaticVar.missionStatusTbl[missionNo] == 2)
+		if (StaticVar.missionStatusTbl[missionNo] == 2)
 		{
 			tryAgainButton = (GameObject)Instantiate(tryAgainButtonPrefab);
 			tryAgainButton.transform.parent = missionFailBoard.transform;
@@ -1835,27 +1824,26 @@ public class MissionController : MonoBehaviour
 
 	public virtual void TryAgainInitProc()
 	{
-		object obj = missionNo;
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (missionNo == 1)
 		{
 			delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo");
-			for (i = 0; i < (int)((Array)delObject).Length; i++)
+			for (i = 0; i < delObject.Length; i++)
 			{
 				Destroy(delObject[i]);
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 2))
+		else if (missionNo == 2)
 		{
 			missionTurn = 1;
 			shuffleSpeed = 1;
 			catapaltObject.SendMessage("SetCatapaltShotOffFromM", null, SendMessageOptions.DontRequireReceiver);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 3))
+		else if (missionNo == 3)
 		{
 			missionTurn = 1;
 			DeleteDispRobo();
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 4))
+		else if (missionNo == 4)
 		{
 			DeleteDispRobo();
 		}
@@ -1877,37 +1865,37 @@ public class MissionController : MonoBehaviour
 	public virtual void DeleteDispRobo()
 	{
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo2");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo3");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo4");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo8");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Shadow");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
 		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Bomb2");
-		for (i = 0; i < (int)((Array)delObject).Length; i++)
+		for (i = 0; i < delObject.Length; i++)
 		{
 			delObject[i].SendMessage("DespawnBomb", null, SendMessageOptions.DontRequireReceiver);
 		}
@@ -1950,7 +1938,7 @@ public class MissionController : MonoBehaviour
 		float value2 = 3f;
 		yield return new WaitForSeconds(2.5f);
 		missionStatus = 1;
-		if (RuntimeServices.EqualityOperator(missionTurn, 2))
+		if (missionTurn == 2)
 		{
 			shuffleSpeed = (int)value;
 		}
@@ -2019,28 +2007,26 @@ public class MissionController : MonoBehaviour
 		flyingMessageLabel = (UILabel)flyingMessage.GetComponent("UILabel");
 		flyingMessageWidget = (UIWidget)flyingMessage.GetComponent("UIWidget");
 		flyingMessageTweenPosition = (TweenPosition)flyingMessage.GetComponent("TweenPosition");
-		object obj = posPattern;
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (posPattern == 1)
 		{
 			flyingMessageTweenPosition.from = new Vector3(0, 0, 0);
 			flyingMessageTweenPosition.to = new Vector3(0, 100, 0);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 2))
+		else if (posPattern == 2)
 		{
 			flyingMessageTweenPosition.from = new Vector3(0, -100, 0);
 			flyingMessageTweenPosition.to = new Vector3(0, 0, 0);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 3))
+		else if (posPattern == 3)
 		{
 			flyingMessageTweenPosition.from = new Vector3(0, -180, 0);
 			flyingMessageTweenPosition.to = new Vector3(0, -80, 0);
 		}
-		object obj2 = colorPattern;
-		if (RuntimeServices.EqualityOperator(obj2, 1))
+		if (colorPattern == 1)
 		{
 			flyingMessageWidget.color = Color.red;
 		}
-		else if (RuntimeServices.EqualityOperator(obj2, 2))
+		else if (colorPattern == 2)
 		{
 			flyingMessageWidget.color = Color.white;
 		}
