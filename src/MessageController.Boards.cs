@@ -19,13 +19,13 @@ public partial class MessageController : MonoBehaviour
 		clearStageLabel = (UILabel)clearBoardPanel.transform.FindChild("TopPanelClear/Stage").GetComponent("UILabel");
 		dispStageNo = StaticSetDispStageNo.SetDispStageNo();
 		if (StaticVar.expertOn)
-			clearStageLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("EXPERT", " "), "1"), "-"), (object)dispStageNo), " "), "CLEAR!");
+			clearStageLabel.text = "EXPERT" + " " + "1" + "-" + dispStageNo + " " + "CLEAR!";
 		else
-			clearStageLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("STAGE", " "), (object)StaticVar.worldNo), "-"), (object)dispStageNo), " "), "CLEAR!");
+			clearStageLabel.text = "STAGE" + " " + StaticVar.worldNo + "-" + dispStageNo + " " + "CLEAR!";
 		clearScoreLabel = (UILabel)clearBoardPanel.transform.Find("Score").GetComponent("UILabel");
 		clearHighScoreLabel = (UILabel)clearBoardPanel.transform.Find("HighScore").GetComponent("UILabel");
-		clearScoreLabel.text = RuntimeServices.op_Addition(string.Empty, (object)StaticVar.gameScore);
-		clearHighScoreLabel.text = RuntimeServices.op_Addition(string.Empty, (object)highScoreBK);
+		clearScoreLabel.text = string.Empty + StaticVar.gameScore;
+		clearHighScoreLabel.text = string.Empty + highScoreBK;
 		clearTimeLabel = (UILabel)clearBoardPanel.transform.Find("ClearTime").GetComponent("UILabel");
 		bestTimeLabel = (UILabel)clearBoardPanel.transform.Find("BestTime").GetComponent("UILabel");
 		if (StaticVar.clearTime > 0)

@@ -203,16 +203,16 @@ public partial class MessageController : MonoBehaviour
 	public virtual void HelpTipsDataSaveProc()
 	{
 		string str = null;
-		str = RuntimeServices.op_Addition(string.Empty, StaticVar.helpTipsDataTbl[0]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[1]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[2]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[3]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[4]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[5]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[6]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[7]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[8]);
-		str = RuntimeServices.op_Addition(str, StaticVar.helpTipsDataTbl[9]);
+		str = string.Empty + StaticVar.helpTipsDataTbl[0];
+		str = str + StaticVar.helpTipsDataTbl[1];
+		str = str + StaticVar.helpTipsDataTbl[2];
+		str = str + StaticVar.helpTipsDataTbl[3];
+		str = str + StaticVar.helpTipsDataTbl[4];
+		str = str + StaticVar.helpTipsDataTbl[5];
+		str = str + StaticVar.helpTipsDataTbl[6];
+		str = str + StaticVar.helpTipsDataTbl[7];
+		str = str + StaticVar.helpTipsDataTbl[8];
+		str = str + StaticVar.helpTipsDataTbl[9];
 		PlayerPrefs.SetString("HelpTips", str);
 		PlayerPrefs.Save();
 	}

@@ -172,9 +172,9 @@ public class MiniGameBoard : MonoBehaviour
                     orderRobo[i].transform.parent = transform;
                     orderRobo[i].transform.localScale = new Vector3(1, 1, 1);
                     orderRobo[i].transform.localPosition = roboPos;
-                    orderRobo[i].SendMessage("SetRoboNo", (System.Int32)(i), SendMessageOptions.DontRequireReceiver);
+                    orderRobo[i].SendMessage("SetRoboNo", i, SendMessageOptions.DontRequireReceiver);
                     orderRoboLabel[i] = ((UILabel)orderRobo[i].transform.FindChild("Label").GetComponent("UILabel"));
-                    orderRoboLabel[i].text = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((System.Int32)(i + 1)))));
+                    orderRoboLabel[i].text = string.Empty + (i + 1);
                     i++;
                 }
             }
@@ -215,7 +215,7 @@ public class MiniGameBoard : MonoBehaviour
         if (timerOn)
         {
             timer += Time.deltaTime;
-            miniGameTimerLabel.text = ((string)(timer.ToString("f2")));
+            miniGameTimerLabel.text = timer.ToString("f2");
             if (timer >= 30)
             {
                 timerOn = false;
@@ -267,7 +267,7 @@ public class MiniGameBoard : MonoBehaviour
                     frontCard[i].transform.parent = transform;
                     frontCard[i].transform.localScale = new Vector3(1, 1, 1);
                     frontCard[i].transform.localPosition = roboPos;
-                    frontCard[i].SendMessage("SetCardNo", (System.Int32)(i), SendMessageOptions.DontRequireReceiver);
+                    frontCard[i].SendMessage("SetCardNo", i, SendMessageOptions.DontRequireReceiver);
                     i++;
                 }
                 DispTimer();
@@ -284,7 +284,7 @@ public class MiniGameBoard : MonoBehaviour
                 }
                 else
                 {
-                    countDownTimerLabel.text = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((System.Int32)(countDownTimerValue)))));
+                    countDownTimerLabel.text = string.Empty + countDownTimerValue;
                 }
             }
         }
@@ -412,7 +412,7 @@ public class MiniGameBoard : MonoBehaviour
             posY = ((int)((setRoboNo / 5)));
             locPosx = -144 + posX * 72;
             locPosy = 60 + posY * (-60);
-            result = new Vector3((System.Int32)(locPosx), (System.Int32)(locPosy), 0);
+            result = new Vector3(locPosx, locPosy, 0);
         }
         return result;
     }
@@ -575,11 +575,11 @@ public class MiniGameBoard : MonoBehaviour
             coinBoardLabelENG.text = string.Empty;
             if (StaticVar.language == "JPN")
             {
-                coinBoardLabel.text = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("を", ((System.Int32)(getCoin))), "枚獲得しました")));
+                coinBoardLabel.text = "を" + getCoin + "枚獲得しました";
             }
             else
             {
-                coinBoardLabelENG.text = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Got ", ((System.Int32)(getCoin))), " coins!")));
+                coinBoardLabelENG.text = "Got " + getCoin + " coins!";
             }
         }
         DispCloseButton();
@@ -754,7 +754,7 @@ public class MiniGameBoard : MonoBehaviour
         i = 0;
         while (i < orderRoboNo.Length)
         {
-            orderRoboLabel[i].text = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((System.Int32)(orderRoboNo[i])))));
+            orderRoboLabel[i].text = string.Empty + orderRoboNo[i];
             i++;
         }
         DispTimer();
@@ -779,7 +779,7 @@ public class MiniGameBoard : MonoBehaviour
             posY = ((int)((setOrderRoboNo / 3)));
             locPosx = -100 + posX * 100;
             locPosy = 60 + posY * (-80);
-            result = new Vector3((System.Int32)(locPosx), (System.Int32)(locPosy), 0);
+            result = new Vector3(locPosx, locPosy, 0);
         }
         return result;
     }
@@ -991,7 +991,7 @@ public class MiniGameBoard : MonoBehaviour
             posY = ((int)((setRoboCardNo / 4)));
             locPosx = -136 + posX * 90;
             locPosy = 30 + posY * (-90);
-            result = new Vector3((System.Int32)(locPosx), (System.Int32)(locPosy), 0);
+            result = new Vector3(locPosx, locPosy, 0);
         }
         return result;
     }
@@ -1031,13 +1031,13 @@ public class MiniGameBoard : MonoBehaviour
                         frontCard[selectFirstCardNo].transform.parent = transform;
                         frontCard[selectFirstCardNo].transform.localScale = new Vector3(1, 1, 1);
                         frontCard[selectFirstCardNo].transform.localPosition = roboPos;
-                        frontCard[selectFirstCardNo].SendMessage("SetCardNo", (System.Int32)(selectFirstCardNo), SendMessageOptions.DontRequireReceiver);
+                        frontCard[selectFirstCardNo].SendMessage("SetCardNo", selectFirstCardNo, SendMessageOptions.DontRequireReceiver);
                         roboPos = SetRoboCardPos(touchCardNo);
                         frontCard[touchCardNo] = ((GameObject)Instantiate(frontCardPrefab));
                         frontCard[touchCardNo].transform.parent = transform;
                         frontCard[touchCardNo].transform.localScale = new Vector3(1, 1, 1);
                         frontCard[touchCardNo].transform.localPosition = roboPos;
-                        frontCard[touchCardNo].SendMessage("SetCardNo", (System.Int32)(touchCardNo), SendMessageOptions.DontRequireReceiver);
+                        frontCard[touchCardNo].SendMessage("SetCardNo", touchCardNo, SendMessageOptions.DontRequireReceiver);
                     }
                     selectFirstCardNo = 0;
                     firstTouchOn = false;

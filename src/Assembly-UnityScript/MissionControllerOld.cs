@@ -347,8 +347,8 @@ public class MissionControllerOld : MonoBehaviour
         missionNo = StaticVar.missionNo;
         missionStatus = 0;
         lightObject.color = Color.white;
-        missionNoLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, missionNo));
-        coinLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticCoin.TotalCoin()));
+        missionNoLabel.text = string.Empty + missionNo;
+        coinLabel.text = string.Empty + StaticCoin.TotalCoin();
         if (StaticVar.initLoadOn)
         {
             StaticVar.playStatus = "FadeIn";
@@ -436,7 +436,7 @@ public class MissionControllerOld : MonoBehaviour
     {
         if (StaticVar.playStatus == "Play" || StaticVar.playStatus == "Fail" || StaticVar.playStatus == "OutOfCoin" || StaticVar.playStatus == "Shop")
         {
-            coinLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticCoin.TotalCoin()));
+            coinLabel.text = string.Empty + StaticCoin.TotalCoin();
             switch (missionNo)
             {
                 case 1:
@@ -540,7 +540,7 @@ public class MissionControllerOld : MonoBehaviour
                     {
                         missionTimerWidget.color = Color.white;
                     }
-                    missionTimerLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, missionTimerValue));
+                    missionTimerLabel.text = string.Empty + missionTimerValue;
                 }
                 if (missionTimerValue >= 11)
                 {
@@ -981,19 +981,19 @@ public class MissionControllerOld : MonoBehaviour
                     mission3Bubble1.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble1.transform.localPosition = new Vector3(-88, 60, 0);
                     mission3Bubble1Label = (UILabel)mission3Bubble1.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble1Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo1));
+                    mission3Bubble1Label.text = string.Empty + shuffleObjectNo1;
                     mission3Bubble2 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble2.transform.parent = panel.transform;
                     mission3Bubble2.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble2.transform.localPosition = new Vector3(0, 60, 0);
                     mission3Bubble2Label = (UILabel)mission3Bubble2.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble2Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo2));
+                    mission3Bubble2Label.text = string.Empty + shuffleObjectNo2;
                     mission3Bubble3 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble3.transform.parent = panel.transform;
                     mission3Bubble3.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble3.transform.localPosition = new Vector3(88, 60, 0);
                     mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble3Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo3));
+                    mission3Bubble3Label.text = string.Empty + shuffleObjectNo3;
                     break;
                 }
                 case 2:
@@ -1030,25 +1030,25 @@ public class MissionControllerOld : MonoBehaviour
                     mission3Bubble1.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble1.transform.localPosition = new Vector3(-129, 60, 0);
                     mission3Bubble1Label = (UILabel)mission3Bubble1.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble1Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo1));
+                    mission3Bubble1Label.text = string.Empty + shuffleObjectNo1;
                     mission3Bubble2 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble2.transform.parent = panel.transform;
                     mission3Bubble2.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble2.transform.localPosition = new Vector3(-43, 60, 0);
                     mission3Bubble2Label = (UILabel)mission3Bubble2.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble2Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo2));
+                    mission3Bubble2Label.text = string.Empty + shuffleObjectNo2;
                     mission3Bubble3 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble3.transform.parent = panel.transform;
                     mission3Bubble3.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble3.transform.localPosition = new Vector3(43, 60, 0);
                     mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble3Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo3));
+                    mission3Bubble3Label.text = string.Empty + shuffleObjectNo3;
                     mission3Bubble4 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble4.transform.parent = panel.transform;
                     mission3Bubble4.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble4.transform.localPosition = new Vector3(130, 60, 0);
                     mission3Bubble4Label = (UILabel)mission3Bubble4.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble4Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo4));
+                    mission3Bubble4Label.text = string.Empty + shuffleObjectNo4;
                     break;
                 }
                 case 3:
@@ -1096,31 +1096,31 @@ public class MissionControllerOld : MonoBehaviour
                     mission3Bubble1.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble1.transform.localPosition = new Vector3(-176, 60, 0);
                     mission3Bubble1Label = (UILabel)mission3Bubble1.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble1Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo1));
+                    mission3Bubble1Label.text = string.Empty + shuffleObjectNo1;
                     mission3Bubble2 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble2.transform.parent = panel.transform;
                     mission3Bubble2.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble2.transform.localPosition = new Vector3(-88, 60, 0);
                     mission3Bubble2Label = (UILabel)mission3Bubble2.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble2Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo2));
+                    mission3Bubble2Label.text = string.Empty + shuffleObjectNo2;
                     mission3Bubble3 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble3.transform.parent = panel.transform;
                     mission3Bubble3.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble3.transform.localPosition = new Vector3(0, 60, 0);
                     mission3Bubble3Label = (UILabel)mission3Bubble3.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble3Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo3));
+                    mission3Bubble3Label.text = string.Empty + shuffleObjectNo3;
                     mission3Bubble4 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble4.transform.parent = panel.transform;
                     mission3Bubble4.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble4.transform.localPosition = new Vector3(88, 60, 0);
                     mission3Bubble4Label = (UILabel)mission3Bubble4.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble4Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo4));
+                    mission3Bubble4Label.text = string.Empty + shuffleObjectNo4;
                     mission3Bubble5 = (GameObject)Instantiate(mission3BubblePrefab);
                     mission3Bubble5.transform.parent = panel.transform;
                     mission3Bubble5.transform.localScale = new Vector3(1, 1, 1);
                     mission3Bubble5.transform.localPosition = new Vector3(176, 60, 0);
                     mission3Bubble5Label = (UILabel)mission3Bubble5.transform.Find("Mission3BubbleLabel").GetComponent("UILabel");
-                    mission3Bubble5Label.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, shuffleObjectNo5));
+                    mission3Bubble5Label.text = string.Empty + shuffleObjectNo5;
                     break;
                 }
             }
@@ -1596,10 +1596,10 @@ public class MissionControllerOld : MonoBehaviour
         if (StaticVar.missionStatusTbl[missionNo] == 1)
         {
             StaticVar.missionStatusTbl[missionNo] = 2;
-            missionData = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticVar.missionStatusTbl[1]));
-            missionData = System.Convert.ToString(RuntimeServices.op_Addition(missionData, StaticVar.missionStatusTbl[2]));
-            missionData = System.Convert.ToString(RuntimeServices.op_Addition(missionData, StaticVar.missionStatusTbl[3]));
-            missionData = System.Convert.ToString(RuntimeServices.op_Addition(missionData, StaticVar.missionStatusTbl[4]));
+            missionData = string.Empty + StaticVar.missionStatusTbl[1];
+            missionData = missionData + StaticVar.missionStatusTbl[2];
+            missionData = missionData + StaticVar.missionStatusTbl[3];
+            missionData = missionData + StaticVar.missionStatusTbl[4];
             PlayerPrefs.SetString("Mission", missionData);
             PlayerPrefs.Save();
             missionContent3.text = "新しいボムをキミに与えよう";
@@ -1662,12 +1662,12 @@ public class MissionControllerOld : MonoBehaviour
     {
         string bombData = null;
         bombData = StaticVar.unlockBombData[0];
-        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[1]));
-        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[2]));
-        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[3]));
-        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[4]));
-        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[5]));
-        bombData = System.Convert.ToString(RuntimeServices.op_Addition(bombData, StaticVar.unlockBombData[6]));
+        bombData = bombData + StaticVar.unlockBombData[1];
+        bombData = bombData + StaticVar.unlockBombData[2];
+        bombData = bombData + StaticVar.unlockBombData[3];
+        bombData = bombData + StaticVar.unlockBombData[4];
+        bombData = bombData + StaticVar.unlockBombData[5];
+        bombData = bombData + StaticVar.unlockBombData[6];
         PlayerPrefs.SetString("Bomb", bombData);
         PlayerPrefs.Save();
         GameObject.Find("AchievController").SendMessage("AchievCheckBombCollect", SendMessageOptions.DontRequireReceiver);
@@ -1762,7 +1762,7 @@ public class MissionControllerOld : MonoBehaviour
     {
         if (StaticCoin.SubtractCoinBool(20))
         {
-            coinLabel.text = System.Convert.ToString(RuntimeServices.op_Addition(string.Empty, StaticCoin.TotalCoin()));
+            coinLabel.text = string.Empty + StaticCoin.TotalCoin();
             if (missionFailBoard != null)
             {
                 Destroy(missionFailBoard);

@@ -34,9 +34,6 @@ namespace Boo.Lang.Runtime
 				return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
 			return lhs.Equals(rhs);
 		}
-
-		/// <summary>string + anything: the text of the right side (none for null) is appended.</summary>
-		public static string op_Addition(string lhs, object rhs) => string.Concat(lhs, rhs);
 	}
 }
 

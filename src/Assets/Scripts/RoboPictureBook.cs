@@ -116,7 +116,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 	}
 	public virtual void Start() {
 		pageNo = 1;
-		pageLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)pageNo), "/"), (object)pageNoMax);
+		pageLabel.text = string.Empty + pageNo + "/" + pageNoMax;
 		roboPanelNoLabel1.text = "No.1";
 		roboPanelNoLabel2.text = "No.2";
 		roboPanelNoLabel3.text = "No.3";
@@ -348,7 +348,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 		DestroyNewLabel();
 		if (StaticVar.roboInfo[detailRoboNo] == 1) {
 			StaticVar.roboInfo[detailRoboNo] = 2;
-			key = Boo.Lang.Runtime.RuntimeServices.op_Addition("RoboInfo", (object)detailRoboNo);
+			key = "RoboInfo" + detailRoboNo;
 			UnityEngine.PlayerPrefs.SetInt(key, StaticVar.roboInfo[detailRoboNo]);
 			UnityEngine.PlayerPrefs.Save();
 		}
@@ -618,7 +618,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 	public virtual void OnRightButton() {
 		if (pageNo < pageNoMax) {
 			pageNo++;
-			pageLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)pageNo), "/"), (object)pageNoMax);
+			pageLabel.text = string.Empty + pageNo + "/" + pageNoMax;
 			DispPanel();
 			DispRobo();
 			if (pageNo == pageNoMax) DeleteRightButton();
@@ -627,8 +627,8 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 	}
 	public virtual void DispPanel() {
 		if (pageNo >= pageNoMax) {
-			roboPanelNoLabel1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 1));
-			roboPanelNoLabel2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 2));
+			roboPanelNoLabel1.text = "No." + ((pageNo - 1) * 4 + 1);
+			roboPanelNoLabel2.text = "No." + ((pageNo - 1) * 4 + 2);
 			roboPanelBGSprite2.spriteName = "GeneralPurposeBG";
 			roboPanelButtonSprite2.spriteName = "GeneralPurposeBG";
 			roboPanelNoBGSprite2.spriteName = "BGM-1";
@@ -646,16 +646,16 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 			((UnityEngine.Collider)roboPanelButton4.GetComponent(typeof(UnityEngine.Collider))).enabled = false;
 		}
 		else {
-			roboPanelNoLabel1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 1));
-			roboPanelNoLabel2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 2));
+			roboPanelNoLabel1.text = "No." + ((pageNo - 1) * 4 + 1);
+			roboPanelNoLabel2.text = "No." + ((pageNo - 1) * 4 + 2);
 			roboPanelBGSprite2.spriteName = "GeneralPurposeBG";
 			roboPanelButtonSprite2.spriteName = "GeneralPurposeBG";
 			roboPanelNoBGSprite2.spriteName = "BGM-1";
-			roboPanelNoLabel3.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 3));
+			roboPanelNoLabel3.text = "No." + ((pageNo - 1) * 4 + 3);
 			roboPanelBGSprite3.spriteName = "GeneralPurposeBG";
 			roboPanelButtonSprite3.spriteName = "GeneralPurposeBG";
 			roboPanelNoBGSprite3.spriteName = "BGM-1";
-			roboPanelNoLabel4.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("No.", (object)((pageNo - 1) * 4 + 4));
+			roboPanelNoLabel4.text = "No." + ((pageNo - 1) * 4 + 4);
 			roboPanelBGSprite4.spriteName = "GeneralPurposeBG";
 			roboPanelButtonSprite4.spriteName = "GeneralPurposeBG";
 			roboPanelNoBGSprite4.spriteName = "BGM-1";
@@ -668,7 +668,7 @@ public class RoboPictureBook : UnityEngine.MonoBehaviour
 	public virtual void OnLeftButton() {
 		if (pageNo > 1) {
 			pageNo--;
-			pageLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)pageNo), "/"), (object)pageNoMax);
+			pageLabel.text = string.Empty + pageNo + "/" + pageNoMax;
 			DispPanel();
 			DispRobo();
 			if (pageNo == 1) DeleteLeftButton();
