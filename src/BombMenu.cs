@@ -399,8 +399,8 @@ public class BombMenu : MonoBehaviour {
 
 	public virtual Vector3 GetBombMenuButtonPos(int posNo) {
 		Vector3 toPos = new Vector3();
-		int bombPosIdx = new int();
-		int i = new int();
+		int bombPosIdx = 0;
+		int i = 0;
 
 		for (i = 0; i < 9; i++) {
 			if (StaticVar.bombPosTbl[i] == posNo) bombPosIdx = i;
@@ -444,7 +444,7 @@ public class BombMenu : MonoBehaviour {
 	}
 
 	public virtual bool GetBombSlerpOn(Vector3 fromPos, Vector3 toPos) {
-		bool bombSlerpOn = new bool();
+		bool bombSlerpOn = false;
 
 		bombSlerpOn = false;
 		if (moveRightOn) {
@@ -603,7 +603,7 @@ public class BombMenu : MonoBehaviour {
 	}
 	
 	public virtual void SetMoveBombButtonPos() {
-		int i = new int();
+		int i = 0;
 		
 		if (moveRightOn) {
 			StaticVar.bombPosTbl[8] = StaticVar.bombPosTbl[7];
@@ -909,7 +909,7 @@ public class BombMenu : MonoBehaviour {
 	}
 	
 	public virtual void UpdateBombTbl() {
-		int bombNo = new int();
+		int bombNo = 0;
 		
 		openMoveOn = false;
 		setPosOn = false;

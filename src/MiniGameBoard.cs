@@ -398,10 +398,10 @@ public class MiniGameBoard : MonoBehaviour
     public virtual Vector3 SetRoboPos(int setRoboNo)
     {
         Vector3 result = new Vector3();
-        int posX = new int();
-        int posY = new int();
-        int locPosx = new int();
-        int locPosy = new int();
+        int posX = 0;
+        int posY = 0;
+        int locPosx = 0;
+        int locPosy = 0;
         if (setRoboNo == 0)
         {
             result = new Vector3((-144), 60, 0);
@@ -765,10 +765,10 @@ public class MiniGameBoard : MonoBehaviour
     public virtual Vector3 SetOrderRoboPos(int setOrderRoboNo)
     {
         Vector3 result = new Vector3();
-        int posX = new int();
-        int posY = new int();
-        int locPosx = new int();
-        int locPosy = new int();
+        int posX = 0;
+        int posY = 0;
+        int locPosx = 0;
+        int locPosy = 0;
         if (setOrderRoboNo == 0)
         {
             result = new Vector3((-100), 60, 0);
@@ -786,8 +786,8 @@ public class MiniGameBoard : MonoBehaviour
 
     public virtual void OnOrderRobo(int touchRoboNo)
     {
-        int roboNo = new int();
-        bool errOn = new bool();
+        int roboNo = 0;
+        bool errOn = false;
         if (timerOn)
         {
             roboNo = orderRoboNo[touchRoboNo];
@@ -977,10 +977,10 @@ public class MiniGameBoard : MonoBehaviour
     public virtual Vector3 SetRoboCardPos(int setRoboCardNo)
     {
         Vector3 result = new Vector3();
-        int posX = new int();
-        int posY = new int();
-        int locPosx = new int();
-        int locPosy = new int();
+        int posX = 0;
+        int posY = 0;
+        int locPosx = 0;
+        int locPosy = 0;
         if (setRoboCardNo == 0)
         {
             result = new Vector3((-136), 30, 0);

@@ -25,16 +25,16 @@ public class StageSelectPage: UnityEngine.MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		page1Gui = ((UnityEngine.Transform)this.transform.Find("StagePage1"));
-		page2Gui = ((UnityEngine.Transform)this.transform.Find("StagePage2"));
-		page3Gui = ((UnityEngine.Transform)this.transform.Find("StagePage3"));
-		page4Gui = ((UnityEngine.Transform)this.transform.Find("StagePage4"));
-		page5Gui = ((UnityEngine.Transform)this.transform.Find("StagePage5"));
-		page1Sprite = ((UISprite)((UnityEngine.Transform)page1Gui).GetComponent("UISprite"));
-		page2Sprite = ((UISprite)((UnityEngine.Transform)page2Gui).GetComponent("UISprite"));
-		page3Sprite = ((UISprite)((UnityEngine.Transform)page3Gui).GetComponent("UISprite"));
-		page4Sprite = ((UISprite)((UnityEngine.Transform)page4Gui).GetComponent("UISprite"));
-		page5Sprite = ((UISprite)((UnityEngine.Transform)page5Gui).GetComponent("UISprite"));
+		page1Gui = this.transform.Find("StagePage1");
+		page2Gui = this.transform.Find("StagePage2");
+		page3Gui = this.transform.Find("StagePage3");
+		page4Gui = this.transform.Find("StagePage4");
+		page5Gui = this.transform.Find("StagePage5");
+		page1Sprite = ((UISprite)page1Gui.GetComponent("UISprite"));
+		page2Sprite = ((UISprite)page2Gui.GetComponent("UISprite"));
+		page3Sprite = ((UISprite)page3Gui.GetComponent("UISprite"));
+		page4Sprite = ((UISprite)page4Gui.GetComponent("UISprite"));
+		page5Sprite = ((UISprite)page5Gui.GetComponent("UISprite"));
 	}
 	
 	public virtual void ChangePage(System.Object pageNo)

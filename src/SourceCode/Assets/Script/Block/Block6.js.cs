@@ -32,7 +32,7 @@ public class Block6 : MonoBehaviour {
 		effectController = ((EffectController)(GameObject.Find("EffectController").GetComponent(typeof(EffectController))));
 		blockDestroyOn = false;
 		blastOn = false;
-		((Collider)(((MonoBehaviour)this).GetComponent(typeof(Collider)))).enabled = true;
+		((Collider)(GetComponent(typeof(Collider)))).enabled = true;
 		iceBlockPos = this.transform.position;
 		iceBlockPos.y = (iceBlockPos.y + 0.75f);
 		iceBlock = ((GameObject)(Instantiate(iceBlockPrefab, iceBlockPos, Quaternion.Euler(90, 0, 0))));
@@ -60,7 +60,7 @@ public class Block6 : MonoBehaviour {
 				timer = 0;
 				blockDestroyOn = false;
 				this.transform.localScale = new Vector3(1, 1, 1);
-				((Collider)(((MonoBehaviour)this).GetComponent(typeof(Collider)))).enabled = true;
+				((Collider)(GetComponent(typeof(Collider)))).enabled = true;
 			}
 		}
 	}
@@ -71,7 +71,7 @@ public class Block6 : MonoBehaviour {
 			if (blastTimer >= 0.5f) {
 				blastOn = false;
 				blockDestroyOn = true;
-				((Collider)(((MonoBehaviour)this).GetComponent(typeof(Collider)))).enabled = false;
+				((Collider)(GetComponent(typeof(Collider)))).enabled = false;
 				timer = 0;
 				BlastRay();
 			}
@@ -107,7 +107,7 @@ public class Block6 : MonoBehaviour {
 			StaticVar.chainCount++;
 		}
 		effectController.ScoreEffect(scorePoint, scoreColor, this.transform.position, 2);
-		((Collider)(((MonoBehaviour)this).GetComponent(typeof(Collider)))).enabled = false;
+		((Collider)(GetComponent(typeof(Collider)))).enabled = false;
 		timer = 0;
 		BlastRay();
 	}
@@ -115,7 +115,7 @@ public class Block6 : MonoBehaviour {
 	public virtual void ExtraBombDamage () {
 		if (!blockDestroyOn) {
 			blockDestroyOn = true;
-			((Collider)(((MonoBehaviour)this).GetComponent(typeof(Collider)))).enabled = false;
+			((Collider)(GetComponent(typeof(Collider)))).enabled = false;
 			timer = 0;
 		}
 	}
