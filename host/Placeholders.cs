@@ -130,7 +130,7 @@ namespace BakuRobo.Host
 			["robo1Prefab"] = "Robo",
 			["TutorialController.robo1Prefab"] = "Robo",
 			["missionRobo1Prefab"] = "Robo",
-			// the mission robots: DeleteDispRobo (MissionController.js.cs:1879-1899) removes them by these; MissionRobo9 and MissionRoboA count themselves as "Robo"
+			// the mission robots: DeleteDispRobo (MissionController.js.cs:1867-1891) removes them by these; MissionRobo9 and MissionRoboA count themselves as "Robo"
 			["missionRobo2Prefab"] = "Robo2",
 			["missionRobo3Prefab"] = "Robo3",
 			["missionRobo4Prefab"] = "Robo4",
@@ -193,7 +193,7 @@ namespace BakuRobo.Host
 			["block6Prefab"] = "Block",
 			["block7Prefab"] = "Block",
 			["block8Prefab"] = "Block",
-			["block9Prefab"] = "Block9",	// Block_9_script.cs:36-47 re-tags it
+			["block9Prefab"] = "Block9",	// Block9.cs:36-47 re-tags it
 			["blockaPrefab"] = "Blocka",	// ConsolidatedBlockProc (StageMakeController.cs:706-743) replaces them with the joined ones
 			["blockaT2Prefab"] = "Blocka",
 			["blockaT3Prefab"] = "Blocka",

@@ -661,7 +661,7 @@ public class MissionController : MonoBehaviour
 	{
 		if (missionStatus == 1)
 		{
-			delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Block");
+			delObject = GameObject.FindGameObjectsWithTag("Block");
 			for (i = 0; i < delObject.Length; i++)
 			{
 				Destroy(delObject[i]);
@@ -1826,7 +1826,7 @@ public class MissionController : MonoBehaviour
 	{
 		if (missionNo == 1)
 		{
-			delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo");
+			delObject = GameObject.FindGameObjectsWithTag("Robo");
 			for (i = 0; i < delObject.Length; i++)
 			{
 				Destroy(delObject[i]);
@@ -1864,37 +1864,37 @@ public class MissionController : MonoBehaviour
 
 	public virtual void DeleteDispRobo()
 	{
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo");
+		delObject = GameObject.FindGameObjectsWithTag("Robo");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo2");
+		delObject = GameObject.FindGameObjectsWithTag("Robo2");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo3");
+		delObject = GameObject.FindGameObjectsWithTag("Robo3");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo4");
+		delObject = GameObject.FindGameObjectsWithTag("Robo4");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Robo8");
+		delObject = GameObject.FindGameObjectsWithTag("Robo8");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Shadow");
+		delObject = GameObject.FindGameObjectsWithTag("Shadow");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			Destroy(delObject[i]);
 		}
-		delObject = (GameObject[])GameObject.FindGameObjectsWithTag("Bomb2");
+		delObject = GameObject.FindGameObjectsWithTag("Bomb2");
 		for (i = 0; i < delObject.Length; i++)
 		{
 			delObject[i].SendMessage("DespawnBomb", null, SendMessageOptions.DontRequireReceiver);
