@@ -86,22 +86,15 @@ public class MissionRobo4 : MonoBehaviour {
 					angryLeftOn = false;
 					angryMark = (GameObject)Object.Instantiate(angryMarkPrefab, transform.position, Quaternion.Euler(90, 0, 0));
 					angryMark.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-					float val = angryMark.transform.position.x - 0.2f;
 					Vector3 pos = angryMark.transform.position;
-					float num;
-					pos.x = (num = val);
-					Vector3 vector;
-					angryMark.transform.position = (vector = pos);
-					float val2 = angryMark.transform.position.y + 0.75f;
+					pos.x = angryMark.transform.position.x - 0.2f;
+					angryMark.transform.position = pos;
 					Vector3 pos2 = angryMark.transform.position;
-					num = val2;
-					pos2.y = num;
-					angryMark.transform.position = (vector = pos2);
-					float val3 = angryMark.transform.position.z + 0.9f;
+					pos2.y = angryMark.transform.position.y + 0.75f;
+					angryMark.transform.position = pos2;
 					Vector3 pos3 = angryMark.transform.position;
-					num = val3;
-					pos3.z = num;
-					angryMark.transform.position = (vector = pos3);
+					pos3.z = angryMark.transform.position.z + 0.9f;
+					angryMark.transform.position = pos3;
 					angryMark.transform.parent = transform;
 				}
 				else
@@ -110,23 +103,15 @@ public class MissionRobo4 : MonoBehaviour {
 					angryLeftOn = true;
 					angryMark = (GameObject)Object.Instantiate(angryMarkPrefab, transform.position, Quaternion.Euler(90, 0, 0));
 					angryMark.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-					float num;
-					Vector3 vector;
-					float val4 = angryMark.transform.position.x + 0.2f;
 					Vector3 pos4 = angryMark.transform.position;
-					num = val4;
-					pos4.x = num;
-					angryMark.transform.position = (vector = pos4);
-					float val5 = angryMark.transform.position.y + 0.75f;
+					pos4.x = angryMark.transform.position.x + 0.2f;
+					angryMark.transform.position = pos4;
 					Vector3 pos5 = angryMark.transform.position;
-					num = val5;
-					pos5.y = num;
-					angryMark.transform.position = (vector = pos5);
-					float val6 = angryMark.transform.position.z + 1f;
+					pos5.y = angryMark.transform.position.y + 0.75f;
+					angryMark.transform.position = pos5;
 					Vector3 pos6 = angryMark.transform.position;
-					num = val6;
-					pos6.z = num;
-					angryMark.transform.position = (vector = pos6);
+					pos6.z = angryMark.transform.position.z + 1f;
+					angryMark.transform.position = pos6;
 					angryMark.transform.parent = transform;
 				}
 			}
@@ -157,12 +142,9 @@ public class MissionRobo4 : MonoBehaviour {
 			{
 				((Animation)gameObject.GetComponent(typeof(Animation))).CrossFade("angreyLand");
 				transform.position = fromPos;
-				float val7 = 0.75f;
 				Vector3 pos7 = transform.position;
-				float num;
-				pos7.y = (num = val7);
-				Vector3 vector;
-				transform.position = (vector = pos7);
+				pos7.y = 0.75f;
+				transform.position = pos7;
 				transform.localScale = new Vector3(1, 1, 1);
 				timer = 0;
 				angryJumpDownOn = false;
@@ -181,17 +163,12 @@ public class MissionRobo4 : MonoBehaviour {
 	{
 		missionStar = (GameObject)Object.Instantiate(missionStarPrefab, transform.position, Quaternion.Euler(90, 0, 0));
 		missionStar.transform.parent = transform;
-		float num = 1.4f;
 		Vector3 vector = missionStar.transform.localPosition;
-		float num2;
-		vector.y = (num2 = num);
-		Vector3 vector2;
-		missionStar.transform.localPosition = (vector2 = vector);
-		num = 1f;
+		vector.y = 1.4f;
+		missionStar.transform.localPosition = vector;
 		vector = missionStar.transform.localPosition;
-		num2 = num;
-		vector.z = num2;
-		missionStar.transform.localPosition = (vector2 = vector);
+		vector.z = 1f;
+		missionStar.transform.localPosition = vector;
 		starOn = true;
 		destroyStarTimer = starTimer;
 		countDownTimer = 10f;
@@ -231,7 +208,6 @@ public class MissionRobo4 : MonoBehaviour {
 		}
 		else
 		{
-			Vector3 vector;
 			if (roboDurability == 2)
 			{
 				if (StaticVar.missionNo == 4)
@@ -242,31 +218,23 @@ public class MissionRobo4 : MonoBehaviour {
 				((Animation)gameObject.GetComponent(typeof(Animation))).CrossFadeQueued("idle", 0.5f);
 				coreObject.GetComponent<Renderer>().material.SetTexture("_MainTex", yellowTexture);
 				smokeEffect = (GameObject)Object.Instantiate(smokeEffectPrefab, transform.position, Quaternion.Euler(0, 180, 0));
-				float val = smokeEffect.transform.position.z + 1f;
 				Vector3 pos = smokeEffect.transform.position;
-				float num;
-				pos.z = (num = val);
-				smokeEffect.transform.position = (vector = pos);
+				pos.z = smokeEffect.transform.position.z + 1f;
+				smokeEffect.transform.position = pos;
 				smokeEffect.transform.parent = transform;
 				timer = 0;
 				angryLeftOn = false;
 				angryMark = (GameObject)Object.Instantiate(angryMarkPrefab, transform.position, Quaternion.Euler(90, 0, 0));
 				angryMark.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-				float val2 = angryMark.transform.position.x - 0.2f;
 				Vector3 pos2 = angryMark.transform.position;
-				num = val2;
-				pos2.x = num;
-				angryMark.transform.position = (vector = pos2);
-				float val3 = angryMark.transform.position.y + 0.75f;
+				pos2.x = angryMark.transform.position.x - 0.2f;
+				angryMark.transform.position = pos2;
 				Vector3 pos3 = angryMark.transform.position;
-				num = val3;
-				pos3.y = num;
-				angryMark.transform.position = (vector = pos3);
-				float val4 = angryMark.transform.position.z + 0.9f;
+				pos3.y = angryMark.transform.position.y + 0.75f;
+				angryMark.transform.position = pos3;
 				Vector3 pos4 = angryMark.transform.position;
-				num = val4;
-				pos4.z = num;
-				angryMark.transform.position = (vector = pos4);
+				pos4.z = angryMark.transform.position.z + 0.9f;
+				angryMark.transform.position = pos4;
 				angryMark.transform.parent = transform;
 				angryOn = true;
 			}
@@ -289,21 +257,15 @@ public class MissionRobo4 : MonoBehaviour {
 				gasEffect = (GameObject)Object.Instantiate(gasEffectPrefab, transform.position, Quaternion.Euler(0, 180, 0));
 				gasEffect.transform.parent = transform;
 				angryMark = (GameObject)Object.Instantiate(angryMarkPrefab, transform.position, Quaternion.Euler(90, 0, 0));
-				float val5 = angryMark.transform.position.x + 0.1f;
 				Vector3 pos5 = angryMark.transform.position;
-				float num;
-				pos5.x = (num = val5);
-				angryMark.transform.position = (vector = pos5);
-				float val6 = angryMark.transform.position.y + 0.75f;
+				pos5.x = angryMark.transform.position.x + 0.1f;
+				angryMark.transform.position = pos5;
 				Vector3 pos6 = angryMark.transform.position;
-				num = val6;
-				pos6.y = num;
-				angryMark.transform.position = (vector = pos6);
-				float val7 = angryMark.transform.position.z + 0.9f;
+				pos6.y = angryMark.transform.position.y + 0.75f;
+				angryMark.transform.position = pos6;
 				Vector3 pos7 = angryMark.transform.position;
-				num = val7;
-				pos7.z = num;
-				angryMark.transform.position = (vector = pos7);
+				pos7.z = angryMark.transform.position.z + 0.9f;
+				angryMark.transform.position = pos7;
 				angryMark.transform.parent = transform;
 				((Animation)gameObject.GetComponent(typeof(Animation))).Play("angreyJump");
 				((Animation)gameObject.GetComponent(typeof(Animation))).CrossFade("jump");

@@ -69,12 +69,9 @@ public class MissionRobo8 : MonoBehaviour {
 	{
 		if (startOn)
 		{
-			float val = transform.position.z - moveZ;
 			Vector3 pos = transform.position;
-			float num;
-			pos.z = (num = val);
-			Vector3 vector;
-			transform.position = (vector = pos);
+			pos.z = transform.position.z - moveZ;
+			transform.position = pos;
 			if (transform.position.z < -12 || transform.position.z >= 0)
 			{
 				TurnRobo();
