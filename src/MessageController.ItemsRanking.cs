@@ -160,8 +160,8 @@ public partial class MessageController : MonoBehaviour{
 	//UpdateMoveDispCoinProc Call by FieldController.cs
 	public virtual void UpdateMoveDispCoinProc(Vector3 coinPos, int coinValue, int buyCoinValue){
 		int totalCoinValue = 0;
-		int luppUp = 0;
-		int luppDown = 0;
+		int burst10Cnt = 0;
+		int burst1Cnt = 0;
 		Vector3 tmpPos;
 		Vector3 worldPos;
 		Vector3 unitVector = Vector3.up;    //"coinPos+unitVector"was be on the UICamera.
@@ -185,12 +185,12 @@ public partial class MessageController : MonoBehaviour{
 			effectController.CoinBurst100Effect(tmpPos);
 		}
 		else if(totalCoinValue > 1){
-			luppUp = totalCoinValue / 10;
-			luppDown = totalCoinValue %10;
-			for(i=0; i<luppUp; i++){
+			burst10Cnt = totalCoinValue / 10;
+			burst1Cnt = totalCoinValue %10;
+			for(i=0; i<burst10Cnt; i++){
 				effectController.CoinBurst10Effect(tmpPos);
 			}
-			for(i=0; i<luppDown; i++){
+			for(i=0; i<burst1Cnt; i++){
 				effectController.CoinBurst1Effect(tmpPos);
 			}
 		}

@@ -556,8 +556,6 @@ public class ShopContainer : MonoBehaviour {
 	}
 	
 	public virtual void UpdateDispCoin () {
-		int novelCoinDiv = StaticCoin.TotalCoin();
-		
 		coinLabel.text = "" + StaticCoin.TotalCoin();
 		PlayerPrefs.SetInt("Coin", StaticVar.coinCount);	
 		PlayerPrefs.Save();

@@ -1,73 +1,73 @@
 using System;
-using UI = UnityEngine;
+using UnityEngine;
 
 [System.Serializable]
-public class StageController : UI.MonoBehaviour
+public class StageController : MonoBehaviour
 {
-    public UI.GameObject world1ObjectPrefab;
-    public UI.GameObject world2ObjectPrefab;
-    public UI.GameObject world3ObjectPrefab;
-    public UI.GameObject world4ObjectPrefab;
-    public UI.GameObject world5ObjectPrefab;
-    public UI.GameObject world6ObjectPrefab;
-    public UI.GameObject worldReleaseMarkPrefab;
-    public UI.GameObject worldReleaseMarkENGPrefab;
-    public UI.GameObject tutorialButtonPrefab;
-    public UI.GameObject page0ObjectPrefab;
-    public UI.GameObject page1ObjectPrefab;
-    public UI.GameObject page2ObjectPrefab;
-    public UI.GameObject worldTitlePrefab;
-    public UI.GameObject returnWorldButtonPrefab;
-    public UI.GameObject openWorldContainerPrefab;
-    public UI.GameObject robo1SpritePrefab;
-    public UI.GameObject robo2SpritePrefab;
-    public UI.GameObject robo3SpritePrefab;
-    public UI.GameObject robo4SpritePrefab;
-    public UI.GameObject robo8SpritePrefab;
-    public UI.GameObject robo9SpritePrefab;
-    public UI.GameObject roboaSpritePrefab;
-    public UI.GameObject robobSpritePrefab;
-    public UI.GameObject robobtopSpritePrefab;
-    public UI.GameObject robobmiddleSpritePrefab;
-    public UI.GameObject robobbottomSpritePrefab;
-    public UI.GameObject robocSpritePrefab;
-    public UI.GameObject robodSpritePrefab;
-    public UI.GameObject roboeSpritePrefab;
-    public UI.GameObject robofSpritePrefab;
-    public UI.GameObject robogSpritePrefab;
-    public UI.GameObject robohSpritePrefab;
-    public UI.GameObject roboiSpritePrefab;
-    public UI.GameObject missionBombButtonPrefab;
-    public UI.GameObject lastBossButtonPrefab;
-    public UI.GameObject missionClearLabelPrefab;
-    public UI.GameObject menuBGPrefab;
-    public UI.GameObject helpExpertGeneralBombPrefab;
-    public UI.GameObject helpExpertMessagePrefab;
-    public UI.GameObject helpExpertMessage2Prefab;
-    public UI.GameObject bomb2SpritePrefab;
-    public UI.GameObject bomb3SpritePrefab;
-    public UI.GameObject bomb4SpritePrefab;
-    public UI.GameObject bomb6SpritePrefab;
-    public UI.GameObject noticeNextWorldMessagePrefab;
+    public GameObject world1ObjectPrefab;
+    public GameObject world2ObjectPrefab;
+    public GameObject world3ObjectPrefab;
+    public GameObject world4ObjectPrefab;
+    public GameObject world5ObjectPrefab;
+    public GameObject world6ObjectPrefab;
+    public GameObject worldReleaseMarkPrefab;
+    public GameObject worldReleaseMarkENGPrefab;
+    public GameObject tutorialButtonPrefab;
+    public GameObject page0ObjectPrefab;
+    public GameObject page1ObjectPrefab;
+    public GameObject page2ObjectPrefab;
+    public GameObject worldTitlePrefab;
+    public GameObject returnWorldButtonPrefab;
+    public GameObject openWorldContainerPrefab;
+    public GameObject robo1SpritePrefab;
+    public GameObject robo2SpritePrefab;
+    public GameObject robo3SpritePrefab;
+    public GameObject robo4SpritePrefab;
+    public GameObject robo8SpritePrefab;
+    public GameObject robo9SpritePrefab;
+    public GameObject roboaSpritePrefab;
+    public GameObject robobSpritePrefab;
+    public GameObject robobtopSpritePrefab;
+    public GameObject robobmiddleSpritePrefab;
+    public GameObject robobbottomSpritePrefab;
+    public GameObject robocSpritePrefab;
+    public GameObject robodSpritePrefab;
+    public GameObject roboeSpritePrefab;
+    public GameObject robofSpritePrefab;
+    public GameObject robogSpritePrefab;
+    public GameObject robohSpritePrefab;
+    public GameObject roboiSpritePrefab;
+    public GameObject missionBombButtonPrefab;
+    public GameObject lastBossButtonPrefab;
+    public GameObject missionClearLabelPrefab;
+    public GameObject menuBGPrefab;
+    public GameObject helpExpertGeneralBombPrefab;
+    public GameObject helpExpertMessagePrefab;
+    public GameObject helpExpertMessage2Prefab;
+    public GameObject bomb2SpritePrefab;
+    public GameObject bomb3SpritePrefab;
+    public GameObject bomb4SpritePrefab;
+    public GameObject bomb6SpritePrefab;
+    public GameObject noticeNextWorldMessagePrefab;
 
     private BGMController bgmController;
     private MessageController messageController;
 
-    private UI.GameObject menuButton;
-    private UI.GameObject world1Object;
-    private UI.GameObject world2Object;
-    private UI.GameObject world3Object;
-    private UI.GameObject world4Object;
-    private UI.GameObject world5Object;
-    private UI.GameObject world6Object;
-    private UI.GameObject noticeNextWorldMessage;
+    private GameObject menuButton;
+    private GameObject world1Object;
+    private GameObject world2Object;
+    private GameObject world3Object;
+    private GameObject world4Object;
+    private GameObject world5Object;
+    private GameObject world6Object;
+    private GameObject noticeNextWorldMessage;
     private UILabel noticeNextWorldMessageLabel;
     private UILabel noticeNextWorldMessageLabelENG;
     private UILabel noticeNextWorldMessageLabelENG2;
-    private UI.GameObject worldReleaseMark3;
-    private UI.GameObject worldReleaseMark4;
-    private UI.GameObject worldReleaseMark5;
-    private UI.GameObject tutorialButton;
+    private GameObject worldReleaseMark3;
+    private GameObject worldReleaseMark4;
+    private GameObject worldReleaseMark5;
+    private GameObject tutorialButton;
     private UIWidget labelWidget1;
     private UISprite lockMark1;
     private UILabel clearLabel1;
@@ -89,32 +89,32 @@ public class StageController : UI.MonoBehaviour
     private UIWidget labelWidget6;
     private UILabel clearLabel6;
 
-    private UI.GameObject page0Object;
-    private UI.GameObject page1Object;
-    private UI.GameObject page2Object;
-    private UI.GameObject openWorldContainer;
-    private UI.GameObject bombSprite;
-    private UI.GameObject helpExpertMessage;
-    private UI.GameObject helpExpertMessage2;
-    private UI.GameObject helpExpertGeneralBomb;
-    private UI.GameObject menuBG;
-    private UI.GameObject worldTitle;
+    private GameObject page0Object;
+    private GameObject page1Object;
+    private GameObject page2Object;
+    private GameObject openWorldContainer;
+    private GameObject bombSprite;
+    private GameObject helpExpertMessage;
+    private GameObject helpExpertMessage2;
+    private GameObject helpExpertGeneralBomb;
+    private GameObject menuBG;
+    private GameObject worldTitle;
     private UILabel worldTitleLabel;
-    private UI.GameObject returnWorldButton;
-    private UI.GameObject missionBombButton;
+    private GameObject returnWorldButton;
+    private GameObject missionBombButton;
     private UILabel missionBombButtonLabel;
-    private UI.GameObject lastBossButton;
-    private UI.GameObject missionClearLabel;
-    private UI.GameObject lastBossClearLabel;
+    private GameObject lastBossButton;
+    private GameObject missionClearLabel;
+    private GameObject lastBossClearLabel;
 
-    private UI.GameObject panel;
-    private UI.GameObject coinWidget;
+    private GameObject panel;
+    private GameObject coinWidget;
 
-    UI.Vector3 clickScreenPoint;
-    UI.Vector3 dragScreenPoint;
+    Vector3 clickScreenPoint;
+    Vector3 dragScreenPoint;
     float screenMoveX;
     float moveX;
-    UI.Vector3 panelPos;
+    Vector3 panelPos;
     int stageNo;
     int stageStatus; // 1:ワールド、2:ステージ
     float timer;
@@ -122,7 +122,7 @@ public class StageController : UI.MonoBehaviour
     int randomx;
     float randoms;
     float randomScale;
-    UI.GameObject roboSprite;
+    GameObject roboSprite;
     int randomRobo;
     bool decideOn;
     private UILabel helpExpertMessageLabel1;
@@ -137,29 +137,29 @@ public class StageController : UI.MonoBehaviour
     private AspectCamera effectCameraAspect;
     private AspectCamera uiCameraAspect;
 
-    private UI.Vector2 aspect;
+    private Vector2 aspect;
     private int sw;
     private int sh;
     private int screenType;
-    private UI.GameObject earthPlane;
+    private GameObject earthPlane;
 
     public virtual void Awake()
     {
-        panel = UI.GameObject.Find("Panel");
+        panel = GameObject.Find("Panel");
 
-        bgmController = (BGMController)UI.GameObject.Find("BGMController").GetComponent(typeof(BGMController));
-        messageController = (MessageController)UI.GameObject.Find("MessageController").GetComponent(typeof(MessageController));
+        bgmController = (BGMController)GameObject.Find("BGMController").GetComponent(typeof(BGMController));
+        messageController = (MessageController)GameObject.Find("MessageController").GetComponent(typeof(MessageController));
 
-        coinWidget = UI.GameObject.Find("UI Root/Camera/Panel1/CoinWidget");
-        coinLabel = (UILabel)UI.GameObject.Find("UI Root/Camera/Panel1/CoinWidget/CoinLabel").GetComponent("UILabel");
+        coinWidget = GameObject.Find("UI Root/Camera/Panel1/CoinWidget");
+        coinLabel = (UILabel)GameObject.Find("UI Root/Camera/Panel1/CoinWidget/CoinLabel").GetComponent("UILabel");
 
-        menuButton = UI.GameObject.Find("MenuButtonWidget");
+        menuButton = GameObject.Find("MenuButtonWidget");
 
-        earthPlane = UI.GameObject.Find("EarthPlane");
-        mainCameraAspect = (AspectCamera)UI.GameObject.Find("Main Camera").GetComponent(typeof(AspectCamera));
-        effectCameraAspect = (AspectCamera)UI.GameObject.Find("EffectCamera").GetComponent(typeof(AspectCamera));
-        uiCameraAspect = (AspectCamera)UI.GameObject.Find("UI Root/Camera").GetComponent(typeof(AspectCamera));
-        aspect = new UI.Vector2(9f, 16f);
+        earthPlane = GameObject.Find("EarthPlane");
+        mainCameraAspect = (AspectCamera)GameObject.Find("Main Camera").GetComponent(typeof(AspectCamera));
+        effectCameraAspect = (AspectCamera)GameObject.Find("EffectCamera").GetComponent(typeof(AspectCamera));
+        uiCameraAspect = (AspectCamera)GameObject.Find("UI Root/Camera").GetComponent(typeof(AspectCamera));
+        aspect = new Vector2(9f, 16f);
         screenType = 1;
         mainCameraAspect.aspect = aspect;
         effectCameraAspect.aspect = aspect;
@@ -167,8 +167,8 @@ public class StageController : UI.MonoBehaviour
 
         if (screenType != 1)
         {
-            earthPlane.transform.localPosition = new UI.Vector3(100, 0, -0.3f);
-            coinWidget.transform.localPosition = new UI.Vector3(80, 20, 0);
+            earthPlane.transform.localPosition = new Vector3(100, 0, -0.3f);
+            coinWidget.transform.localPosition = new Vector3(80, 20, 0);
         }
     }
 
@@ -177,11 +177,11 @@ public class StageController : UI.MonoBehaviour
         StaticVar.screenType = this.screenType;
         StaticVar.playStatus = "Play";
 
-        UI.GameObject.Find("ApplicationController").gameObject.SendMessage("DeleteNendAdBanner", UI.SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("ApplicationController").gameObject.SendMessage("DeleteNendAdBanner", SendMessageOptions.DontRequireReceiver);
 
         if (StaticVar.chargesOn == 0)
         {
-            UI.GameObject.Find("ApplicationController").gameObject.SendMessage("DispNendAdBanner", UI.SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("ApplicationController").gameObject.SendMessage("DispNendAdBanner", SendMessageOptions.DontRequireReceiver);
         }
         else
         {
@@ -229,38 +229,38 @@ public class StageController : UI.MonoBehaviour
 
     public virtual void Update()
     {
-        this.timer += UI.Time.deltaTime;
+        this.timer += Time.deltaTime;
 
         if (this.timer > 3)
         {
             this.timer = 0.0f;
 
-            this.randomPos = UI.Random.Range(1, 101);
+            this.randomPos = UnityEngine.Random.Range(1, 101);
 
             if (this.randomPos <= 35)
             {
-                this.randomx = UI.Random.Range(-160, -121);
+                this.randomx = UnityEngine.Random.Range(-160, -121);
             }
             else if (this.randomPos <= 70)
             {
-                this.randomx = UI.Random.Range(100, 161);
+                this.randomx = UnityEngine.Random.Range(100, 161);
             }
             else
             {
-                this.randomx = UI.Random.Range(-120, 101);
+                this.randomx = UnityEngine.Random.Range(-120, 101);
             }
 
-            randoms = UI.Random.Range(3, 10);
+            randoms = UnityEngine.Random.Range(3, 10);
             randomScale = randoms * 0.1f;
 
-            randomRobo = UI.Random.Range(1, 19); //1～18
+            randomRobo = UnityEngine.Random.Range(1, 19); //1～18
 
             SetRoboSprite(randomRobo);
 
             roboSprite.transform.parent = panel.transform;
-            roboSprite.transform.localScale = new UI.Vector3(randomScale, randomScale, randomScale);
-            roboSprite.transform.localPosition = new UI.Vector3(this.randomx, 310, 0);
-            roboSprite.SendMessage("StartFall", randomScale, UI.SendMessageOptions.DontRequireReceiver);
+            roboSprite.transform.localScale = new Vector3(randomScale, randomScale, randomScale);
+            roboSprite.transform.localPosition = new Vector3(this.randomx, 310, 0);
+            roboSprite.SendMessage("StartFall", randomScale, SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -270,79 +270,79 @@ public class StageController : UI.MonoBehaviour
 
         if (key0 == 1)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo1SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo1SpritePrefab);
         }
         else if (key0 == 2)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo2SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo2SpritePrefab);
         }
         else if (key0 == 3)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo3SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo3SpritePrefab);
         }
         else if (key0 == 4)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo4SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo4SpritePrefab);
         }
         else if (key0 == 5)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo8SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo8SpritePrefab);
         }
         else if (key0 == 6)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo9SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo9SpritePrefab);
         }
         else if (key0 == 7)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.roboaSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.roboaSpritePrefab);
         }
         else if (key0 == 8)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robobSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobSpritePrefab);
         }
         else if (key0 == 9)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robobtopSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobtopSpritePrefab);
         }
         else if (key0 == 10)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robobmiddleSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobmiddleSpritePrefab);
         }
         else if (key0 == 11)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robobbottomSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobbottomSpritePrefab);
         }
         else if (key0 == 12)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robocSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robocSpritePrefab);
         }
         else if (key0 == 13)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robodSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robodSpritePrefab);
         }
         else if (key0 == 14)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.roboeSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.roboeSpritePrefab);
         }
         else if (key0 == 15)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robofSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robofSpritePrefab);
         }
         else if (key0 == 16)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robogSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robogSpritePrefab);
         }
         else if (key0 == 17)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robohSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robohSpritePrefab);
         }
         else if (key0 == 18)
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.roboiSpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.roboiSpritePrefab);
         }
         else
         {
-            this.roboSprite = (UI.GameObject)UI.Object.Instantiate(this.robo1SpritePrefab);
+            this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo1SpritePrefab);
         }
     }
 
@@ -374,12 +374,12 @@ public class StageController : UI.MonoBehaviour
         if (this.openWorldContainer == null)
         {
             StaticVar.playStatus = "BuyWorld";
-            menuButton.SendMessage("HideMenuButton", UI.SendMessageOptions.DontRequireReceiver);
+            menuButton.SendMessage("HideMenuButton", SendMessageOptions.DontRequireReceiver);
 
-            this.openWorldContainer = (UI.GameObject)UI.Object.Instantiate(this.openWorldContainerPrefab);
+            this.openWorldContainer = (GameObject)UnityEngine.Object.Instantiate(this.openWorldContainerPrefab);
             this.openWorldContainer.transform.parent = panel.transform;
-            this.openWorldContainer.transform.localScale = new UI.Vector3(1, 1, 1);
-            this.openWorldContainer.transform.localPosition = new UI.Vector3(0, -50, 0);
+            this.openWorldContainer.transform.localScale = new Vector3(1, 1, 1);
+            this.openWorldContainer.transform.localPosition = new Vector3(0, -50, 0);
         }
     }
 
@@ -392,8 +392,8 @@ public class StageController : UI.MonoBehaviour
 
         if (this.openWorldContainer != null)
         {
-            UI.Object.Destroy(this.openWorldContainer);
-            menuButton.SendMessage("DispMenuButton", UI.SendMessageOptions.DontRequireReceiver);
+            UnityEngine.Object.Destroy(this.openWorldContainer);
+            menuButton.SendMessage("DispMenuButton", SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -425,61 +425,61 @@ public class StageController : UI.MonoBehaviour
 
         this.stageStatus = 1;
 
-        this.tutorialButton = (UI.GameObject)UI.Object.Instantiate(this.tutorialButtonPrefab);
+        this.tutorialButton = (GameObject)UnityEngine.Object.Instantiate(this.tutorialButtonPrefab);
         this.tutorialButton.transform.parent = panel.transform;
-        this.tutorialButton.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.tutorialButton.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.openWorld[6] == "1")
         {
             if (StaticVar.screenType == 1)
             {
-                this.tutorialButton.transform.localPosition = new UI.Vector3(-57, 237, 0);
+                this.tutorialButton.transform.localPosition = new Vector3(-57, 237, 0);
             }
             else
             {
-                this.tutorialButton.transform.localPosition = new UI.Vector3(-97, 237, 0);
+                this.tutorialButton.transform.localPosition = new Vector3(-97, 237, 0);
             }
         }
         else
         {
             if (StaticVar.screenType == 1)
             {
-                this.tutorialButton.transform.localPosition = new UI.Vector3(-57, 207, 0);
+                this.tutorialButton.transform.localPosition = new Vector3(-57, 207, 0);
             }
             else
             {
-                this.tutorialButton.transform.localPosition = new UI.Vector3(-97, 207, 0);
+                this.tutorialButton.transform.localPosition = new Vector3(-97, 207, 0);
             }
         }
 
-        this.world1Object = (UI.GameObject)UI.Object.Instantiate(this.world1ObjectPrefab);
+        this.world1Object = (GameObject)UnityEngine.Object.Instantiate(this.world1ObjectPrefab);
         this.world1Object.transform.parent = panel.transform;
-        this.world1Object.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.world1Object.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.openWorld[6] == "1")
         {
-            this.world1Object.transform.localPosition = new UI.Vector3(0, 170, 0);
+            this.world1Object.transform.localPosition = new Vector3(0, 170, 0);
         }
         else
         {
-            this.world1Object.transform.localPosition = new UI.Vector3(0, 140, 0);
+            this.world1Object.transform.localPosition = new Vector3(0, 140, 0);
         }
 
         this.labelWidget1 = (UIWidget)this.world1Object.transform.Find("TitleLabel").gameObject.GetComponent("UIWidget");
         this.lockMark1 = (UISprite)this.world1Object.transform.Find("LockMark").gameObject.GetComponent("UISprite");
         this.clearLabel1 = (UILabel)this.world1Object.transform.Find("ClearLabel").gameObject.GetComponent("UILabel");
 
-        this.world2Object = (UI.GameObject)UI.Object.Instantiate(this.world2ObjectPrefab);
+        this.world2Object = (GameObject)UnityEngine.Object.Instantiate(this.world2ObjectPrefab);
         this.world2Object.transform.parent = panel.transform;
-        this.world2Object.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.world2Object.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.openWorld[6] == "1")
         {
-            this.world2Object.transform.localPosition = new UI.Vector3(0, 88, 0);
+            this.world2Object.transform.localPosition = new Vector3(0, 88, 0);
         }
         else
         {
-            this.world2Object.transform.localPosition = new UI.Vector3(0, 55, 0);
+            this.world2Object.transform.localPosition = new Vector3(0, 55, 0);
         }
 
         this.labelWidget2 = (UIWidget)this.world2Object.transform.Find("TitleLabel").gameObject.GetComponent("UIWidget");
@@ -489,51 +489,51 @@ public class StageController : UI.MonoBehaviour
         this.releaseLabel2 = (UILabel)this.world2Object.transform.Find("ReleaseLabel2").gameObject.GetComponent("UILabel");
         this.releaseLabelENG = (UILabel)this.world2Object.transform.Find("ReleaseLabelENG").gameObject.GetComponent("UILabel");
 
-        this.world3Object = (UI.GameObject)UI.Object.Instantiate(this.world3ObjectPrefab);
+        this.world3Object = (GameObject)UnityEngine.Object.Instantiate(this.world3ObjectPrefab);
         this.world3Object.transform.parent = panel.transform;
-        this.world3Object.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.world3Object.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.openWorld[6] == "1")
         {
-            this.world3Object.transform.localPosition = new UI.Vector3(0, 6, 0);
+            this.world3Object.transform.localPosition = new Vector3(0, 6, 0);
         }
         else
         {
-            this.world3Object.transform.localPosition = new UI.Vector3(0, -30, 0);
+            this.world3Object.transform.localPosition = new Vector3(0, -30, 0);
         }
 
         this.labelWidget3 = (UIWidget)this.world3Object.transform.Find("TitleLabel").gameObject.GetComponent("UIWidget");
         this.lockMark3 = (UISprite)this.world3Object.transform.Find("LockMark").gameObject.GetComponent("UISprite");
         this.clearLabel3 = (UILabel)this.world3Object.transform.Find("ClearLabel").gameObject.GetComponent("UILabel");
 
-        this.world4Object = (UI.GameObject)UI.Object.Instantiate(this.world4ObjectPrefab);
+        this.world4Object = (GameObject)UnityEngine.Object.Instantiate(this.world4ObjectPrefab);
         this.world4Object.transform.parent = panel.transform;
-        this.world4Object.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.world4Object.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.openWorld[6] == "1")
         {
-            this.world4Object.transform.localPosition = new UI.Vector3(0, -76, 0);
+            this.world4Object.transform.localPosition = new Vector3(0, -76, 0);
         }
         else
         {
-            this.world4Object.transform.localPosition = new UI.Vector3(0, -115, 0);
+            this.world4Object.transform.localPosition = new Vector3(0, -115, 0);
         }
 
         this.labelWidget4 = (UIWidget)this.world4Object.transform.Find("TitleLabel").gameObject.GetComponent("UIWidget");
         this.lockMark4 = (UISprite)this.world4Object.transform.Find("LockMark").gameObject.GetComponent("UISprite");
         this.clearLabel4 = (UILabel)this.world4Object.transform.Find("ClearLabel").gameObject.GetComponent("UILabel");
 
-        this.world5Object = (UI.GameObject)UI.Object.Instantiate(this.world5ObjectPrefab);
+        this.world5Object = (GameObject)UnityEngine.Object.Instantiate(this.world5ObjectPrefab);
         this.world5Object.transform.parent = panel.transform;
-        this.world5Object.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.world5Object.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.openWorld[6] == "1")
         {
-            this.world5Object.transform.localPosition = new UI.Vector3(0, -158, 0);
+            this.world5Object.transform.localPosition = new Vector3(0, -158, 0);
         }
         else
         {
-            this.world5Object.transform.localPosition = new UI.Vector3(0, -200, 0);
+            this.world5Object.transform.localPosition = new Vector3(0, -200, 0);
         }
 
         this.labelWidget5 = (UIWidget)this.world5Object.transform.Find("TitleLabel").gameObject.GetComponent("UIWidget");
@@ -542,17 +542,17 @@ public class StageController : UI.MonoBehaviour
 
         if (StaticVar.openWorld[6] == "1")
         {
-            this.world6Object = (UI.GameObject)UI.Object.Instantiate(this.world6ObjectPrefab);
+            this.world6Object = (GameObject)UnityEngine.Object.Instantiate(this.world6ObjectPrefab);
             this.world6Object.transform.parent = panel.transform;
-            this.world6Object.transform.localScale = new UI.Vector3(1, 1, 1);
-            this.world6Object.transform.localPosition = new UI.Vector3(0, -240, 0);
+            this.world6Object.transform.localScale = new Vector3(1, 1, 1);
+            this.world6Object.transform.localPosition = new Vector3(0, -240, 0);
             this.labelWidget6 = (UIWidget)this.world6Object.transform.Find("TitleLabel").gameObject.GetComponent("UIWidget");
             this.clearLabel6 = (UILabel)this.world6Object.transform.Find("ClearLabel").gameObject.GetComponent("UILabel");
 
-            this.noticeNextWorldMessage = (UI.GameObject)UI.Object.Instantiate(this.noticeNextWorldMessagePrefab);
+            this.noticeNextWorldMessage = (GameObject)UnityEngine.Object.Instantiate(this.noticeNextWorldMessagePrefab);
             this.noticeNextWorldMessage.transform.parent = panel.transform;
-            this.noticeNextWorldMessage.transform.localScale = new UI.Vector3(1, 1, 1);
-            this.noticeNextWorldMessage.transform.localPosition = new UI.Vector3(46, -315, 0);
+            this.noticeNextWorldMessage.transform.localScale = new Vector3(1, 1, 1);
+            this.noticeNextWorldMessage.transform.localPosition = new Vector3(46, -315, 0);
             this.noticeNextWorldMessageLabel = (UILabel)this.noticeNextWorldMessage.transform.Find("Label").gameObject.GetComponent("UILabel");
             this.noticeNextWorldMessageLabelENG = (UILabel)this.noticeNextWorldMessage.transform.Find("LabelENG").gameObject.GetComponent("UILabel");
             this.noticeNextWorldMessageLabelENG2 = (UILabel)this.noticeNextWorldMessage.transform.Find("LabelENG2").gameObject.GetComponent("UILabel");
@@ -594,7 +594,7 @@ public class StageController : UI.MonoBehaviour
             if (StaticVar.openWorld[1] == "1")
             {
                 this.lockMark1.spriteName = string.Empty;
-                this.labelWidget1.color = UI.Color.white;
+                this.labelWidget1.color = Color.white;
 
                 if (StaticVar.clearWorld[1] == "1")
                 {
@@ -608,7 +608,7 @@ public class StageController : UI.MonoBehaviour
             else
             {
                 this.lockMark1.spriteName = "stageselect_lockmark";
-                this.labelWidget1.color = UI.Color.gray;
+                this.labelWidget1.color = Color.gray;
                 this.clearLabel1.text = string.Empty;
             }
 
@@ -617,7 +617,7 @@ public class StageController : UI.MonoBehaviour
                 if (StaticVar.openWorld[2] == "1")
                 {
                     this.lockMark2.spriteName = string.Empty;
-                    this.labelWidget2.color = UI.Color.white;
+                    this.labelWidget2.color = Color.white;
                     this.releaseLabel1.text = string.Empty;
                     this.releaseLabel2.text = string.Empty;
                     this.releaseLabelENG.text = string.Empty;
@@ -634,7 +634,7 @@ public class StageController : UI.MonoBehaviour
                 else
                 {
                     this.lockMark2.spriteName = "stageselect_lockmark";
-                    this.labelWidget2.color = UI.Color.gray;
+                    this.labelWidget2.color = Color.gray;
                     this.clearLabel2.text = string.Empty;
                     this.releaseLabel1.text = string.Empty;
                     this.releaseLabel2.text = string.Empty;
@@ -657,11 +657,11 @@ public class StageController : UI.MonoBehaviour
                 if (StaticVar.openWorld[3] == "1")
                 {
                     this.lockMark3.spriteName = string.Empty;
-                    this.labelWidget3.color = UI.Color.white;
+                    this.labelWidget3.color = Color.white;
 
                     if (this.worldReleaseMark3 != null)
                     {
-                        UI.Object.Destroy(this.worldReleaseMark3);
+                        UnityEngine.Object.Destroy(this.worldReleaseMark3);
                     }
 
                     if (StaticVar.clearWorld[3] == "1")
@@ -676,23 +676,23 @@ public class StageController : UI.MonoBehaviour
                 else
                 {
                     this.lockMark3.spriteName = "stageselect_lockmark";
-                    this.labelWidget3.color = UI.Color.gray;
+                    this.labelWidget3.color = Color.gray;
                     this.clearLabel3.text = string.Empty;
 
                     if (this.worldReleaseMark3 == null)
                     {
                         if (StaticVar.language == "JPN")
                         {
-                            this.worldReleaseMark3 = (UI.GameObject)UI.Object.Instantiate(this.worldReleaseMarkPrefab);
+                            this.worldReleaseMark3 = (GameObject)UnityEngine.Object.Instantiate(this.worldReleaseMarkPrefab);
                         }
                         else
                         {
-                            this.worldReleaseMark3 = (UI.GameObject)UI.Object.Instantiate(this.worldReleaseMarkENGPrefab);
+                            this.worldReleaseMark3 = (GameObject)UnityEngine.Object.Instantiate(this.worldReleaseMarkENGPrefab);
                         }
 
                         this.worldReleaseMark3.transform.parent = this.world3Object.transform;
-                        this.worldReleaseMark3.transform.localScale = new UI.Vector3(1, 1, 1);
-                        this.worldReleaseMark3.transform.localPosition = new UI.Vector3(-67, -16, 0);
+                        this.worldReleaseMark3.transform.localScale = new Vector3(1, 1, 1);
+                        this.worldReleaseMark3.transform.localPosition = new Vector3(-67, -16, 0);
                     }
                 }
             }
@@ -702,11 +702,11 @@ public class StageController : UI.MonoBehaviour
                 if (StaticVar.openWorld[4] == "1")
                 {
                     this.lockMark4.spriteName = string.Empty;
-                    this.labelWidget4.color = UI.Color.white;
+                    this.labelWidget4.color = Color.white;
 
                     if (this.worldReleaseMark4 != null)
                     {
-                        UI.Object.Destroy(this.worldReleaseMark4);
+                        UnityEngine.Object.Destroy(this.worldReleaseMark4);
                     }
 
                     if (StaticVar.clearWorld[4] == "1")
@@ -721,22 +721,22 @@ public class StageController : UI.MonoBehaviour
                 else
                 {
                     this.lockMark4.spriteName = "stageselect_lockmark";
-                    this.labelWidget4.color = UI.Color.gray;
+                    this.labelWidget4.color = Color.gray;
                     this.clearLabel4.text = string.Empty;
 
                     if (this.worldReleaseMark4 == null)
                     {
                         if (StaticVar.language == "JPN")
                         {
-                            this.worldReleaseMark4 = (UI.GameObject)UI.Object.Instantiate(this.worldReleaseMarkPrefab);
+                            this.worldReleaseMark4 = (GameObject)UnityEngine.Object.Instantiate(this.worldReleaseMarkPrefab);
                         }
                         else
                         {
-                            this.worldReleaseMark4 = (UI.GameObject)UI.Object.Instantiate(this.worldReleaseMarkENGPrefab);
+                            this.worldReleaseMark4 = (GameObject)UnityEngine.Object.Instantiate(this.worldReleaseMarkENGPrefab);
                         }
                         this.worldReleaseMark4.transform.parent = this.world4Object.transform;
-                        this.worldReleaseMark4.transform.localScale = new UI.Vector3(1, 1, 1);
-                        this.worldReleaseMark4.transform.localPosition = new UI.Vector3(-67, -16, 0);
+                        this.worldReleaseMark4.transform.localScale = new Vector3(1, 1, 1);
+                        this.worldReleaseMark4.transform.localPosition = new Vector3(-67, -16, 0);
                     }
                 }
             }
@@ -746,11 +746,11 @@ public class StageController : UI.MonoBehaviour
                 if (StaticVar.openWorld[5] == "1")
                 {
                     this.lockMark5.spriteName = string.Empty;
-                    this.labelWidget5.color = UI.Color.white;
+                    this.labelWidget5.color = Color.white;
 
                     if (this.worldReleaseMark5 != null)
                     {
-                        UI.Object.Destroy(this.worldReleaseMark5);
+                        UnityEngine.Object.Destroy(this.worldReleaseMark5);
                     }
 
                     if (StaticVar.clearWorld[5] == "1")
@@ -765,22 +765,22 @@ public class StageController : UI.MonoBehaviour
                 else
                 {
                     this.lockMark5.spriteName = "stageselect_lockmark";
-                    this.labelWidget5.color = UI.Color.gray;
+                    this.labelWidget5.color = Color.gray;
                     this.clearLabel5.text = string.Empty;
 
                     if (this.worldReleaseMark5 == null)
                     {
                         if (StaticVar.language == "JPN")
                         {
-                            this.worldReleaseMark5 = (UI.GameObject)UI.Object.Instantiate(this.worldReleaseMarkPrefab);
+                            this.worldReleaseMark5 = (GameObject)UnityEngine.Object.Instantiate(this.worldReleaseMarkPrefab);
                         }
                         else
                         {
-                            this.worldReleaseMark5 = (UI.GameObject)UI.Object.Instantiate(this.worldReleaseMarkENGPrefab);
+                            this.worldReleaseMark5 = (GameObject)UnityEngine.Object.Instantiate(this.worldReleaseMarkENGPrefab);
                         }
                         this.worldReleaseMark5.transform.parent = this.world5Object.transform;
-                        this.worldReleaseMark5.transform.localScale = new UI.Vector3(1, 1, 1);
-                        this.worldReleaseMark5.transform.localPosition = new UI.Vector3(-67, -16, 0);
+                        this.worldReleaseMark5.transform.localScale = new Vector3(1, 1, 1);
+                        this.worldReleaseMark5.transform.localPosition = new Vector3(-67, -16, 0);
                     }
                 }
             }
@@ -803,92 +803,92 @@ public class StageController : UI.MonoBehaviour
     {
         if (this.tutorialButton != null)
         {
-            UI.Object.Destroy(this.tutorialButton);
+            UnityEngine.Object.Destroy(this.tutorialButton);
         }
 
         if (this.world1Object != null)
         {
-            UI.Object.Destroy(this.world1Object);
+            UnityEngine.Object.Destroy(this.world1Object);
         }
 
         if (this.world2Object != null)
         {
-            UI.Object.Destroy(this.world2Object);
+            UnityEngine.Object.Destroy(this.world2Object);
         }
 
         if (this.world3Object != null)
         {
-            UI.Object.Destroy(this.world3Object);
+            UnityEngine.Object.Destroy(this.world3Object);
         }
 
         if (this.world4Object != null)
         {
-            UI.Object.Destroy(this.world4Object);
+            UnityEngine.Object.Destroy(this.world4Object);
         }
 
         if (this.world5Object != null)
         {
-            UI.Object.Destroy(this.world5Object);
+            UnityEngine.Object.Destroy(this.world5Object);
         }
 
         if (this.world6Object != null)
         {
-            UI.Object.Destroy(this.world6Object);
+            UnityEngine.Object.Destroy(this.world6Object);
         }
 
         if (this.noticeNextWorldMessage != null)
         {
-            UI.Object.Destroy(this.noticeNextWorldMessage);
+            UnityEngine.Object.Destroy(this.noticeNextWorldMessage);
         }
 
         if (this.page0Object != null)
         {
-            UI.Object.Destroy(this.page0Object);
+            UnityEngine.Object.Destroy(this.page0Object);
         }
 
         if (this.page1Object != null)
         {
-            UI.Object.Destroy(this.page1Object);
+            UnityEngine.Object.Destroy(this.page1Object);
         }
 
         if (this.page2Object != null)
         {
-            UI.Object.Destroy(this.page2Object);
+            UnityEngine.Object.Destroy(this.page2Object);
         }
 
         if (this.bombSprite != null)
         {
-            UI.Object.Destroy(this.bombSprite);
+            UnityEngine.Object.Destroy(this.bombSprite);
         }
 
         if (this.missionBombButton != null)
         {
-            UI.Object.Destroy(this.missionBombButton);
+            UnityEngine.Object.Destroy(this.missionBombButton);
         }
 
         if (this.lastBossButton != null)
         {
-            UI.Object.Destroy(this.lastBossButton);
+            UnityEngine.Object.Destroy(this.lastBossButton);
         }
 
         if (this.missionClearLabel != null)
         {
-            UI.Object.Destroy(this.missionClearLabel);
+            UnityEngine.Object.Destroy(this.missionClearLabel);
         }
 
         if (this.lastBossClearLabel != null)
         {
-            UI.Object.Destroy(this.lastBossClearLabel);
+            UnityEngine.Object.Destroy(this.lastBossClearLabel);
         }
 
         if (this.worldTitle != null)
         {
-            UI.Object.Destroy(this.worldTitle);
+            UnityEngine.Object.Destroy(this.worldTitle);
         }
 
         if (this.returnWorldButton != null)
         {
-            UI.Object.Destroy(this.returnWorldButton);
+            UnityEngine.Object.Destroy(this.returnWorldButton);
         }
     }
 
@@ -912,31 +912,31 @@ public class StageController : UI.MonoBehaviour
 
         if (StaticVar.worldNo == 1)
         {
-            this.page0Object = (UI.GameObject)UI.Object.Instantiate(this.page0ObjectPrefab);
+            this.page0Object = (GameObject)UnityEngine.Object.Instantiate(this.page0ObjectPrefab);
             this.page0Object.transform.parent = panel.transform;
-            this.page0Object.transform.localScale = new UI.Vector3(1, 1, 1);
-            this.page0Object.transform.localPosition = new UI.Vector3(0, 0, 0);
+            this.page0Object.transform.localScale = new Vector3(1, 1, 1);
+            this.page0Object.transform.localPosition = new Vector3(0, 0, 0);
         }
         else if (StaticVar.worldNo == 2)
         {
-            this.page1Object = (UI.GameObject)UI.Object.Instantiate(this.page1ObjectPrefab);
+            this.page1Object = (GameObject)UnityEngine.Object.Instantiate(this.page1ObjectPrefab);
             this.page1Object.transform.parent = panel.transform;
-            this.page1Object.transform.localScale = new UI.Vector3(1, 1, 1);
-            this.page1Object.transform.localPosition = new UI.Vector3(0, 0, 0);
+            this.page1Object.transform.localScale = new Vector3(1, 1, 1);
+            this.page1Object.transform.localPosition = new Vector3(0, 0, 0);
         }
         else
         {
-            this.page2Object = (UI.GameObject)UI.Object.Instantiate(this.page2ObjectPrefab);
+            this.page2Object = (GameObject)UnityEngine.Object.Instantiate(this.page2ObjectPrefab);
             this.page2Object.transform.parent = panel.transform;
-            this.page2Object.transform.localScale = new UI.Vector3(1, 1, 1);
+            this.page2Object.transform.localScale = new Vector3(1, 1, 1);
 
             if (StaticVar.worldNo == 6)
             {
-                this.page2Object.transform.localPosition = new UI.Vector3(0, -16, 0);
+                this.page2Object.transform.localPosition = new Vector3(0, -16, 0);
             }
             else
             {
-                this.page2Object.transform.localPosition = new UI.Vector3(0, 0, 0);
+                this.page2Object.transform.localPosition = new Vector3(0, 0, 0);
             }
         }
 
@@ -944,30 +944,30 @@ public class StageController : UI.MonoBehaviour
         {
             if (StaticVar.unlockBombData[3] == "0")
             {
-                this.bombSprite = (UI.GameObject)UI.Object.Instantiate(this.bomb4SpritePrefab);
+                this.bombSprite = (GameObject)UnityEngine.Object.Instantiate(this.bomb4SpritePrefab);
                 this.bombSprite.transform.parent = panel.transform;
-                this.bombSprite.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.bombSprite.transform.localPosition = new UI.Vector3(170, 56, 0);
+                this.bombSprite.transform.localScale = new Vector3(1, 1, 1);
+                this.bombSprite.transform.localPosition = new Vector3(170, 56, 0);
             }
         }
         else if (StaticVar.worldNo == 3)
         {
             if (StaticVar.unlockBombData[1] == "0")
             {
-                this.bombSprite = (UI.GameObject)UI.Object.Instantiate(this.bomb2SpritePrefab);
+                this.bombSprite = (GameObject)UnityEngine.Object.Instantiate(this.bomb2SpritePrefab);
                 this.bombSprite.transform.parent = panel.transform;
-                this.bombSprite.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.bombSprite.transform.localPosition = new UI.Vector3(170, -32, 0);
+                this.bombSprite.transform.localScale = new Vector3(1, 1, 1);
+                this.bombSprite.transform.localPosition = new Vector3(170, -32, 0);
             }
         }
         else if (StaticVar.worldNo == 4)
         {
             if (StaticVar.unlockBombData[5] == "0")
             {
-                this.bombSprite = (UI.GameObject)UI.Object.Instantiate(this.bomb6SpritePrefab);
+                this.bombSprite = (GameObject)UnityEngine.Object.Instantiate(this.bomb6SpritePrefab);
                 this.bombSprite.transform.parent = panel.transform;
-                this.bombSprite.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.bombSprite.transform.localPosition = new UI.Vector3(170, 56, 0);
+                this.bombSprite.transform.localScale = new Vector3(1, 1, 1);
+                this.bombSprite.transform.localPosition = new Vector3(170, 56, 0);
             }
         }
 
@@ -975,24 +975,24 @@ public class StageController : UI.MonoBehaviour
         {
             if (StaticVar.unlockBombData[2] == "0")
             {
-                this.bombSprite = (UI.GameObject)UI.Object.Instantiate(this.bomb3SpritePrefab);
+                this.bombSprite = (GameObject)UnityEngine.Object.Instantiate(this.bomb3SpritePrefab);
                 this.bombSprite.transform.parent = panel.transform;
-                this.bombSprite.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.bombSprite.transform.localPosition = new UI.Vector3(170, 147, 0);
+                this.bombSprite.transform.localScale = new Vector3(1, 1, 1);
+                this.bombSprite.transform.localPosition = new Vector3(170, 147, 0);
             }
         }
 
-        this.worldTitle = (UI.GameObject)UI.Object.Instantiate(this.worldTitlePrefab);
+        this.worldTitle = (GameObject)UnityEngine.Object.Instantiate(this.worldTitlePrefab);
         this.worldTitle.transform.parent = panel.transform;
-        this.worldTitle.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.worldTitle.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.screenType == 1)
         {
-            this.worldTitle.transform.localPosition = new UI.Vector3(-44, 236, 0);
+            this.worldTitle.transform.localPosition = new Vector3(-44, 236, 0);
         }
         else
         {
-            this.worldTitle.transform.localPosition = new UI.Vector3(-74, 236, 0);
+            this.worldTitle.transform.localPosition = new Vector3(-74, 236, 0);
         }
 
         this.worldTitleLabel = (UILabel)this.worldTitle.transform.FindChild("Label").GetComponent("UILabel");
@@ -1006,27 +1006,27 @@ public class StageController : UI.MonoBehaviour
             this.worldTitleLabel.text = "WORLD 0" + StaticVar.worldNo;
         }
 
-        this.returnWorldButton = (UI.GameObject)UI.Object.Instantiate(this.returnWorldButtonPrefab);
+        this.returnWorldButton = (GameObject)UnityEngine.Object.Instantiate(this.returnWorldButtonPrefab);
         this.returnWorldButton.transform.parent = panel.transform;
-        this.returnWorldButton.transform.localScale = new UI.Vector3(1, 1, 1);
+        this.returnWorldButton.transform.localScale = new Vector3(1, 1, 1);
 
         if (StaticVar.screenType == 1)
         {
-            this.returnWorldButton.transform.localPosition = new UI.Vector3(-158, 236, 0);
+            this.returnWorldButton.transform.localPosition = new Vector3(-158, 236, 0);
         }
         else
         {
-            this.returnWorldButton.transform.localPosition = new UI.Vector3(-188, 236, 0);
+            this.returnWorldButton.transform.localPosition = new Vector3(-188, 236, 0);
         }
 
         if (StaticVar.worldNo >= 2 && StaticVar.worldNo <= 5)
         {
             if (StaticVar.debugOn == true)
             {
-                this.missionBombButton = (UI.GameObject)UI.Object.Instantiate(this.missionBombButtonPrefab);
+                this.missionBombButton = (GameObject)UnityEngine.Object.Instantiate(this.missionBombButtonPrefab);
                 this.missionBombButton.transform.parent = panel.transform;
-                this.missionBombButton.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.missionBombButton.transform.localPosition = new UI.Vector3(-4, -310, 0);
+                this.missionBombButton.transform.localScale = new Vector3(1, 1, 1);
+                this.missionBombButton.transform.localPosition = new Vector3(-4, -310, 0);
                 this.missionBombButtonLabel = (UILabel)this.missionBombButton.transform.FindChild("MissionNoLabel").GetComponent("UILabel");
 
                 this.SetMissionBombButtonNo();
@@ -1035,10 +1035,10 @@ public class StageController : UI.MonoBehaviour
 
                 if (StaticVar.missionStatusTbl[this.missionIdx] == 2)
                 {
-                    this.missionClearLabel = (UI.GameObject)UI.Object.Instantiate(this.missionClearLabelPrefab);
+                    this.missionClearLabel = (GameObject)UnityEngine.Object.Instantiate(this.missionClearLabelPrefab);
                     this.missionClearLabel.transform.parent = panel.transform;
-                    this.missionClearLabel.transform.localScale = new UI.Vector3(1, 1, 1);
-                    this.missionClearLabel.transform.localPosition = new UI.Vector3(-4, -300, 0);
+                    this.missionClearLabel.transform.localScale = new Vector3(1, 1, 1);
+                    this.missionClearLabel.transform.localPosition = new Vector3(-4, -300, 0);
                 }
             }
             else
@@ -1047,20 +1047,20 @@ public class StageController : UI.MonoBehaviour
 
                 if (StaticVar.missionStatusTbl[this.missionIdx] == 1 || StaticVar.missionStatusTbl[this.missionIdx] == 2)
                 {
-                    this.missionBombButton = (UI.GameObject)UI.Object.Instantiate(this.missionBombButtonPrefab);
+                    this.missionBombButton = (GameObject)UnityEngine.Object.Instantiate(this.missionBombButtonPrefab);
                     this.missionBombButton.transform.parent = panel.transform;
-                    this.missionBombButton.transform.localScale = new UI.Vector3(1, 1, 1);
-                    this.missionBombButton.transform.localPosition = new UI.Vector3(-4, -310, 0);
+                    this.missionBombButton.transform.localScale = new Vector3(1, 1, 1);
+                    this.missionBombButton.transform.localPosition = new Vector3(-4, -310, 0);
                     this.missionBombButtonLabel = (UILabel)this.missionBombButton.transform.FindChild("MissionNoLabel").GetComponent("UILabel");
 
                     this.SetMissionBombButtonNo();
 
                     if (StaticVar.missionStatusTbl[this.missionIdx] == 2)
                     {
-                        this.missionClearLabel = (UI.GameObject)UI.Object.Instantiate(this.missionClearLabelPrefab);
+                        this.missionClearLabel = (GameObject)UnityEngine.Object.Instantiate(this.missionClearLabelPrefab);
                         this.missionClearLabel.transform.parent = panel.transform;
-                        this.missionClearLabel.transform.localScale = new UI.Vector3(1, 1, 1);
-                        this.missionClearLabel.transform.localPosition = new UI.Vector3(-4, -300, 0);
+                        this.missionClearLabel.transform.localScale = new Vector3(1, 1, 1);
+                        this.missionClearLabel.transform.localPosition = new Vector3(-4, -300, 0);
                     }
                 }
             }
@@ -1070,34 +1070,34 @@ public class StageController : UI.MonoBehaviour
         {
             if (StaticVar.debugOn == true)
             {
-                this.lastBossButton = (UI.GameObject)UI.Object.Instantiate(this.lastBossButtonPrefab);
+                this.lastBossButton = (GameObject)UnityEngine.Object.Instantiate(this.lastBossButtonPrefab);
                 this.lastBossButton.transform.parent = panel.transform;
-                this.lastBossButton.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.lastBossButton.transform.localPosition = new UI.Vector3(100, -310, 0);
+                this.lastBossButton.transform.localScale = new Vector3(1, 1, 1);
+                this.lastBossButton.transform.localPosition = new Vector3(100, -310, 0);
 
                 if (StaticVar.lastBossClear == 3)
                 {
-                    this.lastBossClearLabel = (UI.GameObject)UI.Object.Instantiate(this.missionClearLabelPrefab);
+                    this.lastBossClearLabel = (GameObject)UnityEngine.Object.Instantiate(this.missionClearLabelPrefab);
                     this.lastBossClearLabel.transform.parent = panel.transform;
-                    this.lastBossClearLabel.transform.localScale = new UI.Vector3(1, 1, 1);
-                    this.lastBossClearLabel.transform.localPosition = new UI.Vector3(100, -300, 0);
+                    this.lastBossClearLabel.transform.localScale = new Vector3(1, 1, 1);
+                    this.lastBossClearLabel.transform.localPosition = new Vector3(100, -300, 0);
                 }
             }
             else
             {
                 if (StaticVar.lastBossClear != 0)
                 {
-                    this.lastBossButton = (UI.GameObject)UI.Object.Instantiate(this.lastBossButtonPrefab);
+                    this.lastBossButton = (GameObject)UnityEngine.Object.Instantiate(this.lastBossButtonPrefab);
                     this.lastBossButton.transform.parent = panel.transform;
-                    this.lastBossButton.transform.localScale = new UI.Vector3(1, 1, 1);
-                    this.lastBossButton.transform.localPosition = new UI.Vector3(100, -310, 0);
+                    this.lastBossButton.transform.localScale = new Vector3(1, 1, 1);
+                    this.lastBossButton.transform.localPosition = new Vector3(100, -310, 0);
 
                     if (StaticVar.lastBossClear == 3)
                     {
-                        this.lastBossClearLabel = (UI.GameObject)UI.Object.Instantiate(this.missionClearLabelPrefab);
+                        this.lastBossClearLabel = (GameObject)UnityEngine.Object.Instantiate(this.missionClearLabelPrefab);
                         this.lastBossClearLabel.transform.parent = panel.transform;
-                        this.lastBossClearLabel.transform.localScale = new UI.Vector3(1, 1, 1);
-                        this.lastBossClearLabel.transform.localPosition = new UI.Vector3(100, -300, 0);
+                        this.lastBossClearLabel.transform.localScale = new Vector3(1, 1, 1);
+                        this.lastBossClearLabel.transform.localPosition = new Vector3(100, -300, 0);
                     }
                 }
             }
@@ -1110,22 +1110,22 @@ public class StageController : UI.MonoBehaviour
                 StaticVar.helpTipsDataTbl[2] = 2;
                 messageController.HelpTipsDataSaveProc();
                 StaticVar.playStatus = "Help";
-                menuButton.SendMessage("HideMenuButton", UI.SendMessageOptions.DontRequireReceiver);
+                menuButton.SendMessage("HideMenuButton", SendMessageOptions.DontRequireReceiver);
 
-                this.menuBG = (UI.GameObject)UI.Object.Instantiate(this.menuBGPrefab);
+                this.menuBG = (GameObject)UnityEngine.Object.Instantiate(this.menuBGPrefab);
                 this.menuBG.transform.parent = panel.transform;
-                this.menuBG.transform.localPosition = new UI.Vector3(0, -84, 0);
-                this.menuBG.transform.localScale = new UI.Vector3(1, 1, 1);
+                this.menuBG.transform.localPosition = new Vector3(0, -84, 0);
+                this.menuBG.transform.localScale = new Vector3(1, 1, 1);
 
-                this.helpExpertGeneralBomb = (UI.GameObject)UI.Object.Instantiate(this.helpExpertGeneralBombPrefab);
+                this.helpExpertGeneralBomb = (GameObject)UnityEngine.Object.Instantiate(this.helpExpertGeneralBombPrefab);
                 this.helpExpertGeneralBomb.transform.parent = panel.transform;
-                this.helpExpertGeneralBomb.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.helpExpertGeneralBomb.transform.localPosition = new UI.Vector3(147, -122, 0);
+                this.helpExpertGeneralBomb.transform.localScale = new Vector3(1, 1, 1);
+                this.helpExpertGeneralBomb.transform.localPosition = new Vector3(147, -122, 0);
 
-                this.helpExpertMessage = (UI.GameObject)UI.Object.Instantiate(this.helpExpertMessagePrefab);
+                this.helpExpertMessage = (GameObject)UnityEngine.Object.Instantiate(this.helpExpertMessagePrefab);
                 this.helpExpertMessage.transform.parent = panel.transform;
-                this.helpExpertMessage.transform.localScale = new UI.Vector3(1, 1, 1);
-                this.helpExpertMessage.transform.localPosition = new UI.Vector3(71, -105, 0);
+                this.helpExpertMessage.transform.localScale = new Vector3(1, 1, 1);
+                this.helpExpertMessage.transform.localPosition = new Vector3(71, -105, 0);
 
                 if (StaticVar.language == "ENG")
                 {
@@ -1144,10 +1144,10 @@ public class StageController : UI.MonoBehaviour
 
     public virtual void OnHelpExpertYesButton()
     {
-        this.helpExpertMessage2 = (UI.GameObject)UI.Object.Instantiate(this.helpExpertMessage2Prefab);
+        this.helpExpertMessage2 = (GameObject)UnityEngine.Object.Instantiate(this.helpExpertMessage2Prefab);
         this.helpExpertMessage2.transform.parent = panel.transform;
-        this.helpExpertMessage2.transform.localScale = new UI.Vector3(1, 1, 1);
-        this.helpExpertMessage2.transform.localPosition = new UI.Vector3(71, -105, 0);
+        this.helpExpertMessage2.transform.localScale = new Vector3(1, 1, 1);
+        this.helpExpertMessage2.transform.localPosition = new Vector3(71, -105, 0);
 
         if (StaticVar.language == "ENG")
         {
@@ -1166,9 +1166,9 @@ public class StageController : UI.MonoBehaviour
 
     public virtual void OnHelpExpertYesButton2()
     {
-        UI.Object.Destroy(this.menuBG);
-        UI.Object.Destroy(this.helpExpertGeneralBomb);
-        menuButton.SendMessage("DispMenuButton", UI.SendMessageOptions.DontRequireReceiver);
+        UnityEngine.Object.Destroy(this.menuBG);
+        UnityEngine.Object.Destroy(this.helpExpertGeneralBomb);
+        menuButton.SendMessage("DispMenuButton", SendMessageOptions.DontRequireReceiver);
         StaticVar.playStatus = "Play";
     }
 
@@ -1206,15 +1206,15 @@ public class StageController : UI.MonoBehaviour
     {
         if (StaticVar.initLoadOn == true)
         {
-            UI.Camera.main.SendMessage("FadeOut", UI.SendMessageOptions.DontRequireReceiver);
-            yield return new UI.WaitForSeconds(0.5f);
+            Camera.main.SendMessage("FadeOut", SendMessageOptions.DontRequireReceiver);
+            yield return new WaitForSeconds(0.5f);
             StaticVar.callType = "MPlay";
-            UI.Application.LoadLevel("GamePlay");
+            Application.LoadLevel("GamePlay");
         }
         else
         {
             StaticVar.callType = "MPlay";
-            UI.Application.LoadLevel("GamePlay");
+            Application.LoadLevel("GamePlay");
         }
     }
 
@@ -1229,15 +1229,15 @@ public class StageController : UI.MonoBehaviour
     {
         if (StaticVar.initLoadOn == true)
         {
-            UI.Camera.main.SendMessage("FadeOut", UI.SendMessageOptions.DontRequireReceiver);
-            yield return new UI.WaitForSeconds(0.5f);
+            Camera.main.SendMessage("FadeOut", SendMessageOptions.DontRequireReceiver);
+            yield return new WaitForSeconds(0.5f);
             StaticVar.callType = "GoLastBoss";
-            UI.Application.LoadLevel("GamePlay");
+            Application.LoadLevel("GamePlay");
         }
         else
         {
             StaticVar.callType = "GoLastBoss";
-            UI.Application.LoadLevel("GamePlay");
+            Application.LoadLevel("GamePlay");
         }
     }
 
@@ -1250,15 +1250,15 @@ public class StageController : UI.MonoBehaviour
     {
         if (StaticVar.initLoadOn == true)
         {
-            UI.Camera.main.SendMessage("FadeOut", UI.SendMessageOptions.DontRequireReceiver);
-            yield return new UI.WaitForSeconds(0.5f);
+            Camera.main.SendMessage("FadeOut", SendMessageOptions.DontRequireReceiver);
+            yield return new WaitForSeconds(0.5f);
             StaticVar.callType = "TPlay";
-            UI.Application.LoadLevel("GamePlay");
+            Application.LoadLevel("GamePlay");
         }
         else
         {
             StaticVar.callType = "TPlay";
-            UI.Application.LoadLevel("GamePlay");
+            Application.LoadLevel("GamePlay");
         }
     }
 }
