@@ -232,8 +232,7 @@ public class DiceBlock : MonoBehaviour
 		int a = diceValueOld;
 		if (a == 1)
 		{
-			int _switch0 = spots;
-			if (_switch0 == 1)
+			if (spots == 1)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(270, 0, 0);
@@ -241,26 +240,26 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(90, 0, 0);
 				toQuaternion[3] = Quaternion.Euler(180, 0, 0);
 			}
-			else if (_switch0 == 2)
+			else if (spots == 2)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(270, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(360, 0, 0);
 				toQuaternion[2] = Quaternion.Euler(0, 0, 90);
 			}
-			else if (_switch0 == 3)
+			else if (spots == 3)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(270, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(360, 0, 0);
 				toQuaternion[2] = Quaternion.Euler(90, 0, 0);
 			}
-			else if (_switch0 == 4)
+			else if (spots == 4)
 			{
 				rotateValue = 1;
 				toQuaternion[0] = Quaternion.Euler(270, 0, 0);
 			}
-			else if (_switch0 == 5)
+			else if (spots == 5)
 			{
 				rotateValue = 5;
 				toQuaternion[0] = Quaternion.Euler(270, 0, 0);
@@ -269,7 +268,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[3] = Quaternion.Euler(0, 0, 180);
 				toQuaternion[4] = Quaternion.Euler(0, 0, 270);
 			}
-			else if (_switch0 == 6)
+			else if (spots == 6)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(270, 0, 0);
@@ -282,8 +281,7 @@ public class DiceBlock : MonoBehaviour
 		}
 		else if (a == 2)
 		{
-			int _switch1 = spots;
-			if (_switch1 == 1)
+			if (spots == 1)
 			{
 				rotateValue = 5;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 180);
@@ -292,7 +290,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[3] = Quaternion.Euler(90, 0, 0);
 				toQuaternion[4] = Quaternion.Euler(180, 0, 0);
 			}
-			else if (_switch1 == 2)
+			else if (spots == 2)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 180);
@@ -300,7 +298,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(0, 0, 360);
 				toQuaternion[3] = Quaternion.Euler(0, 0, 90);
 			}
-			else if (_switch1 == 3)
+			else if (spots == 3)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 180);
@@ -308,7 +306,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(0, 0, 360);
 				toQuaternion[3] = Quaternion.Euler(90, 0, 0);
 			}
-			else if (_switch1 == 4)
+			else if (spots == 4)
 			{
 				rotateValue = 6;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 180);
@@ -318,13 +316,13 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[4] = Quaternion.Euler(180, 0, 0);
 				toQuaternion[5] = Quaternion.Euler(270, 0, 0);
 			}
-			else if (_switch1 == 5)
+			else if (spots == 5)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 180);
 				toQuaternion[1] = Quaternion.Euler(0, 0, 270);
 			}
-			else if (_switch1 == 6)
+			else if (spots == 6)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 180);
@@ -338,13 +336,12 @@ public class DiceBlock : MonoBehaviour
 		}
 		else if (a == 3)
 		{
-			int _switch2 = spots;
-			if (_switch2 == 1)
+			if (spots == 1)
 			{
 				rotateValue = 1;
 				toQuaternion[0] = Quaternion.Euler(180, 0, 0);
 			}
-			else if (_switch2 == 2)
+			else if (spots == 2)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(180, 0, 0);
@@ -352,7 +349,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(360, 0, 0);
 				toQuaternion[3] = Quaternion.Euler(0, 0, 90);
 			}
-			else if (_switch2 == 3)
+			else if (spots == 3)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(180, 0, 0);
@@ -360,13 +357,13 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(360, 0, 0);
 				toQuaternion[3] = Quaternion.Euler(90, 0, 0);
 			}
-			else if (_switch2 == 4)
+			else if (spots == 4)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(180, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(270, 0, 0);
 			}
-			else if (_switch2 == 5)
+			else if (spots == 5)
 			{
 				rotateValue = 6;
 				toQuaternion[0] = Quaternion.Euler(180, 0, 0);
@@ -376,7 +373,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[4] = Quaternion.Euler(0, 0, 180);
 				toQuaternion[5] = Quaternion.Euler(0, 0, 270);
 			}
-			else if (_switch2 == 6)
+			else if (spots == 6)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(180, 0, 0);
@@ -390,27 +387,26 @@ public class DiceBlock : MonoBehaviour
 		}
 		else if (a == 4)
 		{
-			int _switch3 = spots;
-			if (_switch3 == 1)
+			if (spots == 1)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(90, 0, 0);
 				toQuaternion[2] = Quaternion.Euler(180, 0, 0);
 			}
-			else if (_switch3 == 2)
+			else if (spots == 2)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(0, 0, 90);
 			}
-			else if (_switch3 == 3)
+			else if (spots == 3)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(90, 0, 0);
 			}
-			else if (_switch3 == 4)
+			else if (spots == 4)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
@@ -418,7 +414,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(180, 0, 0);
 				toQuaternion[3] = Quaternion.Euler(270, 0, 0);
 			}
-			else if (_switch3 == 5)
+			else if (spots == 5)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
@@ -426,7 +422,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(0, 0, 180);
 				toQuaternion[3] = Quaternion.Euler(0, 0, 270);
 			}
-			else if (_switch3 == 6)
+			else if (spots == 6)
 			{
 				rotateValue = 1;
 				toQuaternion[0] = Quaternion.Euler(360, 0, 0);
@@ -438,27 +434,26 @@ public class DiceBlock : MonoBehaviour
 		}
 		else if (a == 5)
 		{
-			int _switch4 = spots;
-			if (_switch4 == 1)
+			if (spots == 1)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(90, 0, 0);
 				toQuaternion[2] = Quaternion.Euler(180, 0, 0);
 			}
-			else if (_switch4 == 2)
+			else if (spots == 2)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(0, 0, 90);
 			}
-			else if (_switch4 == 3)
+			else if (spots == 3)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(90, 0, 0);
 			}
-			else if (_switch4 == 4)
+			else if (spots == 4)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
@@ -466,7 +461,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(180, 0, 0);
 				toQuaternion[3] = Quaternion.Euler(270, 0, 0);
 			}
-			else if (_switch4 == 5)
+			else if (spots == 5)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 0);
@@ -474,7 +469,7 @@ public class DiceBlock : MonoBehaviour
 				toQuaternion[2] = Quaternion.Euler(0, 0, 180);
 				toQuaternion[3] = Quaternion.Euler(0, 0, 270);
 			}
-			else if (_switch4 == 6)
+			else if (spots == 6)
 			{
 				rotateValue = 1;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 360);
@@ -486,38 +481,37 @@ public class DiceBlock : MonoBehaviour
 		}
 		else if (a == 6)
 		{
-			int _switch5 = spots;
-			if (_switch5 == 1)
+			if (spots == 1)
 			{
 				rotateValue = 2;
 				toQuaternion[0] = Quaternion.Euler(90, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(180, 0, 0);
 			}
-			else if (_switch5 == 2)
+			else if (spots == 2)
 			{
 				rotateValue = 1;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 90);
 			}
-			else if (_switch5 == 3)
+			else if (spots == 3)
 			{
 				rotateValue = 1;
 				toQuaternion[0] = Quaternion.Euler(90, 0, 0);
 			}
-			else if (_switch5 == 4)
+			else if (spots == 4)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(90, 0, 0);
 				toQuaternion[1] = Quaternion.Euler(180, 0, 0);
 				toQuaternion[2] = Quaternion.Euler(270, 0, 0);
 			}
-			else if (_switch5 == 5)
+			else if (spots == 5)
 			{
 				rotateValue = 3;
 				toQuaternion[0] = Quaternion.Euler(0, 0, 90);
 				toQuaternion[1] = Quaternion.Euler(0, 0, 180);
 				toQuaternion[2] = Quaternion.Euler(0, 0, 270);
 			}
-			else if (_switch5 == 6)
+			else if (spots == 6)
 			{
 				rotateValue = 4;
 				toQuaternion[0] = Quaternion.Euler(90, 0, 0);

@@ -266,77 +266,75 @@ public class StageController : MonoBehaviour
 
     public virtual void SetRoboSprite(int roboNo)
     {
-        int key0 = roboNo;
-
-        if (key0 == 1)
+        if (roboNo == 1)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo1SpritePrefab);
         }
-        else if (key0 == 2)
+        else if (roboNo == 2)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo2SpritePrefab);
         }
-        else if (key0 == 3)
+        else if (roboNo == 3)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo3SpritePrefab);
         }
-        else if (key0 == 4)
+        else if (roboNo == 4)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo4SpritePrefab);
         }
-        else if (key0 == 5)
+        else if (roboNo == 5)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo8SpritePrefab);
         }
-        else if (key0 == 6)
+        else if (roboNo == 6)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robo9SpritePrefab);
         }
-        else if (key0 == 7)
+        else if (roboNo == 7)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.roboaSpritePrefab);
         }
-        else if (key0 == 8)
+        else if (roboNo == 8)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobSpritePrefab);
         }
-        else if (key0 == 9)
+        else if (roboNo == 9)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobtopSpritePrefab);
         }
-        else if (key0 == 10)
+        else if (roboNo == 10)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobmiddleSpritePrefab);
         }
-        else if (key0 == 11)
+        else if (roboNo == 11)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robobbottomSpritePrefab);
         }
-        else if (key0 == 12)
+        else if (roboNo == 12)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robocSpritePrefab);
         }
-        else if (key0 == 13)
+        else if (roboNo == 13)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robodSpritePrefab);
         }
-        else if (key0 == 14)
+        else if (roboNo == 14)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.roboeSpritePrefab);
         }
-        else if (key0 == 15)
+        else if (roboNo == 15)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robofSpritePrefab);
         }
-        else if (key0 == 16)
+        else if (roboNo == 16)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robogSpritePrefab);
         }
-        else if (key0 == 17)
+        else if (roboNo == 17)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.robohSpritePrefab);
         }
-        else if (key0 == 18)
+        else if (roboNo == 18)
         {
             this.roboSprite = (GameObject)UnityEngine.Object.Instantiate(this.roboiSpritePrefab);
         }
@@ -1174,21 +1172,19 @@ public class StageController : MonoBehaviour
 
     public virtual void SetMissionBombButtonNo()
     {
-        int key0 = StaticVar.worldNo;
-
-        if (key0 == 2)
+        if (StaticVar.worldNo == 2)
         {
             this.missionBombButtonLabel.text = "1";
         }
-        else if (key0 == 3)
+        else if (StaticVar.worldNo == 3)
         {
             this.missionBombButtonLabel.text = "2";
         }
-        else if (key0 == 4)
+        else if (StaticVar.worldNo == 4)
         {
             this.missionBombButtonLabel.text = "3";
         }
-        else if (key0 == 5)
+        else if (StaticVar.worldNo == 5)
         {
             this.missionBombButtonLabel.text = "4";
         }
