@@ -367,20 +367,20 @@ public class AchievController : MonoBehaviour
     //*** スター取得実績 ******
     public virtual void AchievCheckStar()
     {
-        int i2;
+        int starTotal;
 
-        i2 = 0;
+        starTotal = 0;
         i = 1;
         while (i < StaticVar.starData.Length)
         {
-            i2 += StaticVar.starData[i];
+            starTotal += StaticVar.starData[i];
             i++;
         }
 
         int achievRank = StaticVar.achievRankDataTbl[3];
 
         if (achievRank == 0) {
-            if (i2 >= 100) {
+            if (starTotal >= 100) {
                 dispMessageTbl[3] = 1;
                 if (messageActiveOn == false) {
                     messageActiveOn = true;
@@ -390,7 +390,7 @@ public class AchievController : MonoBehaviour
                 }
             }
         } else if (achievRank == 1) {
-            if (i2 >= 200) {
+            if (starTotal >= 200) {
                 dispMessageTbl[3] = 2;
                 if (messageActiveOn == false) {
                     messageActiveOn = true;
@@ -400,7 +400,7 @@ public class AchievController : MonoBehaviour
                 }
             }
         } else if (achievRank == 2) {
-            if (i2 >= 300) {
+            if (starTotal >= 300) {
                 dispMessageTbl[3] = 3;
                 if (messageActiveOn == false) {
                     messageActiveOn = true;
@@ -452,18 +452,18 @@ public class AchievController : MonoBehaviour
     //*** ボム入手実績 *********
     public virtual void AchievCheckBombCollect()
     {
-        int i2;
+        int bombCount;
 
-        i2 = 0;
+        bombCount = 0;
         i = 0;
         while (i < 7) {
             if (StaticVar.unlockBombData[i] != "0") {
-                i2++;
+                bombCount++;
             }
             i++;
         }
 
-        if (StaticVar.achievRankDataTbl[4] == 0 && i2 >= 7) {
+        if (StaticVar.achievRankDataTbl[4] == 0 && bombCount >= 7) {
             dispMessageTbl[4] = 1;
             if (messageActiveOn == false) {
                 messageActiveOn = true;
@@ -708,16 +708,16 @@ public class AchievController : MonoBehaviour
     //*** コイン隠し発見実績****
     public virtual void AchievDiscoverCoin()
     {
-        int i2;
+        int coinTotal;
 
-        i2 = 0;
+        coinTotal = 0;
         i = 1;
         while (i < StaticVar.getCoin.Length)
         {
-            i2 += StaticVar.getCoin[i];
+            coinTotal += StaticVar.getCoin[i];
             i++;
         }
-        if (StaticVar.achievRankDataTbl[10] == 0 && i2 >= 28) {
+        if (StaticVar.achievRankDataTbl[10] == 0 && coinTotal >= 28) {
             dispMessageTbl[10] = 1;
             if (messageActiveOn == false) {
                 messageActiveOn = true;
