@@ -64,31 +64,22 @@ public class PBRoboMogu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)anim1);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in anim1)
 		{
-			AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
-			animationState.time = Time.realtimeSinceStartup % (float)animationState.length;
-			UnityRuntimeServices.Update(enumerator, animationState);
+			animationState.time = Time.realtimeSinceStartup % animationState.length;
 		}
 		Main();
 	}
 
 	public virtual void Main()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)anim2);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in anim2)
 		{
-			AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
-			animationState.time = Time.realtimeSinceStartup % (float)animationState.length;
-			UnityRuntimeServices.Update(enumerator, animationState);
+			animationState.time = Time.realtimeSinceStartup % animationState.length;
 		}
-		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object)anim3);
-		while (enumerator2.MoveNext())
+		foreach (AnimationState animationState in anim3)
 		{
-			AnimationState animationState2 = (AnimationState)RuntimeServices.Coerce(enumerator2.Current, typeof(AnimationState));
-			animationState2.time = Time.realtimeSinceStartup % (float)animationState2.length;
-			UnityRuntimeServices.Update(enumerator2, animationState2);
+			animationState.time = Time.realtimeSinceStartup % animationState.length;
 		}
 	}
 }

@@ -30,12 +30,9 @@ public class PBRoboTanuki : MonoBehaviour
 
 	public virtual void Update()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)anim);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in anim)
 		{
-			AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
-			animationState.time = Time.realtimeSinceStartup % (float)animationState.length;
-			UnityRuntimeServices.Update(enumerator, animationState);
+			animationState.time = Time.realtimeSinceStartup % animationState.length;
 		}
 	}
 

@@ -8,19 +8,6 @@ namespace Boo.Lang.Runtime
 	public static class RuntimeServices
 	{
 		/// <summary>
-		/// Converts a value for a cast to toType: null stays null, a value of that type is kept,
-		/// numbers are converted as an explicit cast would (a fraction is cut off); anything else comes
-		/// back unchanged, so the cast that follows fails as it would in Boo.
-		/// </summary>
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			if (NumericPromotions.IsNumeric(value.GetType()) && NumericPromotions.IsNumeric(toType))
-				return Convert.ChangeType(Math.Truncate(Convert.ToDouble(value)), toType);
-			return value;
-		}
-
-		/// <summary>
 		/// Boo's ==: the same reference or both null is equal; against null the other side decides
 		/// (its Equals(null), so a destroyed engine object equals null); numbers compare by value
 		/// across their types (1 == 1.0f); otherwise Equals.

@@ -34,12 +34,9 @@ public class PBRobo9 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(anim);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in anim)
 		{
-			AnimationState animationState = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
 			animationState.time = Time.realtimeSinceStartup % animationState.length;
-			UnityRuntimeServices.Update(enumerator, animationState);
 		}
 	}
 
