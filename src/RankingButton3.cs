@@ -150,13 +150,8 @@ public class RankingButton3 : MonoBehaviour {
 					}
 				}
 				else {
-					for (j=0; j<5; j++) {
-						if (j==playerIdx) {
-							StaticVar.rankingScoreName[j] = AWSController.topScoreRankers[i].userName;
-							StaticVar.rankingScore[j] = AWSController.topScoreRankers[i].highScore;
-							break;
-						}
-					}
+					StaticVar.rankingScoreName[playerIdx] = AWSController.topScoreRankers[i].userName;
+					StaticVar.rankingScore[playerIdx] = AWSController.topScoreRankers[i].highScore;
 				}
 			}
 		}
@@ -244,13 +239,8 @@ public class RankingButton3 : MonoBehaviour {
 					}
 				}
 				else {
-					for (j=0; j<5; j++) {
-						if (j==playerIdx) {
-							StaticVar.rankingBestTimeName[j] = AWSController.topBestTimeRankers[i].bestTimeUserName;
-							StaticVar.rankingBestTime[j] = AWSController.topBestTimeRankers[i].bestTime;
-							break;
-						}
-					}
+					StaticVar.rankingBestTimeName[playerIdx] = AWSController.topBestTimeRankers[i].bestTimeUserName;
+					StaticVar.rankingBestTime[playerIdx] = AWSController.topBestTimeRankers[i].bestTime;
 				}
 			}
 		}
